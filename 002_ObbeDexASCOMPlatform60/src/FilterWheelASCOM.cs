@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Timers;
+using ASCOM.DriverAccess;
+using ObbeDex.Basics.Diagnostics;
+using ObbeDex.Basics.MessageBus;
+using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Common.ProviderInterfaces;
+
+namespace ObbeDex.ASCOM.Platform60
+{
+    /// <summary>
+    /// Filter wheel provider that polls the driver on a timer; Position and filter numbers here
+    /// count from 1, the driver counts from 0.
+    /// </summary>
+    public class FilterWheelASCOM : IFilterWheelProvider
+    {
+        private int _position;
+        private FilterWheel FilterWheel { get; set; }
+        private bool JustConnected { get; set; }
+
+        /// <summary>
+        /// The 25 ms poll starts in the constructor and does nothing until a wheel is connected.
+        /// </summary>
+        private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
+
+        public FilterWheelASCOM()
+        {
+            _alivePropertiesUpdateTimer.Elapsed += AlivePropertiesUpdateTimerOnElapsed;
+            _alivePropertiesUpdateTimer.Start();
+        }
+
+        public void Dispose()
+        {
+            _alivePropertiesUpdateTimer.Stop();
+            _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
+            Disconnect();
+        }
+
+        public string Choose(string drivername)
+        {
+            Disconnect();
+            return FilterWheel.Choose(drivername);
+        }
+
+        public void Connect(string drivername)
+        {
+            Disconnect();
+            if (string.IsNullOrEmpty(drivername))
+            {
+                return;
+            }
+            try
+            {
+                // Assigned only after Connected succeeds, so a failed connect leaves FilterWheel
+                // null.
+                var filterWheel = new FilterWheel(drivername) { Connected = true };
+                FilterWheel = filterWheel;
+                MessageBus<FilterWheelStateChangedArgs>.Instance.SendMessage(this,
+                    new FilterWheelStateChangedArgs(FilterWheelStateEnum.Connected, drivername));
+                // Makes the first poll publish the position and filter even if the stored index
+                // already matches.
+                JustConnected = true;
+                MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
+                    new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.CountAsString, FilterWheel.Names.Count().ToString("0")));
+            }
+            catch (Exception ex)
+            {
+                Logger.LogUI(ex);
+                Logger.LogError(ex);
+            }
+        }
+
+        public void Disconnect()
+        {
+            try
+            {
+                if (IsConnected)
+                {
+                    FilterWheel.Connected = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(ex);
+            }
+            finally
+            {
+                FilterWheel = null;
+            }
+        }
+
+        private void AlivePropertiesUpdateTimerOnElapsed(object sender, ElapsedEventArgs elapsedEventArgs)
+        {
+            int position;
+            try
+            {
+                _alivePropertiesUpdateTimer.Stop();
+                if (IsConnected)
+                {
+                    // A failed read gives 0, which is stored as driver slot 0.
+                    int.TryParse(GetPropertyNoThrow(() => FilterWheel.Position), out position);
+                    Position = position;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(ex);
+            }
+            finally
+            {
+                _alivePropertiesUpdateTimer.Start();
+            }
+        }
+
+        public bool IsConnected
+        {
+            get
+            {
+                try
+                {
+                    return FilterWheel != null && FilterWheel.Connected;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+        }
+
+        private static string GetPropertyNoThrow<TResult>(Func<TResult> property)
+        {
+            string s;
+            try
+            {
+                s = property.Invoke().ToString();
+            }
+            catch (Exception)
+            {
+                s = "Not Implemented.";
+            }
+
+            return s;
+        }
+
+        public void Configure()
+        {
+        }
+
+        public void LogInfo(bool logToUi)
+        {
+        }
+
+        public int Position
+        {
+            get
+            {
+                // The driver slot plus one, e.g. slot 2 is reported as filter 3.
+                return _position + 1;
+            }
+            private set
+            {
+                if (_position.Equals(value) && !JustConnected)
+                {
+                    return;
+                }
+                JustConnected = false;
+                _position = value;
+                MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
+                    new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.Position, Position.ToString(CultureInfo.InvariantCulture)));
+                // Uses the 0-based _position to index the lists; a slot past the end throws, and
+                // the error is only logged.
+                if (Position > 0)
+                {
+                    try
+                    {
+                        MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
+                            new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.Filter, Filters[_position].Value));
+                        MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
+                            new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.FocusOffset, FocusOffsets[_position].Value.ToString("0")));
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogError(ex);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// position counts from 1, e.g. 3 is sent to the driver as slot 2.
+        /// </summary>
+        public void Move(int position)
+        {
+            if (FilterWheel == null)
+            {
+                return;
+            }
+            try
+            {
+                FilterWheel.Position = (short)(position - 1);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogUI(ex.Message);
+                Logger.LogError(ex);
+            }
+        }
+
+        public string Name { get; private set; }
+
+        /// <summary>
+        /// Keys count from 1 and pair with driver names in order; empty when no wheel is set.
+        /// </summary>
+        public List<KeyValuePair<int, string>> Filters
+        {
+            get
+            {
+                var retVal = new List<KeyValuePair<int, string>>();
+                if (FilterWheel == null)
+                {
+                    return retVal;
+                }
+                for (var i = 1; i <= FilterWheel.Names.Count(); i++)
+                {
+                    retVal.Add(new KeyValuePair<int, string>(i, FilterWheel.Names[i - 1]));
+                }
+                return retVal;
+            }
+        }
+
+        /// <summary>
+        /// Keys count from 1 in the same order as Filters.
+        /// </summary>
+        public List<KeyValuePair<int, int>> FocusOffsets
+        {
+            get
+            {
+                var retVal = new List<KeyValuePair<int, int>>();
+                if (FilterWheel == null)
+                {
+                    return retVal;
+                }
+                for (var i = 1; i <= FilterWheel.FocusOffsets.Count(); i++)
+                {
+                    retVal.Add(new KeyValuePair<int, int>(i, FilterWheel.FocusOffsets[i - 1]));
+                }
+                return retVal;
+            }
+        }
+    }
+}

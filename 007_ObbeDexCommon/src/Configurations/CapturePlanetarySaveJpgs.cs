@@ -1,0 +1,17 @@
+using ObbeDex.Basics.Configurations;
+
+namespace ObbeDex.Common.Configurations
+{
+    /// <summary>
+    /// Stored flag, default true when the key is absent.
+    /// </summary>
+    public class CapturePlanetarySaveJpgs
+    {
+        private const string ConfigKey = "Planetary.SaveJpgs";
+        public static bool Value
+        {
+            get { return SettingManager.GetKeyValue(ConfigKey, true); }
+            set { SettingManager.SetKeyValue(ConfigKey, value); }
+        }
+    }
+}

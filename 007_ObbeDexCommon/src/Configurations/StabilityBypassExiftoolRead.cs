@@ -1,0 +1,17 @@
+using ObbeDex.Basics.Configurations;
+
+namespace ObbeDex.Common.Configurations
+{
+    /// <summary>
+    /// Stored flag, default false when the key is absent.
+    /// </summary>
+    public class StabilityBypassExiftoolRead
+    {
+        private const string ConfigKey = "Stability.BypassExiftoolRead";
+        public static bool Value
+        {
+            get { return SettingManager.GetKeyValue(ConfigKey, false); }
+            set { SettingManager.SetKeyValue(ConfigKey, value); }
+        }
+    }
+}

@@ -1,0 +1,446 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using ObbeDex.Common.Localization;
+using ObbeDex.Common.MessageBusArgs;
+
+namespace ObbeDex.Common.Helpers
+{
+	/// <summary>
+	/// Lookups compare keys and values as trimmed text, ignoring case, so a number key matches its
+	/// string form: key 5 matches " 5 ".
+	/// </summary>
+	public static class CollectionHelper
+	{
+		#region ContainKeys
+
+		/// <summary>
+		/// A null key or a null key in the list throws NullReferenceException; an empty list
+		/// returns false.
+		/// </summary>
+		public static bool ContainKey(List<KeyValuePair<string, object>> list, object key)
+		{
+			return list.Any(delegate(KeyValuePair<string, object> kvp) { return kvp.Key.Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		public static bool ContainKey(List<KeyValuePair<string, string>> list, string key)
+		{
+			return list.Any(delegate(KeyValuePair<string, string> kvp) { return kvp.Key.Trim().Equals(key.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		/// <summary>
+		/// Unlike the uint, int and string overloads, this one throws when nothing matches, even on
+		/// a non-empty list.
+		/// </summary>
+		public static KeyValuePair<string, object> FindByKey(List<KeyValuePair<string, object>> list, object key)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Key.ToUpper().Trim();
+				var keyToFind = key.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+			// The message names the uint overload although this list holds string keys.
+			throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<uint, string>> list, {0})", key));
+		}
+
+		public static bool ContainKey(List<KeyValuePair<CameraPropertyEnum, string>> list, CameraPropertyEnum key)
+		{
+			return list.Any(kvp => kvp.Key.Equals(key));
+		}
+
+
+		/// <summary>
+		/// Compares enum names rather than values, so two members sharing a value still differ
+		/// here.
+		/// </summary>
+		public static KeyValuePair<CameraPropertyEnum, string> FindByKey(List<KeyValuePair<CameraPropertyEnum, string>> list, CameraPropertyEnum key)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Key.ToString().ToUpper().Trim();
+				var keyToFind = key.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+			throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<CameraPropertyEnum, string>> list, {0})", key));
+		}
+
+		/// <summary>
+		/// Returns straight after removing the first match, so the foreach never continues over a
+		/// changed list; later duplicates stay.
+		/// </summary>
+		public static bool RemoveByKey(List<KeyValuePair<CameraPropertyEnum, string>> list, CameraPropertyEnum key)
+		{
+			foreach (var kvp in list)
+			{
+				if (kvp.Key.ToString().Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase))
+				{
+					list.Remove(kvp);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Runs over the whole list, so with duplicate keys the last match wins; with none, the
+		/// localized "not supported" text comes back.
+		/// </summary>
+		public static string GetValue(List<KeyValuePair<CameraPropertyEnum, string>> list, CameraPropertyEnum key)
+		{
+			var value = SystemText.Message_NotSupported;
+			list.ForEach(delegate(KeyValuePair<CameraPropertyEnum, string> kvp)
+			               {
+			                   if (kvp.Key.Equals(key))
+			                   {
+			                       value = kvp.Value;
+			                   }
+			               });
+			return value;
+		}
+
+		/// <summary>
+		/// Missing keys and null values both give an empty string, never null.
+		/// </summary>
+		public static string GetValue(List<KeyValuePair<FileNamePropertyEnum, string>> list, FileNamePropertyEnum key)
+		{
+			var value = "";
+			list.ForEach(delegate(KeyValuePair<FileNamePropertyEnum, string> kvp)
+			{
+				if (kvp.Key.Equals(key))
+				{
+					value = kvp.Value ?? "";
+				}
+			});
+			return value;
+		}
+
+		/// <summary>
+		/// Removes only one earlier pair, so duplicates already in the list survive; the new pair
+		/// goes at the end.
+		/// </summary>
+		public static void AddOrReplaceByKey(List<KeyValuePair<FileNamePropertyEnum, string>> list, FileNamePropertyEnum key, string value)
+		{
+			RemoveByKey(list, key);
+			list.Add(new KeyValuePair<FileNamePropertyEnum, string>(key, value));
+		}
+
+		public static bool RemoveByKey(List<KeyValuePair<FileNamePropertyEnum, string>> list, FileNamePropertyEnum key)
+		{
+			foreach (var kvp in list)
+			{
+				if (kvp.Key.ToString().Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase))
+				{
+					list.Remove(kvp);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// The key is matched against the decimal text of each uint, so the string "7" and the
+		/// number 7 both find key 7.
+		/// </summary>
+		public static bool ContainKey(List<KeyValuePair<uint, string>> list, object key)
+		{
+			return list.Any(delegate(KeyValuePair<uint, string> kvp) { return kvp.Key.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		public static bool ContainKey(List<KeyValuePair<int, string>> list, object key)
+		{
+			return list.Any(delegate(KeyValuePair<int, string> kvp) { return kvp.Key.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		public static bool ContainKey(List<KeyValuePair<int, int>> list, object key)
+		{
+			return list.Any(
+				delegate(KeyValuePair<int, int> kvp) { return kvp.Key.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		#endregion
+
+		#region ContainValue
+
+		/// <summary>
+		/// A null value in the list throws, because ToString is called on it.
+		/// </summary>
+		public static bool ContainValue(List<KeyValuePair<uint, string>> list, object value)
+		{
+			return list.Any(delegate(KeyValuePair<uint, string> kvp) { return kvp.Value.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(value.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		public static bool ContainValue(List<KeyValuePair<int, string>> list, object value)
+		{
+			return list.Any(delegate(KeyValuePair<int, string> kvp) { return kvp.Value.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(value.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		public static bool ContainValue(List<KeyValuePair<string, string>> list, object value)
+		{
+			return list.Any(
+				delegate(KeyValuePair<string, string> kvp) { return kvp.Value.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim().Equals(value.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase); });
+		}
+
+		#endregion
+
+		#region RemoveByValue
+
+		public static bool RemoveByValue(List<KeyValuePair<uint, string>> list, object value)
+		{
+			foreach (var kvp in list)
+			{
+				if (kvp.Value.Trim().Equals(value.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase))
+				{
+					list.Remove(kvp);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		#endregion
+
+		#region RemoveByKey
+
+		public static bool RemoveByKey(List<KeyValuePair<uint, string>> list, object key)
+		{
+			foreach (var kvp in list)
+			{
+				if (kvp.Key.ToString().Trim().Equals(key.ToString().Trim(), StringComparison.InvariantCultureIgnoreCase))
+				{
+					list.Remove(kvp);
+					return true;
+				}
+			}
+			return false;
+		}
+
+		#endregion
+
+		#region FindByKey
+
+		/// <summary>
+		/// When no key matches, the last pair in the list comes back instead of an error, so
+		/// callers cannot tell a miss from a real match on the last entry. Only an empty list
+		/// throws.
+		/// </summary>
+		public static KeyValuePair<uint, string> FindByKey(List<KeyValuePair<uint, string>> list, object key)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Key.ToString().ToUpper().Trim();
+				var keyToFind = key.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+      if (list.Count > 0) return list[list.Count - 1];
+		  throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<uint, string>> list, {0})", key));
+		}
+
+		public static KeyValuePair<int, string> FindByKey(List<KeyValuePair<int, string>> list, object key)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Key.ToString().ToUpper().Trim();
+				var keyToFind = key.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+			if (list.Count > 0) return list[list.Count - 1];
+      throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<int, string>> list, {0})", key));
+		}
+
+		public static KeyValuePair<int, int> FindByKey(List<KeyValuePair<int, int>> list, object key)
+		{
+			// Formats list keys with the invariant culture and returns the first match; the
+			// upper-casing makes no difference to digits.
+			foreach (var kvp in list.Select(x => new { kvp = x, key = x.Key.ToString(System.Globalization.CultureInfo.InvariantCulture).ToUpper().Trim() }).Select(a => new { a, xkey = key.ToString().ToUpper().Trim() }).Where(a => a.a.key.Equals(a.xkey, StringComparison.InvariantCultureIgnoreCase)).Select(a => a.a.kvp))
+			{
+				return kvp;
+			}
+			if (list.Count > 0) return list[list.Count - 1];
+			throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<int, int>> list, {0})", key));
+		}
+
+		public static KeyValuePair<string, string> FindByKey(List<KeyValuePair<string, string>> list, object key)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Key.ToString().ToUpper().Trim();
+				var keyToFind = key.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+			if (list.Count > 0) return list[list.Count - 1];
+			throw new ArgumentOutOfRangeException(String.Format("FindByKey(List<KeyValuePair<int, string>> list, {0})", key));
+		}
+
+		#endregion
+
+		#region FindByValue
+
+		/// <summary>
+		/// Falls back to the last pair on a miss, as the key lookups do.
+		/// </summary>
+		public static KeyValuePair<string, string> FindByValue(List<KeyValuePair<string, string>> list, object value)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Value.ToUpper().Trim();
+				var keyToFind = value.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+			if (list.Count > 0) return list[list.Count - 1];
+			throw new ArgumentOutOfRangeException(String.Format("FindByValue(List<KeyValuePair<int, string>> list, {0})", value));
+		}
+
+		public static KeyValuePair<int, string> FindByValue(List<KeyValuePair<int, string>> list, object value)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Value.ToUpper().Trim();
+				var keyToFind = value.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+      if (list.Count > 0) return list[list.Count - 1];
+			throw new ArgumentOutOfRangeException(String.Format("FindByValue(List<KeyValuePair<int, string>> list, {0})", value));
+		}
+
+		/// <summary>
+		/// Finds the by value.
+		/// </summary>
+		/// <param name="list">The list.</param>
+		/// <param name="value">The value to find in a list of pairs.</param>
+		/// <returns>The first pair whose value is identical to the value to find. If not found, return the last pair in the list.</returns>
+		public static KeyValuePair<uint, string> FindByValue(List<KeyValuePair<uint, string>> list, object value)
+		{
+			foreach (var kvp in list)
+			{
+				var keyInList = kvp.Value.ToUpper().Trim();
+				var keyToFind = value.ToString().ToUpper().Trim();
+				if (keyInList.Equals(keyToFind, StringComparison.InvariantCultureIgnoreCase))
+				{
+					return kvp;
+				}
+			}
+      if (list.Count > 0) return list[list.Count - 1];
+      throw new ArgumentOutOfRangeException(String.Format("FindByValue(List<KeyValuePair<string, string>> list, {0})", value));
+		}
+
+		#endregion
+
+		#region GetKey by its value
+
+		/// <summary>
+		/// UInt32.MaxValue marks "not found", so a real key of that value cannot be told from a
+		/// miss. The first match wins.
+		/// </summary>
+		public static uint GetKey(List<KeyValuePair<uint, string>> list, string value)
+		{
+			var key = UInt32.MaxValue;
+			foreach (var pair in list.Where(kvp => kvp.Value.Equals(value, StringComparison.InvariantCultureIgnoreCase)))
+			{
+				key = pair.Key;
+				break;
+			}
+			return key;
+		}
+
+		public static string GetValue(List<KeyValuePair<uint, string>> list, uint key)
+		{
+			var value = SystemText.Message_NotSupported;
+			list.ForEach(delegate(KeyValuePair<uint, string> kvp)
+			{
+				if (kvp.Key.Equals(key))
+				{
+					value = kvp.Value;
+				}
+			});
+			return value;
+		}
+
+		/// <summary>
+		/// Unlike GetKey for uint lists, the last match wins here because the whole list is walked.
+		/// </summary>
+		public static string GetKey(List<KeyValuePair<string, string>> list, string value)
+		{
+			var key = SystemText.Message_NotSupported;
+			list.ForEach(delegate(KeyValuePair<string, string> kvp)
+			{
+				if (kvp.Value.Equals(value, StringComparison.InvariantCultureIgnoreCase))
+				{
+					key = kvp.Key;
+				}
+			});
+			return key;
+		}
+
+		public static string GetValue(List<KeyValuePair<string, string>> list, string key)
+		{
+			var value = SystemText.Message_NotSupported;
+			list.ForEach(delegate(KeyValuePair<string, string> kvp)
+			{
+				if (kvp.Key.Equals(key, StringComparison.InvariantCultureIgnoreCase))
+				{
+					value = kvp.Value;
+				}
+			});
+			return value;
+		}
+
+		/// <summary>
+		/// Convert.ToUInt32 throws on keys that are negative or not numeric; a null value in the
+		/// table throws too.
+		/// </summary>
+		public static uint GetKey(Hashtable hashtable, string value)
+		{
+			foreach (var keypair in hashtable.Cast<DictionaryEntry>().Where(
+				keypair => keypair.Value.ToString().Equals(value, StringComparison.InvariantCultureIgnoreCase)))
+			{
+				return Convert.ToUInt32(keypair.Key);
+			}
+			return UInt32.MaxValue;
+		}
+
+		#endregion
+
+		#region XXX
+
+		/// <summary>
+		/// Keys are tried in the order given, not in list order: keys {3, 1} against a list holding
+		/// both return 3.
+		/// </summary>
+		public static uint FindFirstOccurenceByKeys(List<KeyValuePair<uint, string>> list, List<uint> keys)
+		{
+			foreach (var i in keys)
+			{
+				if (ContainKey(list, i))
+				{
+					return i;
+				}
+			}
+			return UInt32.MaxValue;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,18 @@
+using ObbeDex.Basics.MessageBus;
+
+namespace ObbeDex.Common.MessageBusArgs
+{
+    /// <summary>
+    /// All possible camera states
+    /// </summary>
+    public enum CameraStateEnum : uint
+    {
+        /// <summary>
+        /// Camera lifecycle events sent over the message bus.
+        /// </summary>
+        CameraAdded,
+        Connected,
+        Disconnected,
+        ShutdownEminate
+    }
+}

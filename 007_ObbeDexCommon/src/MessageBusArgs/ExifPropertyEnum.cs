@@ -1,0 +1,10 @@
+namespace ObbeDex.Common.MessageBusArgs
+{
+    public enum ExifPropertyEnum : uint
+    {
+        /// <summary>
+        /// Only the sensor value is exposed so far.
+        /// </summary>
+        Sensor
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ObbeDex.Common.MessageBusArgs
+{
+    /// <summary>
+    /// A null exception means recording finished.
+    /// </summary>
+    public delegate void PlanetaryPerformRecordingCallback(Exception exception = null);
+}

@@ -1,0 +1,14 @@
+namespace ObbeDex.Common.MessageBusArgs
+{
+    /// <summary>
+    /// Different flags that can be monitored and communicated by MessageBus
+    /// </summary>
+    public enum TelescopeStateEnum : uint
+    {
+        /// <summary>
+        /// Driver and connection changes of the telescope.
+        /// </summary>
+        DriverChanged,
+        Connected, Disconnected
+    }
+}

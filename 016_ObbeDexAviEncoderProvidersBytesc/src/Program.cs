@@ -1,0 +1,26 @@
+/*
+ * Builds one AviEncoderByteScout and calls Register(true) on it; any exception from either step is
+ * caught and discarded, so no error is reported.
+ */
+using System;
+
+namespace ObbeDex.AviEncoderProviders.Bytescout.Register {
+  /// <summary>
+  /// Executable to register AviEncoders in this library.
+  /// </summary>
+  class Program {
+
+    /// <summary>
+    /// Command-line arguments are ignored.
+    /// </summary>
+    static void Main(string[] args) {
+      try {
+        AviEncoderByteScout encoder = new AviEncoderByteScout();
+        encoder.Register(true);
+      } catch(Exception) {
+      }
+    }
+
+  } /* class Program */
+
+} /* namespace ObbeDex.AviEncoderProviders.Bytescout.Register */
