@@ -456,7 +456,7 @@ namespace ObbeDex.Camera.Canon210
                 _cameraRef = camera.Key;
                 
                 _cameramodel = CameraInstance.Get(this, deviceInfo);  // Create the camera proxy
-                Logger.LogInfo(String.Format("Camera '{0}' is connected; model '{1}', protocol '{2}'.", deviceInfo.szDeviceDescription, this.CameraModel.PropertyGet(CameraPropertyEnum.ProductName), deviceInfo.DeviceSubType + 1));
+                Logger.LogInfo(String.Format("Camera '{0}' is connected; model '{1}', protocol '{2}'.", deviceInfo.szDeviceDescription, this.CameraModel.PropertyGet(CameraPropertyEnum.CameraName), deviceInfo.DeviceSubType + 1));
                 Logger.LogInfo(String.Format("Port '{0}'", deviceInfo.szPortName));
                 Func<uint> action = null;
                 Func<uint> action1 = null;
@@ -478,8 +478,8 @@ namespace ObbeDex.Camera.Canon210
                 this.CameraModel.DownloadCameraProperties();        // Download all camera properties into memory
                 this.CameraModel.LogCameraProperties();
 
-                if (!this.PropertyGet(CameraPropertyEnum.ShutterActuationsCount).Equals(SystemText.Message_NotSupported))
-                    Logger.LogUI(SystemText.Format_ShutterCounter.SafeFormat(this.PropertyGet(CameraPropertyEnum.ShutterActuationsCount)));
+                if (!this.PropertyGet(CameraPropertyEnum.ShutterCounter).Equals(SystemText.Message_NotSupported))
+                    Logger.LogUI(SystemText.Format_ShutterCounter.SafeFormat(this.PropertyGet(CameraPropertyEnum.ShutterCounter)));
 
                 // DPOF setup failure is only logged and does not fail the connection.
                 try
@@ -508,7 +508,7 @@ namespace ObbeDex.Camera.Canon210
                 return;
 
             // Read before the model is disposed, so the Removed message can still carry it.
-            var cameraSerial = this.PropertyGet(CameraPropertyEnum.CagoryModel);
+            var cameraSerial = this.PropertyGet(CameraPropertyEnum.ModelxD);
 
             try
             {

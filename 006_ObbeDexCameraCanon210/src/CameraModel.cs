@@ -314,11 +314,11 @@ namespace ObbeDex.Camera.Canon210
             {
                 switch (messageBusEventArgs.Message.Property)
                 {
-                    case CameraPropertyEnum.Lens_ZoomLiveview:
+                    case CameraPropertyEnum.LiveviewZoom:
                         LiveviewSetZoomFactor(messageBusEventArgs.Message.NewStringValue.ConvertToBoolean());
                         break;
 
-                    case CameraPropertyEnum.Lens_ZoomLiveviewPosition:
+                    case CameraPropertyEnum.LiveviewZoomMousePosition:
                         LiveviewSetZoomPosition(messageBusEventArgs.Message.NewStringValue.ConvertToPoint());
                         break;
 
@@ -358,7 +358,7 @@ namespace ObbeDex.Camera.Canon210
                     // other speed first makes sure the dial lets the speed be set: TV or MANUAL
                     // stay as they are, anything else such as AV is switched to MANUAL before the
                     // value is written.
-                    case CameraPropertyEnum.ShutterDuration:
+                    case CameraPropertyEnum.Tv:
                         if (messageBusEventArgs.Message.NewStringValue.Equals("BULB"))
                         {
                             SetDialBulb();
@@ -488,12 +488,12 @@ namespace ObbeDex.Camera.Canon210
                 {
                     RegisterIsSupport(CameraIsSupportEnum.Bulb);
                 }
-                if (Properties.IsRegistered(CameraPropertyEnum.ColorTemperatureEvf) && !Properties.IsRegistered(CameraPropertyEnum.ColorTemperatureLiveview))
+                if (Properties.IsRegistered(CameraPropertyEnum.LiveviewWhiteBalance) && !Properties.IsRegistered(CameraPropertyEnum.LiveviewColorTemperature))
                 {
-                    if (Properties.Property(CameraPropertyEnum.ColorTemperatureEvf).CurrentValues().Any(wb => wb.Equals(SystemText.Value_WBColorTemp, StringComparison.InvariantCultureIgnoreCase)))
+                    if (Properties.Property(CameraPropertyEnum.LiveviewWhiteBalance).CurrentValues().Any(wb => wb.Equals(SystemText.Value_WBColorTemp, StringComparison.InvariantCultureIgnoreCase)))
                     {
                         Properties.Register(new PropertyEvfColorTemperature(this));
-                        Properties.Property(CameraPropertyEnum.ColorTemperatureLiveview).Download();
+                        Properties.Property(CameraPropertyEnum.LiveviewColorTemperature).Download();
                     }
                 }
             }
@@ -581,7 +581,7 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         protected virtual void RegisterPropertiesAfter()
         {
-            if (IsSupport(CameraIsSupportEnum.Evf))
+            if (IsSupport(CameraIsSupportEnum.Liveview))
             {
                 Properties.Register(new PropertyEvfWhiteBalance(this));
                 Properties.Register(new PropertyEvfZoom(this));
@@ -594,7 +594,7 @@ namespace ObbeDex.Camera.Canon210
                 {
                     switch (x.Name)
                     {
-                        case CameraPropertyEnum.Mirror:
+                        case CameraPropertyEnum.MirrorLock:
                             if (PropertyDigicProcessor >= 4)
                             {
                                 RegisterIsSupport(CameraIsSupportEnum.UnlimitedBulb);
@@ -737,7 +737,7 @@ namespace ObbeDex.Camera.Canon210
         internal void PropertyFireChangedEvent(bool verbose = true)
         {
             Properties.List.ForEach(property => PropertyFireChangedEvent(property, verbose));
-            _isSupport.ForEach(x => MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.IsSupport, bool.TrueString, new List<string>(), null, true, x)));
+            _isSupport.ForEach(x => MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.IsSupportFunction, bool.TrueString, new List<string>(), null, true, x)));
         }
 
         /// <summary>
@@ -754,10 +754,10 @@ namespace ObbeDex.Camera.Canon210
                 case CameraPropertyEnum.AeMode:
                 case CameraPropertyEnum.ShutterList:
                     MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(property.Name, property.Value, property.CurrentValues(), property.Image, verbose));
-                    PropertyFireChangedEvent(CameraPropertyEnum.ShutterDuration, verbose);
+                    PropertyFireChangedEvent(CameraPropertyEnum.Tv, verbose);
                     PropertyFireChangedEvent(CameraPropertyEnum.Av, verbose);
                     break;
-                case CameraPropertyEnum.ShutterDuration:
+                case CameraPropertyEnum.Tv:
                     bool isBulb = PropertyGet(CameraPropertyEnum.AeMode).Equals("BULB");
                     MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(property.Name, isBulb ? "BULB" : property.Value, GetShutterListCurrentModel(), isBulb ? null : property.Image, verbose));
                     break;
@@ -788,7 +788,7 @@ namespace ObbeDex.Camera.Canon210
             switch (property)
             {
                 case CameraPropertyEnum.WhiteBalance:
-                    PropertySet(CameraPropertyEnum.ColorTemperatureEvf, value, force);
+                    PropertySet(CameraPropertyEnum.LiveviewWhiteBalance, value, force);
                     break;
             }
         }
@@ -932,7 +932,7 @@ namespace ObbeDex.Camera.Canon210
                     PropertySet(CameraPropertyEnum.DriveMode, SystemText.Value_DriveModeSingle);
                     // Mirror lock is turned on only when the plan asks for more than zero seconds,
                     // and explicitly off otherwise.
-                    PropertySetToggleOn(CameraPropertyEnum.Mirror, (messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds > 0.0));
+                    PropertySetToggleOn(CameraPropertyEnum.MirrorLock, (messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds > 0.0));
 
                     // The cable is set up unless live view holds the mirror up, or always when
                     // cable use is forced. A cable is then mandatory only if the camera's mirror
@@ -944,7 +944,7 @@ namespace ObbeDex.Camera.Canon210
                         CableShutter.CableInit(messageBusEventArgs.Message.PictureArgs.Cable);
 
                         bool isMirrorLockCable = true;
-                        isMirrorLockCable &= IsPropertyOn(CameraPropertyEnum.Mirror);
+                        isMirrorLockCable &= IsPropertyOn(CameraPropertyEnum.MirrorLock);
                         isMirrorLockCable &= !IsSupport(CameraIsSupportEnum.UnlimitedBulb);
                         isMirrorLockCable &= !CaptureVirtualMirrorLock.Value;
 
@@ -970,7 +970,7 @@ namespace ObbeDex.Camera.Canon210
                         {
                             PropertySet(CameraPropertyEnum.Av, messageBusEventArgs.Message.PictureArgs.Av);
                         }
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePictureBulb(messageBusEventArgs.Message.PictureArgs.BulbDurationSeconds, messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -978,9 +978,9 @@ namespace ObbeDex.Camera.Canon210
                     {
                         SetDialManual();
 
-                        PropertySet(CameraPropertyEnum.ShutterDuration, messageBusEventArgs.Message.PictureArgs.Tv);
+                        PropertySet(CameraPropertyEnum.Tv, messageBusEventArgs.Message.PictureArgs.Tv);
                         PropertySet(CameraPropertyEnum.Av, messageBusEventArgs.Message.PictureArgs.Av);
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePicture(messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -988,8 +988,8 @@ namespace ObbeDex.Camera.Canon210
                     {
                         if (!IsPropertyAeModeDialForTv())SetDialTv();
 
-                        PropertySet(CameraPropertyEnum.ShutterDuration, messageBusEventArgs.Message.PictureArgs.Tv);
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Tv, messageBusEventArgs.Message.PictureArgs.Tv);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePicture(messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -998,7 +998,7 @@ namespace ObbeDex.Camera.Canon210
                         SetDialAv();
 
                         PropertySet(CameraPropertyEnum.Av, messageBusEventArgs.Message.PictureArgs.Av);
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePicture(messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -1006,7 +1006,7 @@ namespace ObbeDex.Camera.Canon210
                     {
                         SetDialAv();
 
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePicture(messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -1014,7 +1014,7 @@ namespace ObbeDex.Camera.Canon210
                     {
                         SetDialProgram();
 
-                        PropertySet(CameraPropertyEnum.ISOSpeed, messageBusEventArgs.Message.PictureArgs.Iso);
+                        PropertySet(CameraPropertyEnum.Iso, messageBusEventArgs.Message.PictureArgs.Iso);
 
                         TakePicture(messageBusEventArgs.Message.PictureArgs.MirrorLockSeconds, messageBusEventArgs.Message.PictureArgs.ProgressText);
                     }
@@ -1148,7 +1148,7 @@ namespace ObbeDex.Camera.Canon210
             float durationseconds;
             try
             {
-                durationseconds = Math.Max(1.0f, FileHelper.GetDurationFromTV(Properties.Property(CameraPropertyEnum.ShutterDuration).Value));
+                durationseconds = Math.Max(1.0f, FileHelper.GetDurationFromTV(Properties.Property(CameraPropertyEnum.Tv).Value));
                 if (CaptureVirtualMirrorLock.Value) mirrorlockseconds = Math.Max(2.0f, mirrorlockseconds);
                 LogTakePictureCameraSettings(durationseconds, mirrorlockseconds);
 
@@ -1307,7 +1307,7 @@ namespace ObbeDex.Camera.Canon210
                         Properties.Property(CameraPropertyEnum.AeMode).Value,
                         Properties.Property(CameraPropertyEnum.Av).Value,
                         durationseconds.ToString("0.0"),
-                        Properties.Property(CameraPropertyEnum.ISOSpeed).Value,
+                        Properties.Property(CameraPropertyEnum.Iso).Value,
                         Properties.Property(CameraPropertyEnum.ImageQuality).Value,
                         mirrorlockseconds.ToString("0") + (CaptureVirtualMirrorLock.Value ? ":virtual" : ""),
                         Properties.Property(CameraPropertyEnum.SaveTo).Value
@@ -1322,7 +1322,7 @@ namespace ObbeDex.Camera.Canon210
         public List<string> GetShutterListCurrentModel()
         {
             // Create and populate new TV
-            List<string> tvs = PropertyValues(CameraPropertyEnum.ShutterDuration);
+            List<string> tvs = PropertyValues(CameraPropertyEnum.Tv);
 
             List<string> ret = new List<String> { "BULB", IsLensAttached ? "AV" : "AV-Flat", "PROGRAM" };
             ret.AddRange(tvs.Where(tv => !tv.Equals("BULB", StringComparison.InvariantCultureIgnoreCase)));
@@ -1340,7 +1340,7 @@ namespace ObbeDex.Camera.Canon210
             {
                 try
                 {
-                    return Convert.ToUInt32(Properties.Property(CameraPropertyEnum.ColorTemperatureLiveview).Value);
+                    return Convert.ToUInt32(Properties.Property(CameraPropertyEnum.LiveviewColorTemperature).Value);
                 }
                 catch (Exception e)
                 {
@@ -1350,7 +1350,7 @@ namespace ObbeDex.Camera.Canon210
             }
             set
             {
-                Properties.Property(CameraPropertyEnum.ColorTemperatureLiveview).Value = value.ToString(CultureInfo.InvariantCulture);
+                Properties.Property(CameraPropertyEnum.LiveviewColorTemperature).Value = value.ToString(CultureInfo.InvariantCulture);
             }
         }
 
@@ -1362,19 +1362,19 @@ namespace ObbeDex.Camera.Canon210
         {
             get
             {
-                return PropertyGet(CameraPropertyEnum.Lens_ZoomLiveview);
+                return PropertyGet(CameraPropertyEnum.LiveviewZoom);
             }
             set
             {
                 try
                 {
-                    PropertySet(CameraPropertyEnum.Lens_ZoomLiveview, value);
+                    PropertySet(CameraPropertyEnum.LiveviewZoom, value);
                 }
                 catch (Exception e)
                 {
                     Logger.LogDebug(e);
-                    Properties.Property(CameraPropertyEnum.Lens_ZoomLiveview).Download();
-                    PropertyFireChangedEvent(CameraPropertyEnum.Lens_ZoomLiveview);
+                    Properties.Property(CameraPropertyEnum.LiveviewZoom).Download();
+                    PropertyFireChangedEvent(CameraPropertyEnum.LiveviewZoom);
                 }
             }
         }
@@ -1434,9 +1434,9 @@ namespace ObbeDex.Camera.Canon210
                                     Thread.Sleep(555);
                                     Properties.Property(CameraPropertyEnum.AeMode).Download();
                                     Thread.Sleep(111);
-                                    if (IsSupport(CameraIsSupportEnum.Evf))
+                                    if (IsSupport(CameraIsSupportEnum.Liveview))
                                     {
-                                        MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.LiveviewReadonly, IsPropertyAeModeDialForLiveview().ToString(CultureInfo.InvariantCulture), null, null));
+                                        MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.IsAeDialModeForLiveview, IsPropertyAeModeDialForLiveview().ToString(CultureInfo.InvariantCulture), null, null));
                                         if (!IsPropertyAeModeDialForLiveview() && IsMirrorUp)
                                         {
                                             Liveview(false);
@@ -1455,14 +1455,14 @@ namespace ObbeDex.Camera.Canon210
 
                                 case EDSDK.PropID_Tv:
                                     Logger.LogDebug(string.Format("PropID_Tv Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.ShutterDuration).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.ShutterDuration);
+                                    Properties.Property(CameraPropertyEnum.Tv).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.Tv);
                                     continue;
 
                                 case EDSDK.PropID_ISOSpeed:
                                     Logger.LogDebug(string.Format("PropID_ISOSpeed Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.ISOSpeed).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.ISOSpeed);
+                                    Properties.Property(CameraPropertyEnum.Iso).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.Iso);
                                     continue;
 
                                 case EDSDK.PropID_WhiteBalance:
@@ -1473,8 +1473,8 @@ namespace ObbeDex.Camera.Canon210
 
                                 case EDSDK.PropID_Evf_WhiteBalance:
                                     Logger.LogDebug(string.Format("PropID_Evf_WhiteBalance Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.ColorTemperatureEvf).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.ColorTemperatureEvf);
+                                    Properties.Property(CameraPropertyEnum.LiveviewWhiteBalance).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.LiveviewWhiteBalance);
                                     continue;
 
                                 case EDSDK.PropID_ImageQuality:
@@ -1509,26 +1509,26 @@ namespace ObbeDex.Camera.Canon210
 
                                 case EDSDK.PropID_MirrorUpSetting:
                                     Logger.LogDebug(string.Format("PropID_MirrorUpSetting Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.Mirror).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.Mirror);
+                                    Properties.Property(CameraPropertyEnum.MirrorLock).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.MirrorLock);
                                     continue;
 
                                 case EDSDK.PropID_Evf_Zoom:
                                     Logger.LogDebug(string.Format("PropID_Evf_Zoom Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.Lens_ZoomLiveview).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.Lens_ZoomLiveview);
+                                    Properties.Property(CameraPropertyEnum.LiveviewZoom).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.LiveviewZoom);
                                     continue;
 
                                 case EDSDK.PropID_Evf_ZoomPosition:
                                     Logger.LogDebug(string.Format("PropID_Evf_ZoomPosition Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.Lens_ZoomLiveviewPosition).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.Lens_ZoomLiveviewPosition);
+                                    Properties.Property(CameraPropertyEnum.LiveviewZoomMousePosition).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.LiveviewZoomMousePosition);
                                     continue;
 
                                 case EDSDK.PropID_Evf_AFMode:
                                     Logger.LogDebug(string.Format("PropID_Evf_AFMode Fired! (PropertyId={0}), (Param={1})", item.PropertyID, item.Param));
-                                    Properties.Property(CameraPropertyEnum.Lens_AFModeLiveview).Download();
-                                    PropertyFireChangedEvent(CameraPropertyEnum.Lens_AFModeLiveview);
+                                    Properties.Property(CameraPropertyEnum.LiveviewAutoFocusMode).Download();
+                                    PropertyFireChangedEvent(CameraPropertyEnum.LiveviewAutoFocusMode);
                                     continue;
 
                                 // Known IDs that need no action are only logged.
@@ -1894,7 +1894,7 @@ namespace ObbeDex.Camera.Canon210
                                     {
                                         var fileNameJpg = rawimage ? "" : imageinfo.FullName;
                                         var fileNameRaw = rawimage ? imageinfo.FullName : "";
-                                        MessageBus<CameraImageDownloadProcessorArgs>.Instance.SendMessage(this, new CameraImageDownloadProcessorArgs(ImageSourceEnum.CameraDownload, fileNameRaw, fileNameJpg, false, null, null));
+                                        MessageBus<CameraImageDownloadProcessorArgs>.Instance.SendMessage(this, new CameraImageDownloadProcessorArgs(ImageSourceEnum.Orphan, fileNameRaw, fileNameJpg, false, null, null));
                                         FlushLimboDownloads();
                                     }
                                     catch (Exception ex)
@@ -2055,7 +2055,7 @@ namespace ObbeDex.Camera.Canon210
             else
             {
                 SetDialManual();
-                PropertySet(CameraPropertyEnum.ShutterDuration, "BULB");
+                PropertySet(CameraPropertyEnum.Tv, "BULB");
             }
         }
 
@@ -2137,15 +2137,15 @@ namespace ObbeDex.Camera.Canon210
         {
             try
             {
-                if (IsSupport(CameraIsSupportEnum.BulbShutter) && (IsPropertyAeModeDialForBulb() || IsSupport(CameraIsSupportEnum.SetAeMode)))
+                if (IsSupport(CameraIsSupportEnum.BulbShutter) && (IsPropertyAeModeDialForBulb() || IsSupport(CameraIsSupportEnum.CanSetAeMode)))
                 {
                     SetDialBulb();
                 }
                 else
                 {
-                    if (IsPropertyAeModeDialForTv() || IsSupport(CameraIsSupportEnum.SetAeMode))
+                    if (IsPropertyAeModeDialForTv() || IsSupport(CameraIsSupportEnum.CanSetAeMode))
                     {
-                        PropertySet(CameraPropertyEnum.ShutterDuration, "2\"");
+                        PropertySet(CameraPropertyEnum.Tv, "2\"");
                     }
                 }
                 SetMaximumIso();
@@ -2185,8 +2185,8 @@ namespace ObbeDex.Camera.Canon210
         {
             try
             {
-                List<string> iso = PropertyValues(CameraPropertyEnum.ISOSpeed);
-                if (iso.Count > 0) PropertySet(CameraPropertyEnum.ISOSpeed, iso[iso.Count - 1]);
+                List<string> iso = PropertyValues(CameraPropertyEnum.Iso);
+                if (iso.Count > 0) PropertySet(CameraPropertyEnum.Iso, iso[iso.Count - 1]);
             }
             catch (Exception e)
             {
@@ -2274,7 +2274,7 @@ namespace ObbeDex.Camera.Canon210
 
             CableShutter.Cable.Shutter(true);
 
-            if (IsPropertyOn(CameraPropertyEnum.Mirror))
+            if (IsPropertyOn(CameraPropertyEnum.MirrorLock))
             {
                 MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs() { Text = SystemText.Progress_Mirror });
                 Thread.Sleep(1888);
@@ -2313,7 +2313,7 @@ namespace ObbeDex.Camera.Canon210
             if (IsSupport(CameraIsSupportEnum.UnlimitedBulb)) return false; // 7D and up handles this internally.
 
             bool ret = false;
-            if (IsPropertyOn(CameraPropertyEnum.Mirror))
+            if (IsPropertyOn(CameraPropertyEnum.MirrorLock))
             {
                 ret |= CableShutter.Cable == null; // No cable for [Mirror:On]
             }
@@ -2368,7 +2368,7 @@ namespace ObbeDex.Camera.Canon210
 
                 // Cameras that can set the mode themselves reject only plans containing bulb
                 // frames when no bulb shutter is supported, and no user message is logged.
-                if (IsSupport(CameraIsSupportEnum.SetAeMode))
+                if (IsSupport(CameraIsSupportEnum.CanSetAeMode))
                 {
                     if (!IsSupport(CameraIsSupportEnum.BulbShutter))
                     {
@@ -2472,13 +2472,13 @@ namespace ObbeDex.Camera.Canon210
             {
                 if (IsLiveview) return;
 
-                Properties.Download(CameraPropertyEnum.Lens_AFModeLiveview);                
-                PropertySet(CameraPropertyEnum.Lens_AFModeLiveview, "Quick");
+                Properties.Download(CameraPropertyEnum.LiveviewAutoFocusMode);                
+                PropertySet(CameraPropertyEnum.LiveviewAutoFocusMode, "Quick");
 
                 this.MirrorFlip(true);
                 if (!IsMirrorUp)
                 {
-                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.LiveviewReadonly, false.ToString(), null, null));
+                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this, new CameraPropertyChangedArgs(CameraPropertyEnum.IsAeDialModeForLiveview, false.ToString(), null, null));
                     return;
                 }
                 IsLiveview = IsMirrorUp;
@@ -2543,7 +2543,7 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         internal void MirrorFlip(bool up)
         {
-            if (!IsSupport(CameraIsSupportEnum.Evf)) return;
+            if (!IsSupport(CameraIsSupportEnum.Liveview)) return;
 
             if (up)
             {
@@ -2557,7 +2557,7 @@ namespace ObbeDex.Camera.Canon210
                     Controller.RunAndLog(() => EDSDK.EdsCreateEvfImageRef(_lvMemStreamRef, out _lvImageRef), "EDSDK.EdsCreateEvfImageRef(this.mLvMemStreamRef, out this.mLvImageRef)");
                     _lvOutputDevice = EDSDK.EvfOutputDevice_PC;
 
-                    Properties.Property(CameraPropertyEnum.Lens_ZoomLiveview).Download();
+                    Properties.Property(CameraPropertyEnum.LiveviewZoom).Download();
                     PropertyZoomEvf = SystemText.Value_LvZoomFit;
                     IsLiveview5XZoomSafe = false;
                     Liveview5XZoomSafeTimeStamp = DateTime.Now;
@@ -2567,7 +2567,7 @@ namespace ObbeDex.Camera.Canon210
             {
                 if (!IsMirrorUp) return;
 
-                Properties.Property(CameraPropertyEnum.Lens_ZoomLiveview).Download();
+                Properties.Property(CameraPropertyEnum.LiveviewZoom).Download();
                 PropertyZoomEvf = SystemText.Value_LvZoomFit;
                 IsLiveview5XZoomSafe = false;
                 Err = Controller.RunAndLog(() => EDSDK.EdsSetPropertyData(CameraRef, EDSDK.PropID_Evf_OutputDevice, 0x0, 4, _lvOutputDevice & ~EDSDK.EvfOutputDevice_PC), "EDSDK.EdsSetPropertyData(CameraRef, EDSDK.PropID_Evf_OutputDevice, 0, 4," + "_lvOutputDevice & 0xfffffffd)");

@@ -22,7 +22,7 @@ namespace ObbeDex.Camera.Canon210
 		private const UInt32 PropID 		= 0x00000400;
 		private const UInt32 PropSelectID 	= 0x00000436;
 
-		private const CameraPropertyEnum Prop = CameraPropertyEnum.Prop_AeMode;
+		private const CameraPropertyEnum Prop = CameraPropertyEnum.AeMode;
 
 		/// <summary>
 		/// The cached raw value read from the camera; the mapping turns it back into a mode name.

@@ -24,7 +24,7 @@ namespace ObbeDex.Camera.Canon210
 		/// the reverse of PropertyAeMode.
 		/// </summary>
 		private const UInt32 PropDescID = 0x00000400;
-		private const CameraPropertyEnum Prop = CameraPropertyEnum.Prop_AeModeSelect;
+		private const CameraPropertyEnum Prop = CameraPropertyEnum.AeModeSelect;
 
 		private UInt32 _value;
 		private List<KeyValuePair<uint, string>> _values;

@@ -20,7 +20,7 @@ namespace ObbeDex.Camera.Canon210
 		// IDs of Canon Protocol (Version 1.3)
 		private const UInt32 PropID = 0x0000050E;
 
-		private const CameraPropertyEnum Prop = CameraPropertyEnum.Prop_Evf_AFMode;
+		private const CameraPropertyEnum Prop = CameraPropertyEnum.LiveviewAutoFocusMode;
 
 		private UInt32 _value;
 		private List<KeyValuePair<uint, string>> _values;

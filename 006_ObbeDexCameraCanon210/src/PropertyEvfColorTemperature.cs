@@ -13,7 +13,7 @@ namespace ObbeDex.Camera.Canon210
     {
         private const uint PropID = 1283u;
 
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.EvfColorTemperature;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.LiveviewColorTemperature;
 
         private uint _value;
     

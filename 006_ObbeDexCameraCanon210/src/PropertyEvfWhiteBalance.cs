@@ -19,7 +19,7 @@ namespace ObbeDex.Camera.Canon210
     public class PropertyEvfWhiteBalance : PropertyBaseUint
     {
         private const uint PropID = EDSDK.PropID_Evf_WhiteBalance;
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.Evf_WhiteBalance;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.LiveviewWhiteBalance;
 
         private uint   _value;
         private List<KeyValuePair<uint,string>>  _values;

@@ -17,7 +17,7 @@ namespace ObbeDex.Camera.Canon210
   public class PropertyEvfZoom : PropertyBaseUint
   {
     private const uint PropID = EDSDK.PropID_Evf_Zoom;
-    private const CameraPropertyEnum Prop = CameraPropertyEnum.evf_zoom;
+    private const CameraPropertyEnum Prop = CameraPropertyEnum.LiveviewZoom;
     private uint _value;
     private readonly List<KeyValuePair<uint, string>> _values;
     private List<KeyValuePair<uint, string>> _cache;

@@ -15,7 +15,7 @@ namespace ObbeDex.Camera.Canon210
         #region Member Variables
 
         private const uint PropID = 0x7;
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.FirmwareVersion;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.Firmware;
 
         private string _value;
 

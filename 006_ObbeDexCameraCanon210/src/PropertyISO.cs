@@ -17,7 +17,7 @@ namespace ObbeDex.Camera.Canon210
     public class PropertyISO : PropertyBaseUint
     {
         private const uint PropID = 0x00000402;
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.ISO;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.Iso;
         private uint _value;
         private List<KeyValuePair<uint, string>> _values;
         private List<KeyValuePair<uint, string>> _cache;
@@ -114,7 +114,7 @@ namespace ObbeDex.Camera.Canon210
         {
             // Example: cache version 3 on a camera named 550D-T2i gives
             // "CACHE-3-Canon550D-T2i-ISO".
-            string CacheName = string.Format("CACHE-{0}-Canon{1}-ISO", CacheVersion, CameraModel.PropertyGet(CameraPropertyEnum.Name));
+            string CacheName = string.Format("CACHE-{0}-Canon{1}-ISO", CacheVersion, CameraModel.PropertyGet(CameraPropertyEnum.CameraName));
             if (_cache.Count > 0) return _cache;
             var _CacheValues = LoadCacheFile(CacheName);
             // A cached list is used only if it holds "1600"; a shorter list from an earlier

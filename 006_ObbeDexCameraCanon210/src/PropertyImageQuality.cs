@@ -298,7 +298,7 @@ namespace ObbeDex.Camera.Canon210 {
         }
 
         protected override List<KeyValuePair<uint, string>> CurrentValuePairs() {
-            var cachekey = string.Format("CACHE-Canon{0}-ImageQuality", CameraModel.PropertyGet(CameraPropertyEnum.Model));
+            var cachekey = string.Format("CACHE-Canon{0}-ImageQuality", CameraModel.PropertyGet(CameraPropertyEnum.ModelxD));
 
             // Once a non-empty list has been stored, later calls return it without querying the
             // camera again.

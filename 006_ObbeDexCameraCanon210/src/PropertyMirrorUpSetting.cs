@@ -22,7 +22,7 @@ namespace ObbeDex.Camera.Canon210
         #region Member Variables
 
         private const uint PropID = 0x1000438;
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.MirrorLockup;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.MirrorLock;
         private uint _value = 0;
         private readonly List<KeyValuePair<uint, string>> _values;
         #endregion

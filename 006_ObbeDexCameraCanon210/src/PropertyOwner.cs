@@ -15,7 +15,7 @@ namespace ObbeDex.Camera.Canon210
         #region Member Variables
 
         private const uint PropID = 0x4;
-        private const CameraPropertyEnum Prop = CameraPropertyEnum.OwnerName;
+        private const CameraPropertyEnum Prop = CameraPropertyEnum.Owner;
 
         private string _value;
 

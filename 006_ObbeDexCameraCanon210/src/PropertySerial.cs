@@ -11,7 +11,7 @@ namespace ObbeDex.Camera.Canon210
   public class PropertySerial : PropertyBaseString
   {
     private const uint PropID = 0x00000015;
-    private const CameraPropertyEnum Prop = CameraPropertyEnum.Serial;
+    private const CameraPropertyEnum Prop = CameraPropertyEnum.SerialNumber;
     private string _value;
 
     public override void Download()

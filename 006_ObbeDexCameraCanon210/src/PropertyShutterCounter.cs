@@ -16,7 +16,7 @@ namespace ObbeDex.Camera.Canon210
 	{
 		// IDs of Canon Protocol (Version 1.3)
 		private const UInt32 PropID = 0x01000022;
-		private const CameraPropertyEnum Prop = CameraPropertyEnum.Prop_ShutterCounter;
+		private const CameraPropertyEnum Prop = CameraPropertyEnum.ShutterCounter;
 
 		private UInt32 _value;
 

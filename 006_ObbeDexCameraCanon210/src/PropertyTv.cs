@@ -231,7 +231,7 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         protected override List<KeyValuePair<uint, string>> CurrentValuePairs()
         {
-            string filename = string.Format("CACHE-{0}-Canon{1}-TV", CacheVersion, CameraModel.PropertyGet(Common.MessageBusArgs.CameraPropertyEnum.Model));
+            string filename = string.Format("CACHE-{0}-Canon{1}-TV", CacheVersion, CameraModel.PropertyGet(Common.MessageBusArgs.CameraPropertyEnum.ModelxD));
 
             if (this._cache.Count > 0)
             {

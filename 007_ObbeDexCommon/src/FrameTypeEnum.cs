@@ -8,6 +8,6 @@ namespace ObbeDex.Common
         /// <summary>
         /// Frame kinds used to label output. The order fixes the numeric values, starting at 0.
         /// </summary>
-        Lights, Darks, Flats, Dark_Flats, Bias, Preview, Snap, AutoFocusLiveview, Test, Orphan, Thumbnail, Planetary, Drift
+        Lights, Darks, Flats, Dark_Flats, Bias, Preview, Snap, AutoFocusLiveview, Test, Orphan, Thumbnail, Planetary, Drift, LIGHT_SAVE
     }
 }

@@ -41,10 +41,10 @@ namespace ObbeDex.ImageConverterProviders
 
             name = string.IsNullOrWhiteSpace(name) ? "" : "." + name;
             var fileInfo = new FileInfo(fullname);
-            // tempFilename must match the name dcraw writes, "<base>.TIFF". That only holds when
+            // tempFilename must match the name dcraw writes, "<base>.tiff". That only holds when
             // name is empty; with a suffix, convert.exe would be given a file that dcraw never
             // wrote.
-            var tempFilename = Path.GetFileNameWithoutExtension(fileInfo.Name) + name.ToLowerInvariant() + ".TIFF";
+            var tempFilename = Path.GetFileNameWithoutExtension(fileInfo.Name) + name.ToLowerInvariant() + ".tiff";
             var newFilename = Path.GetFileNameWithoutExtension(fileInfo.Name) + name.ToLowerInvariant() + ".FITS";
 
             // Unlike the TIFF path, the feature access check is not made before converting.
@@ -64,7 +64,7 @@ namespace ObbeDex.ImageConverterProviders
                 processRunnerDCRaw
                     .UsingPath(Application.StartupPath)
                     .WithOptions($"{options} \"{fileInfo.FullName}\"")
-                    .WaitTime() // Wait forever ...
+                    .WaitTime(-1) // Wait forever ...
                     .Run();
 
                 // This step depends on the TIFF from dcraw, so the order of the two runs must not
@@ -74,7 +74,7 @@ namespace ObbeDex.ImageConverterProviders
                 processRunner
                     .UsingPath(Application.StartupPath)
                     .WithOptions($"-flip \"{Path.Combine(fileInfo.DirectoryName, tempFilename)}\" fits:\"{Path.Combine(fileInfo.DirectoryName, newFilename)}\"")
-                    .WaitTime() // Wait forever ...
+                    .WaitTime(-1) // Wait forever ...
                     .Run();
                 FileHelper.TryRename(Path.Combine(fileInfo.DirectoryName, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".FITS"), newFilename);
                 Thread.Sleep(1000);

@@ -39,7 +39,7 @@ namespace ObbeDex.ImageConverterProviders
             if (!File.Exists(fullname))
                 return;
 
-            if (!Features.HasAccess(Feature.AccessDownload))
+            if (!Features.HasAccess(Feature.ImageCreateTiffImageFile))
                 return;
 
             name = string.IsNullOrWhiteSpace(name) ? "" : "." + name;
@@ -66,12 +66,11 @@ namespace ObbeDex.ImageConverterProviders
                 processRunner
                     .UsingPath(Application.StartupPath)
                     .WithOptions($"{options} \"{fileInfo.FullName}\"")
-                    .WaitTime() // Wait forever ...
+                    .WaitTime(-1) // Wait forever ...
                     .Run();
-                // dcraw writes its output beside the source with a ".TIFF" extension. The rename
-                // gives it the suffixed name, and with no suffix it renames the file to its own
-                // name.
-                FileHelper.TryRename(Path.Combine(fileInfo.DirectoryName, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".TIFF"), newFilename);
+                // dcraw writes its output beside the source with a ".tiff" extension. The rename
+                // gives it the suffixed name ending in ".TIFF".
+                FileHelper.TryRename(Path.Combine(fileInfo.DirectoryName, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".tiff"), newFilename);
                 // The one-second pauses give the file system time to settle after the rename and
                 // the move, before the next step touches the file.
                 Thread.Sleep(1000);

@@ -28,12 +28,15 @@ namespace ObbeDex.ImageConverterProviders
 
         private void RegisterImageConverter()
         {
-            // Only ConvertToTIFF is registered here. ConvertToFITS cannot be resolved through this
-            // registry until it is added with its own name.
             For<IImageConverterProvider>()
                 .Use<ConvertToTIFF>()
                 .Named("ConvertToTIFF");
             Logger.LogInfo("--> ConvertToTIFF was registered");
+
+            For<IImageConverterProvider>()
+                .Use<ConvertToFITS>()
+                .Named("ConvertToFITS");
+            Logger.LogInfo("--> ConvertToFITS was registered");
         }
 
         #endregion Private Methods

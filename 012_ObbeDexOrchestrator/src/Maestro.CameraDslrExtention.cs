@@ -117,7 +117,7 @@ namespace ObbeDex.Orchestrator
                 }
                 // Connected is sent before the property values so the UI knows the camera state
                 // before values arrive.
-                MessageBus<CameraStateChangedArgs>.Instance.SendMessage(maestro, new CameraStateChangedArgs(CameraStateEnum.Connected, maestro.CameraProvider.PropertyGet(CameraPropertyEnum.Name)));
+                MessageBus<CameraStateChangedArgs>.Instance.SendMessage(maestro, new CameraStateChangedArgs(CameraStateEnum.Connected, maestro.CameraProvider.PropertyGet(CameraPropertyEnum.CameraName)));
                 CameraFirePropertyValues(maestro);
 
                 // Alive updates start only after a good connect; UpdateAliveProperties also lets

@@ -43,8 +43,8 @@ namespace ObbeDex.Orchestrator
         {
             if (maestro.FilterWheelProvider == null) return;
             var p = messageBusEventArgs.Message.Property;
-            // Only NextPosition is acted on, and nothing happens while no provider is stored.
-            if (p != FilterWheelPropertyEnum.NextPosition) return;
+            // Only Position is acted on, and nothing happens while no provider is stored.
+            if (p != FilterWheelPropertyEnum.Position) return;
             int pos;
             // A value that does not parse leaves pos at 0, so the wheel is moved to position 0.
             int.TryParse(messageBusEventArgs.Message.NewStringValue, out pos);

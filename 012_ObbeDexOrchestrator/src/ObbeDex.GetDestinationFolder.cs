@@ -17,7 +17,7 @@ namespace ObbeDex.Orchestrator
 		internal static string Execute(List<ExifHelper.ExifData> writableExifData, List<KeyValuePair<FileNamePropertyEnum, string>> properties)
 		{
 			var folder = "";
-			var targetName = string.IsNullOrWhiteSpace(properties.GetValue(FileNamePropertyEnum.TargetName)) ? "": properties.GetValue(FileNamePropertyEnum.TargetName);
+			var targetName = string.IsNullOrWhiteSpace(properties.GetValue(FileNamePropertyEnum.Target)) ? "": properties.GetValue(FileNamePropertyEnum.Target);
 
 			if (CaptureImageSubFolder.IsFolderLibrary())
 			{
@@ -27,7 +27,7 @@ namespace ObbeDex.Orchestrator
 
 			if (CaptureImageSubFolder.IsFolderHDR())
 			{
-				var duration = FileHelper.GetDurationFromTvForHdrFolder(properties.GetValue(FileNamePropertyEnum.Shutter), properties.GetValue(FileNamePropertyEnum.Width).ConvertToFloat(0));
+				var duration = FileHelper.GetDurationFromTvForHdrFolder(properties.GetValue(FileNamePropertyEnum.Tv), properties.GetValue(FileNamePropertyEnum.BulbDuration).ConvertToFloat(0));
 				var iso = ExifHelper.GetValue(writableExifData, "Backyard Capture ISO").Trim();
 				var hdrStep = properties.GetValue(FileNamePropertyEnum.HdrStep);
 				// Empty parts are dropped, e.g. "M42", "30", "800", "2" give HDR/M42_30s_800iso_2_

@@ -63,6 +63,9 @@ namespace ObbeDex.WeatherProviders
             // comes from the WOW6432Node branch.
             using (RegistryKey ndpKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
             {
+                // Absent where no .NET Framework setup wrote it (Mono): no 3.5 entry.
+                if (ndpKey == null) return false;
+
                 foreach (string versionKeyName in ndpKey.GetSubKeyNames())
                 {
                     if (versionKeyName.StartsWith("v"))

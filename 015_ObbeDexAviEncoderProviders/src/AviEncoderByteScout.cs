@@ -36,6 +36,13 @@ namespace ObbeDex.AviEncoderProviders
     /// </summary>
     public bool IsRegistered()
     {
+      // Off Windows there is no %windir% system folder to register the COM DLLs in; the interop
+      // types there are the stand-in that hands on to ffmpeg (README), which needs no registration.
+      if (Environment.GetEnvironmentVariable("windir") == null)
+      {
+        return true;
+      }
+
       var result = true;
       result &= File.Exists(Path.Combine(SystemFolder, "BytescoutImageToVideo.dll"));
       result &= File.Exists(Path.Combine(SystemFolder, "BytescoutImageToVideoFilter.dll"));
@@ -158,9 +165,13 @@ namespace ObbeDex.AviEncoderProviders
       MessageBus<AviEncoderProgressChangedArgs>.Instance.SendMessage(this, new AviEncoderProgressChangedArgs("Started building AVI file : "+new FileInfo(outPutfilename).Name));
 
       imageToVideo.RunAndWait();
-      // Fixed pause after encoding, before the COM object is released.
+      // Fixed pause after encoding, before the COM object is released (the stand-in off Windows is
+      // no COM object).
       Thread.Sleep(1000);
-      System.Runtime.InteropServices.Marshal.ReleaseComObject(imageToVideo);
+      if (System.Runtime.InteropServices.Marshal.IsComObject(imageToVideo))
+      {
+        System.Runtime.InteropServices.Marshal.ReleaseComObject(imageToVideo);
+      }
     }
     #endregion
 

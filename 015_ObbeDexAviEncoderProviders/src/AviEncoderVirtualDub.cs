@@ -53,9 +53,8 @@ namespace ObbeDex.AviEncoderProviders
       {
         process.StartInfo.UseShellExecute = false;
 
-        // Started by bare name with shell execute off, so it resolves against the process path
-        // search rather than the working directory; fullpath is only logged.
-        process.StartInfo.FileName = Vdub;
+        // Started from TempBaseFolder, where IsRegistered found it; fullpath is only logged.
+        process.StartInfo.FileName = Path.Combine(Configurations.TempBaseFolder.Value, Vdub);
         process.StartInfo.Arguments = arg;
         process.StartInfo.CreateNoWindow = true;
         process.StartInfo.WorkingDirectory = aviDirectoryInfo.FullName;
@@ -63,9 +62,8 @@ namespace ObbeDex.AviEncoderProviders
         process.WaitForExit();
       }
 
-      // Job file is relative to the working directory, which is the parent folder where
-      // PrepareJobFile wrote it.
-      File.Delete(jobFile);
+      // The job file name is relative to the parent folder where PrepareJobFile wrote it.
+      File.Delete(Path.Combine(aviDirectoryInfo.FullName, jobFile));
     }
 
     /// <summary>

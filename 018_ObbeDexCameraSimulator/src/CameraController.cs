@@ -100,10 +100,10 @@ namespace ObbeDex.Camera.Simulator
             {
                 switch (messageBusEventArgs.Message.Property)
                 {
-                    case CameraPropertyEnum.lv_zoom:
+                    case CameraPropertyEnum.LiveviewZoom:
                         LiveviewSetZoomFactor(messageBusEventArgs.Message.NewStringValue.ConvertToBoolean());
                         break;
-                    case CameraPropertyEnum.lv_zoom_position:
+                    case CameraPropertyEnum.LiveviewZoomMousePosition:
                         LiveviewSetZoomPosition(messageBusEventArgs.Message.NewStringValue.ConvertToPoint());
                         break;
                     default:
@@ -128,29 +128,29 @@ namespace ObbeDex.Camera.Simulator
             {
                 switch (messageBusEventArgs.Message.Action)
                 {
-                    case CameraActionEnum.validateplan:
+                    case CameraActionEnum.ValidatePlan:
                         // Param carries the serialized exposure plan, which is deserialized into a
                         // sequence of PictureArgs before checking.
                         ValidatePlan(Deserializer<IEnumerable<PictureArgs>>.Execute(messageBusEventArgs.Message.Param));
                         break;
-                    case CameraActionEnum.get:
+                    case CameraActionEnum.FlushLimboDownloads:
                         PropertyFireChangedEvent(false);
                         break;
-                    case CameraActionEnum.liveviewon:
+                    case CameraActionEnum.LiveviewOn:
                         Liveview(true);
                         break;
-                    case CameraActionEnum.liveviewoff:
+                    case CameraActionEnum.LiveviewOff:
                         Liveview(false);
                         break;
-                    case CameraActionEnum.memorylsoff:
+                    case CameraActionEnum.LiveviewImageSuspend:
                         // memorylsoff switches live view from push mode to pull mode, where
                         // callers fetch frames through GetLiveviewStream instead.
                         IsLiveviewPushImages = false;
                         break;
-                    case CameraActionEnum.memorylson:
+                    case CameraActionEnum.LiveviewImageResume:
                         IsLiveviewPushImages = true;
                         break;
-                    case CameraActionEnum.lens:
+                    case CameraActionEnum.LensDriveToFocus:
                         DriveLens(int.Parse(messageBusEventArgs.Message.Param));
                         break;
                     default:
@@ -197,9 +197,9 @@ namespace ObbeDex.Camera.Simulator
                 }
 
 
-                if (IsSupport(CameraIsSupportEnum.athon))
+                if (IsSupport(CameraIsSupportEnum.CanSetAeMode))
                 {
-                    if (IsSupport(CameraIsSupportEnum.ae_remote))
+                    if (IsSupport(CameraIsSupportEnum.BulbShutter))
                     {
                     }
                     else
@@ -216,7 +216,7 @@ namespace ObbeDex.Camera.Simulator
                         // Bulb is only exclusive when the camera supports bulb; with bulb support,
                         // any program, Tv, Av or manual picture beside a bulb one rejects the
                         // plan.
-                        if (isBulb && IsSupport(CameraIsSupportEnum.bulb))
+                        if (isBulb && IsSupport(CameraIsSupportEnum.Bulb))
                         {
                             isValidStakeholders &= (!isProgram);
                             isValidStakeholders &= (!isTv);
@@ -279,25 +279,25 @@ namespace ObbeDex.Camera.Simulator
         /// </summary>
         internal void PropertyFireChangedEvent(bool verbose = true)
         {
-            PropertyChangedInvoke(CameraPropertyEnum.cameraname);
-            PropertyChangedInvoke(CameraPropertyEnum.modelxD);
-            PropertyChangedInvoke(CameraPropertyEnum.batterylevel);
-            PropertyChangedInvoke(CameraPropertyEnum.av);
-            PropertyChangedInvoke(CameraPropertyEnum.colortemperature);
-            PropertyChangedInvoke(CameraPropertyEnum.bulb);
-            PropertyChangedInvoke(CameraPropertyEnum.tv);
-            PropertyChangedInvoke(CameraPropertyEnum.iso);
-            PropertyChangedInvoke(CameraPropertyEnum.image_quality);
-            PropertyChangedInvoke(CameraPropertyEnum.wb);
-            PropertyChangedInvoke(CameraPropertyEnum.avshutdowntimer);
-            PropertyChangedInvoke(CameraPropertyEnum.mirrolock);
-            PropertyChangedInvoke(CameraPropertyEnum.slowshuttermode);
-            PropertyChangedInvoke(CameraPropertyEnum.picturestyle);
-            PropertyChangedInvoke(CameraPropertyEnum.evf_wb);
-            PropertyChangedInvoke(CameraPropertyEnum.evf_colortemperature);
-            PropertyChangedInvoke(CameraPropertyEnum.lv_zoom);
-            PropertyChangedInvoke(CameraIsSupportEnum.liveview);
-            PropertyChangedInvoke(CameraPropertyEnum.lens_status);
+            PropertyChangedInvoke(CameraPropertyEnum.CameraName);
+            PropertyChangedInvoke(CameraPropertyEnum.ModelxD);
+            PropertyChangedInvoke(CameraPropertyEnum.BatteryLevel);
+            PropertyChangedInvoke(CameraPropertyEnum.Av);
+            PropertyChangedInvoke(CameraPropertyEnum.ColorTemperature);
+            PropertyChangedInvoke(CameraPropertyEnum.Bulb);
+            PropertyChangedInvoke(CameraPropertyEnum.Tv);
+            PropertyChangedInvoke(CameraPropertyEnum.Iso);
+            PropertyChangedInvoke(CameraPropertyEnum.ImageQuality);
+            PropertyChangedInvoke(CameraPropertyEnum.WhiteBalance);
+            PropertyChangedInvoke(CameraPropertyEnum.AvShutdownTimer);
+            PropertyChangedInvoke(CameraPropertyEnum.MirrorLock);
+            PropertyChangedInvoke(CameraPropertyEnum.SlowShutterMode);
+            PropertyChangedInvoke(CameraPropertyEnum.PictureStyle);
+            PropertyChangedInvoke(CameraPropertyEnum.LiveviewWhiteBalance);
+            PropertyChangedInvoke(CameraPropertyEnum.LiveviewColorTemperature);
+            PropertyChangedInvoke(CameraPropertyEnum.LiveviewZoom);
+            PropertyChangedInvoke(CameraIsSupportEnum.Liveview);
+            PropertyChangedInvoke(CameraPropertyEnum.LensStatus);
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace ObbeDex.Camera.Simulator
         private void PropertyChangedInvoke(CameraIsSupportEnum issupport)
         {
             MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(this,
-                new CameraPropertyChangedArgs(CameraPropertyEnum.issupport, true.ToString(), null, null, true, issupport));
+                new CameraPropertyChangedArgs(CameraPropertyEnum.IsSupportFunction, true.ToString(), null, null, true, issupport));
         }
 
 
@@ -548,7 +548,7 @@ namespace ObbeDex.Camera.Simulator
         public void Connect(KeyValuePair<string, string> device)
         {
             _isConnected = true;
-            MessageBus<CameraStateChangedArgs>.Instance.SendMessage(this, new CameraStateChangedArgs(CameraStateEnum.connected, PropertyModelxD));
+            MessageBus<CameraStateChangedArgs>.Instance.SendMessage(this, new CameraStateChangedArgs(CameraStateEnum.Connected, PropertyModelxD));
             PropertyFireChangedEvent();
         }
 
@@ -558,7 +558,7 @@ namespace ObbeDex.Camera.Simulator
         public void Disconnect()
         {
             _isConnected = false;
-            MessageBus<CameraStateChangedArgs>.Instance.SendMessage(this, new CameraStateChangedArgs(CameraStateEnum.disconnected, PropertyModelxD));
+            MessageBus<CameraStateChangedArgs>.Instance.SendMessage(this, new CameraStateChangedArgs(CameraStateEnum.Disconnected, PropertyModelxD));
         }
 
         public bool IsConnected()
@@ -607,32 +607,32 @@ namespace ObbeDex.Camera.Simulator
         {
             switch (property)
             {
-                case CameraPropertyEnum.cameraname:
+                case CameraPropertyEnum.CameraName:
                     return @"Simulator";
-                case CameraPropertyEnum.eos_model:
+                case CameraPropertyEnum.ModelNumber:
                     return @"000D";
-                case CameraPropertyEnum.modelxD:
+                case CameraPropertyEnum.ModelxD:
                     return @"000D-Sim";
-                case CameraPropertyEnum.batterylevel:
+                case CameraPropertyEnum.BatteryLevel:
                     return @"50%";
-                case CameraPropertyEnum.iso:
+                case CameraPropertyEnum.Iso:
                     return @"1600";
-                case CameraPropertyEnum.av:
+                case CameraPropertyEnum.Av:
                     return @"M";
-                case CameraPropertyEnum.bulb:
+                case CameraPropertyEnum.Bulb:
                     return @"BULB";
-                case CameraPropertyEnum.tv:
+                case CameraPropertyEnum.Tv:
                     return @"f/5.6";
-                case CameraPropertyEnum.colortemperature:
+                case CameraPropertyEnum.ColorTemperature:
                     return @"+21c";
-                case CameraPropertyEnum.image_quality:
+                case CameraPropertyEnum.ImageQuality:
                     return @"RAW + JPG";
-                case CameraPropertyEnum.avshutdowntimer:
+                case CameraPropertyEnum.AvShutdownTimer:
                     return @"0";
                 // Liveview
-                case CameraPropertyEnum.mirrolock:
+                case CameraPropertyEnum.MirrorLock:
                     return @"0";
-                case CameraPropertyEnum.lens_status:
+                case CameraPropertyEnum.LensStatus:
                     return true.ToString();
                 default:
                     return SystemText.Message_NotSupported;
@@ -676,7 +676,7 @@ namespace ObbeDex.Camera.Simulator
         {
             switch (property)
             {
-                case CameraPropertyEnum.mirrolock:
+                case CameraPropertyEnum.MirrorLock:
                     return new List<string>
                         { 
                             @"Off", 
@@ -705,7 +705,7 @@ namespace ObbeDex.Camera.Simulator
         {
             switch (property)
             {
-                case CameraPropertyEnum.avshutdowntimer:
+                case CameraPropertyEnum.AvShutdownTimer:
                     return true;
                 default:
                     return false;

@@ -47,16 +47,16 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 			// readonly decision sees them.
 			RegisterIsSupport(CameraIsSupportEnum.PictureStyleTunings_IsSupported);
 			RegisterIsSupport(CameraIsSupportEnum.PictureStyleTunings_IsSupported_Contrast);
-			RegisterIsSupport(CameraIsSupportEnum.AEMode_IsSupported);
+			RegisterIsSupport(CameraIsSupportEnum.CanSetAeMode);
 
-			Properties.Register(new Constant(this, CameraPropertyEnum.Constant_Name, "1D-MkIII"));
+			Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1D-MkIII"));
 			Properties.Register(new PropertyOwner(this, false));
 			Properties.Register(new PropertyBatteryLevel(this, 4));
 
 			// BULB can also be chosen here besides the four creative modes.
 			Properties.Register(new PropertyAeMode(
 				this,
-				!IsSupport(CameraIsSupportEnum.AEMode_IsSupported), 
+				!IsSupport(CameraIsSupportEnum.CanSetAeMode), 
 								new List<KeyValuePair<UInt32, String>>(){
 									new KeyValuePair<uint, string>(4, "BULB"),
 									new KeyValuePair<uint, string>(3, "MANUAL"),

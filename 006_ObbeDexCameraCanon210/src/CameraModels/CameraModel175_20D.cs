@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Helpers;
 
@@ -27,11 +27,11 @@ namespace ObbeDex.Camera.Canon210.CameraModels
         protected override void RegisterPropertiesOptional()
         {
             base.RegisterPropertiesOptional();
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "20D"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "20D"));
             this.Properties.Register(new PropertyBatteryLevel(this, 2));
             // This model has no BULB entry; the Tv property adds BULB only when the dial reports
             // Bulb mode.
-            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.EVF)), new List<KeyValuePair<uint, string>>
+            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.Liveview)), new List<KeyValuePair<uint, string>>
             {
                 new KeyValuePair<uint, string>(3u, "MANUAL"),
                 new KeyValuePair<uint, string>(2u, "AV"),

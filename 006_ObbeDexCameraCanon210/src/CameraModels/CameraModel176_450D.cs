@@ -3,6 +3,7 @@ using System.Drawing;
 using ObbeDex.Basics;
 using ObbeDex.Camera.Canon210.EDSDKLib;
 using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Common.Misc;
 using ObbeDex.Common.Extensions;
 
 namespace ObbeDex.Camera.Canon210.CameraModels
@@ -11,7 +12,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
     {
         public override int PropertyDigicProcessor
         {
-            get { return (int)DigicEnum.DIGIC3; }
+            get { return (int)DigicProcessor.DIGIC3; }
         }
 
         public CameraModel176_450D(CameraController inCamera, EDSDKLib.EDSDK.EdsDeviceInfo inDeviceInfo)
@@ -29,7 +30,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             RegisterIsSupport(CameraIsSupportEnum.SpotMetering);
 
             // Fixed name; it becomes part of the ISO cache file name for this model.
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Name, "450D-XSi"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.CameraName, "450D-XSi"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyBatteryLevel(this, 3));
             // AE mode is read-only when phase AF is not supported.

@@ -44,14 +44,14 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
 			// The name constant is registered first; Register replaces any earlier property with
 			// the same name, so the base class entries can be overridden here.
-			Properties.Register(new Constant(this, CameraPropertyEnum.Constant_Name, "350D-XT"));
+			Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "350D-XT"));
 			Properties.Register(new PropertyBatteryLevel(this, 2));
 
 			// The readonly flag is the inverse of AE mode support, so the dial is shown but cannot
 			// be set when unsupported. Only the four creative modes are offered.
 			Properties.Register(new PropertyAeMode(
 				this,
-				!IsSupport(CameraIsSupportEnum.AEMode_IsSupported),
+				!IsSupport(CameraIsSupportEnum.CanSetAeMode),
 								new List<KeyValuePair<UInt32, String>>(){
 									new KeyValuePair<uint, string>(3, "MANUAL"),
 									new KeyValuePair<uint, string>(2, "AV"),

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -35,14 +35,14 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
 
             RegisterIsSupport(CameraIsSupportEnum.ManualSettings); // ok
-            RegisterIsSupport(CameraIsSupportEnum.LiveView); // ok
+            RegisterIsSupport(CameraIsSupportEnum.Liveview); // ok
             // ExposureManual is registered before PropertyAeMode is created, so the flag computed
             // from !IsSupport is false for this model.
             RegisterIsSupport(CameraIsSupportEnum.ExposureManual); // ok
 
             // Constant Properties
             Properties.Register(new PropertyBatteryLevel(this, (int)BatteryLevel2.BatteryLevel3));
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "40D"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "40D"));
             Properties.Register(new PropertyOwner(this, false));
 
             // Special Properties
@@ -55,7 +55,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
                         new KeyValuePair<uint, string>((uint)AEMODE_Type.AEMODE_Tv, "TV"),
                         new KeyValuePair<uint, string>((uint)AEMODE_Type.AEMODE_Program, "PROGRAM")
                     }));
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 1551, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 1551, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorUpSetting, 0x201, new List<KeyValuePair<uint, string>>{

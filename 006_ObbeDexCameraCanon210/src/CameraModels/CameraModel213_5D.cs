@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -45,7 +45,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             RegisterIsSupport(CameraIsSupportEnum.LiveView_Silent); // ok
 
             // Constant Properties
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "5D"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "5D"));
 
             // Special Properties
             Properties.Register(new PropertyAeMode(
@@ -61,7 +61,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
             // Both mirror entries use the same PropertyCFnEx type with different ids. The lock-up
             // has only Off and On, while the mirror-up setting also allows Auto.
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 1551, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 1551, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             // The pair indices are the raw values sent to the camera, so the order and numbers of

@@ -22,10 +22,10 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
             this.RegisterIsSupport(CameraIsSupportEnum.DpofSupportEvent);
             this.RegisterIsSupport(CameraIsSupportEnum.HDCapability);
-            this.RegisterIsSupport(CameraIsSupportEnum.Evf);
+            this.RegisterIsSupport(CameraIsSupportEnum.Liveview);
             this.RegisterIsSupport(CameraIsSupportEnum.EvfAFMode);
             
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.CagoryModel, "1D-MkIII"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1D-MkIII"));
         }
 
         /// <summary>

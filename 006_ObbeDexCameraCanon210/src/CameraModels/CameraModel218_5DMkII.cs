@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Helpers;
 
@@ -39,16 +39,16 @@ namespace ObbeDex.Camera.Canon210.CameraModels
         {
             base.RegisterPropertiesOptional();
             RegisterIsSupport(CameraIsSupportEnum.FocusPoint);
-            RegisterIsSupport(CameraIsSupportEnum.MirrorUp);
+            RegisterIsSupport(CameraIsSupportEnum.MirrorLockOverUsb);
             // EVF must be registered before PropertyAeMode, which reads IsSupport(EVF) as it is
             // constructed.
-            RegisterIsSupport(CameraIsSupportEnum.EVF);
+            RegisterIsSupport(CameraIsSupportEnum.Liveview);
             this.Properties.Register(new PropertyBatteryLevel(this, 4));
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "5D-MkII"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "5D-MkII"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));
-            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.EVF)), new List<KeyValuePair<uint, string>>
+            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.Liveview)), new List<KeyValuePair<uint, string>>
             {
                 new KeyValuePair<uint, string>(4u, "BULB"),
                 new KeyValuePair<uint, string>(3u, "MANUAL"),

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -37,7 +37,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
 
             // Constant Properties
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "30D"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "30D"));
 
             Properties.Register(new PropertyOwner(this, false));
             Properties.Register(new PropertyBatteryLevel(this, (int)BatteryLevel2.BatteryLevel2));
@@ -55,7 +55,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
             // The ids here are 12 and 0x2, which differ from the 1551 and 0x201 used by the other
             // models.
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 12, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 12, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             // This model's mirror-up setting offers only Off and On, with no Auto state.

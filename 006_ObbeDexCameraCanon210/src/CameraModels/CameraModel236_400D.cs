@@ -44,7 +44,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             // The base registrations run first so that the entries below replace them by name.
             base.RegisterPropertiesOptional();
 
-            Properties.Register(new Constant(this, CameraPropertyEnum.Constant_Name, "400D-XTi"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "400D-XTi"));
             // The owner property is registered with false as its flag.
             Properties.Register(new PropertyOwner(this, false));
             // The battery property is built with 2 as its level argument, as on the 350D.
@@ -53,7 +53,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             // Readonly when AE mode is unsupported; only PROGRAM, TV, AV and MANUAL can be chosen.
             Properties.Register(new PropertyAeMode(
                 this,
-                !IsSupport(CameraIsSupportEnum.AEMode_IsSupported),
+                !IsSupport(CameraIsSupportEnum.CanSetAeMode),
                                 new List<KeyValuePair<UInt32, String>>(){
                                     new KeyValuePair<uint, string>(3, "MANUAL"),
                                     new KeyValuePair<uint, string>(2, "AV"),

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 
 using System.Drawing;
@@ -43,15 +43,15 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             // The base registrations run first, and the model-specific ones follow them.
             base.RegisterPropertiesOptional();
             RegisterIsSupport(Common.MessageBusArgs.CameraIsSupportEnum.FocusPoint);
-            RegisterIsSupport(Common.MessageBusArgs.CameraIsSupportEnum.MirrorUp);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "7D"));
+            RegisterIsSupport(Common.MessageBusArgs.CameraIsSupportEnum.MirrorLockOverUsb);
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "7D"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));
             this.Properties.Register(new PropertyBatteryLevel(this, 4));
             // The second argument comes from the EVF support check. This class never registers EVF
             // here, so the result depends on the base registrations alone.
-            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(Common.MessageBusArgs.CameraIsSupportEnum.EVF)), new List<KeyValuePair<uint, string>>
+            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(Common.MessageBusArgs.CameraIsSupportEnum.Liveview)), new List<KeyValuePair<uint, string>>
             {
                 new KeyValuePair<uint, string>(4u, "BULB"),
                 new KeyValuePair<uint, string>(3u, "MANUAL"),

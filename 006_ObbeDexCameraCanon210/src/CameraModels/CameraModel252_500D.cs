@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -41,10 +41,10 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
 
             RegisterIsSupport(CameraIsSupportEnum.ManualSettings); // ok
-            RegisterIsSupport(CameraIsSupportEnum.LiveView); // ok
+            RegisterIsSupport(CameraIsSupportEnum.Liveview); // ok
 
             // Constant Properties
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "500D-T1i"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "500D-T1i"));
 
             Properties.Register(new PropertyOwner(this, false));
             Properties.Register(new PropertyArtist(this, false));
@@ -63,7 +63,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
                     }));
             // Only these two mirror entries pass the extra true argument to PropertyCFnEx. The
             // other models call the overload without it.
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 1551, true, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 1551, true, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             // The mirror-up setting uses the id 0x201 and offers three states: Off, Auto and On.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -36,10 +36,10 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
 
             RegisterIsSupport(CameraIsSupportEnum.ManualSettings); // ok
-            RegisterIsSupport(CameraIsSupportEnum.LiveView); // ok
+            RegisterIsSupport(CameraIsSupportEnum.Liveview); // ok
 
             // Constant Values
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "1000D-XS"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1000D-XS"));
 
             Properties.Register(new PropertyOwner(this, false));
             Properties.Register(new PropertyArtist(this, false));
@@ -60,7 +60,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
                         new KeyValuePair<uint, string>((uint)AEMODE_Type.AEMODE_Program, "PROGRAM")
                     }));
 
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 1551, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 1551, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             // The mirror entries use the same ids and value pairs as the 5D, 60D and 40D.

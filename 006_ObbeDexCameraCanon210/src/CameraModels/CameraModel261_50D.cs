@@ -31,7 +31,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             this.RegisterIsSupport(CameraIsSupportEnum.DpofSupportEvent);
             this.RegisterIsSupport(CameraIsSupportEnum.HDCapability);
 
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.CagoryModel, "50D"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "50D"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));
@@ -43,7 +43,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
             // The AE mode property receives the negated Evf support flag, which this model never
             // registers, so the value passed is true.
-            this.Properties.Register(new PropertyAeMode(this, !this.IsSupport(CameraIsSupportEnum.Evf),
+            this.Properties.Register(new PropertyAeMode(this, !this.IsSupport(CameraIsSupportEnum.Liveview),
                 new List<KeyValuePair<uint, string>>
                     {
                         new KeyValuePair<uint, string>(3, "MANUAL"),

@@ -27,7 +27,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             // BulbSetting must be registered before PropertyAeMode, because that constructor's
             // flag reads it. With the flag set, IsSupport is true, so false is passed.
             RegisterIsSupport(CameraIsSupportEnum.BulbSetting);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "1Dx"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1Dx"));
             this.Properties.Register(new PropertyBatteryLevel(this, 4));
             this.Properties.Register(new PropertyAeMode(this,  !this.IsSupport(CameraIsSupportEnum.BulbSetting), new List<KeyValuePair<uint, string>>()
             {

@@ -3,6 +3,7 @@ using System.Drawing;
 using ObbeDex.Basics;
 using ObbeDex.Camera.Canon210.EDSDKLib;
 using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Common.Misc;
 using ObbeDex.Common.Extensions;
 
 namespace ObbeDex.Camera.Canon210.CameraModels
@@ -14,7 +15,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
     {
         public override int PropertyDigicProcessor
         {
-            get { return (int)DigicEnum.DIGIC4; }
+            get { return (int)DigicProcessor.DIGIC4; }
         }
 
         public override int TypeOfRelease
@@ -46,7 +47,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
 
             // Fixed display name; the ISO cache file name uses it, so changing it makes the next
             // run ignore the old ISO cache.
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Name, "550D-T2i"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.CameraName, "550D-T2i"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));

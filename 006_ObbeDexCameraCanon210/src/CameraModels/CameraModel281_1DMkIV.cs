@@ -31,14 +31,14 @@ namespace ObbeDex.Camera.Canon210.CameraModels
       base.RegisterPropertiesOptional();
       RegisterIsSupport(CameraIsSupportEnum.IsSizeJpegLargeAvailable);
       RegisterIsSupport(CameraIsSupportEnum.IsSizeJpegSmallAvailable);
-      Properties.Register(new Constant(this, CameraPropertyEnum.Model, "1D-MkIV"));
+      Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1D-MkIV"));
       Properties.Register(new PropertyOwner(this, false));
       Properties.Register(new PropertyArtist(this, false));
       Properties.Register(new PropertyCopyright(this, false));
       Properties.Register(new PropertyBatteryLevel(this, 4));
       // The flag given to the exposure-mode property is the inverse of IsAeModeChangeable, and
       // only manual, Av, Tv and program modes are offered as labels.
-      Properties.Register(new PropertyAeMode(this, !IsSupport(CameraIsSupportEnum.IsAeModeChangeable),
+      Properties.Register(new PropertyAeMode(this, !IsSupport(CameraIsSupportEnum.CanSetAeMode),
         new List<KeyValuePair<uint, string>>(
                 new[] {
                   new KeyValuePair<uint, string>(EDSDK.AEMode_Manual, "MANUAL"),

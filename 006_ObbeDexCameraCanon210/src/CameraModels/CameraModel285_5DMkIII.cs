@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System;
 
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.Helpers;
 using ObbeDex.Common.MessageBusArgs;
 
@@ -42,13 +42,13 @@ namespace ObbeDex.Camera.Canon210.CameraModels
         {
             base.RegisterPropertiesOptional();
             RegisterIsSupport(CameraIsSupportEnum.FocusPoint);
-            RegisterIsSupport(CameraIsSupportEnum.MirrorUp);
+            RegisterIsSupport(CameraIsSupportEnum.MirrorLockOverUsb);
             // EVF must be registered before PropertyAeMode is built, because that line reads
             // IsSupport(EVF).
-            RegisterIsSupport(CameraIsSupportEnum.EVF);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "5D-MkIII"));
+            RegisterIsSupport(CameraIsSupportEnum.Liveview);
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "5D-MkIII"));
             this.Properties.Register(new PropertyBatteryLevel(this, 4));
-            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.EVF)), new List<KeyValuePair<uint, string>>
+            this.Properties.Register(new PropertyAeMode(this, (!IsSupport(CameraIsSupportEnum.Liveview)), new List<KeyValuePair<uint, string>>
             {
                 new KeyValuePair<uint, string>(4u, "BULB"),
                 new KeyValuePair<uint, string>(3u, "MANUAL"),

@@ -21,7 +21,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
             RegisterIsSupport(CameraIsSupportEnum.AeBracket);
             RegisterIsSupport(CameraIsSupportEnum.AFPointSelectExtAndAutoSelectOut);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "600D-T3i"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "600D-T3i"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));

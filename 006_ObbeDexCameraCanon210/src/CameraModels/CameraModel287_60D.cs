@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
+using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
 
@@ -48,10 +48,10 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
 
             RegisterIsSupport(CameraIsSupportEnum.ManualSettings); // ok
-            RegisterIsSupport(CameraIsSupportEnum.LiveView); // ok
+            RegisterIsSupport(CameraIsSupportEnum.Liveview); // ok
 
             // Constant Properties
-            Properties.Register(new Constant(this, CameraPropertyEnum.ModelKey, "60D"));
+            Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "60D"));
             
             Properties.Register(new PropertyOwner(this, false));
             Properties.Register(new PropertyArtist(this, false));
@@ -77,7 +77,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             
             // The id 1551 holds Off/On for the mirror lock-up. The id 0x201 holds the three-way
             // mirror-up choice.
-            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLockup, 1551, new List<KeyValuePair<uint, string>>{
+            Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorLock, 1551, new List<KeyValuePair<uint, string>>{
                 new KeyValuePair<uint, string>(0x0, "Off"),
                 new KeyValuePair<uint, string>(0x1, "On") }));
             Properties.Register(new PropertyCFnEx(this, CameraPropertyEnum.MirrorUpSetting, 0x201, new List<KeyValuePair<uint, string>>{

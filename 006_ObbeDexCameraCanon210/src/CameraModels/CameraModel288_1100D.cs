@@ -25,7 +25,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             base.RegisterPropertiesOptional();
             RegisterIsSupport(CameraIsSupportEnum.AeBracket);
             RegisterIsSupport(CameraIsSupportEnum.AFPointSelectExtAndAutoSelectOut);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "1100D-T3"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "1100D-T3"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));

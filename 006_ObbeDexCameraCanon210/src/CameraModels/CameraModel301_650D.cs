@@ -23,7 +23,7 @@ namespace ObbeDex.Camera.Canon210.CameraModels
             // below can see them.
             RegisterIsSupport(CameraIsSupportEnum.AeBracket);
             RegisterIsSupport(CameraIsSupportEnum.AFPointSelectExtAndAutoSelectOut);
-            this.Properties.Register(new Constant(this, CameraPropertyEnum.Model, "650D-T4i"));
+            this.Properties.Register(new Constant(this, CameraPropertyEnum.ModelxD, "650D-T4i"));
             this.Properties.Register(new PropertyOwner(this, false));
             this.Properties.Register(new PropertyArtist(this, false));
             this.Properties.Register(new PropertyCopyright(this, false));

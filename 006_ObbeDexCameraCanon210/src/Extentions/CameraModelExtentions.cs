@@ -24,7 +24,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 		{
 			// Adds one second when the mirror is already up, so the shutter waits the configured
 			// delay plus 1000 ms.
-			int waitTimeInMs = cameramodel.PropertyGet(CameraPropertyEnum.DelayBeforeShutter).ConvertToInt32();
+			int waitTimeInMs = cameramodel.PropertyGet(CameraPropertyEnum.DelayShutterMilliseconds).ConvertToInt32();
 
 			if (cameramodel.IsMirrorUp)
 			{
@@ -82,7 +82,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 								else
 								{
 									int inParam = 0x00000003; //  V_PickFocusPoint
-									if (!cameramodel.Properties.Property(CameraPropertyEnum.ShootMode).Value.Equals("A-DEP", StringComparison.InvariantCultureIgnoreCase))
+									if (!cameramodel.Properties.Property(CameraPropertyEnum.AeMode).Value.Equals("A-DEP", StringComparison.InvariantCultureIgnoreCase))
 									{
 										inParam |= 0x00010000; // V_Photo_Shoot
 									}
@@ -226,7 +226,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 					try
 					{
 						int inParam = 0x00000003; //  V_PickFocusPoint
-						if (!cameramodel.Properties.Property(CameraPropertyEnum.ShootMode).Value.Equals("A-DEP", StringComparison.InvariantCultureIgnoreCase))
+						if (!cameramodel.Properties.Property(CameraPropertyEnum.AeMode).Value.Equals("A-DEP", StringComparison.InvariantCultureIgnoreCase))
 						{
 							inParam |= 0x00010000; // V_Photo_Shoot
 						}
@@ -278,7 +278,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 				cameramodel.Controller.UILock();
 
 				cameramodel.PropertySet(CameraPropertyEnum.DriveMode, SystemText.Value_DriveModeSingle);
-				cameramodel.PropertySet(CameraPropertyEnum.StorageDevice, "CARD");
+				cameramodel.PropertySet(CameraPropertyEnum.SaveTo, "CARD");
 			}
 			catch (Exception e)
 			{
@@ -309,7 +309,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 				return;
 			}
 
-			if (!cameramodel.IsSupport(CameraIsSupportEnum.CanRaiseMirror))
+			if (!cameramodel.IsSupport(CameraIsSupportEnum.MirrorLockOverUsb))
 			{
 				return;
 			}

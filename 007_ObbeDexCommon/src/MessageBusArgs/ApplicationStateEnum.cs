@@ -8,17 +8,20 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Application modes. The Busy values mark a running job inside the mode before them.
         /// </summary>
-        Default,
+        None,
         Disconnected,
         Connecting,
-        ImageCapture,
-        ImageCaptureBusySessionPlan,
+        Connected,
+        Capturing,
         ImageCaptureBusyPreview,
-        FrameFocus,
-        FrameFocusBusySnap,
-        Planetary,
+        FrameFocusMode,
+        FrameFocusning,
+        PlanetaryMode,
         PlanetaryBusyRecording,
-        DriftAlign,
-        DriftAlignBusyRecording
+        DriftAlignMode,
+        DriftAlignBusyRecording,
+        SavingSingle,
+        SavingBatch,
+        ChangingSettings
     }
 }

@@ -10,6 +10,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Only one autofocus action exists so far.
         /// </summary>
-        PerformAutoFocusLiveview
+        Liveview
     }
 }

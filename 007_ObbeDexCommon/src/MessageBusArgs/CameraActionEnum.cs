@@ -13,8 +13,9 @@ namespace ObbeDex.Common.MessageBusArgs
         /// SDK setup and connection actions come first, then property refresh, then live view and
         /// lens actions.
         /// </summary>
-        MaestroInitializeSdk, MaestroTerminateSdk, MaestroChoose, MaestroConnect, MaestroDisconnect,
-        FirePropertyValues,
-        LiveviewStart, LiveviewStop, LiveviewPause, LiveviewResume, DriveLens, ValidateCapturePlan
+        NewInstance, DisposeInstance, Choose, Connect, Disconnect,
+        PropertyValuesFire,
+        LiveviewOn, LiveviewOff, LiveviewImageSuspend, LiveviewImageResume, LensDriveToFocus, ValidatePlan,
+        FlushLimboDownloads
     }
 }

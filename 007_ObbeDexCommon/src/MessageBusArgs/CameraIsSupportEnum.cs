@@ -11,6 +11,11 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Starts at 1, so 0 means no feature. Use with ICameraProvider.IsSupport.
         /// </summary>
-        Bulb = 1, Liveview, CanSetAeMode, HasBulbDialSetting, MirrorLockOverUsb
+        NOT_SET = 0,
+        Bulb = 1, Liveview, CanSetAeMode, BulbSetting, MirrorLockOverUsb,
+        BulbShutter, UnlimitedBulb, Play, CameraLiveviewWhereInDialMode, CanUseCableMirrorLock, IgnoreCable,
+        ExposureManual, ManualSettings, AeBracket, AFPointSelectExtAndAutoSelectOut, DpofSupportEvent, HDCapability,
+        EvfAFMode, FocusPoint, IsSizeJpegLargeAvailable, IsSizeJpegSmallAvailable, LiveView_Silent, PhaseAF,
+        PictureStyleTunings_IsSupported, PictureStyleTunings_IsSupported_Contrast, SetWhenTaking, SpotMetering, TimelapseShot
     }
 }

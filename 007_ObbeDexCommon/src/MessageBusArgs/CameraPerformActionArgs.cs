@@ -26,9 +26,9 @@ namespace ObbeDex.Common.MessageBusArgs
 		{
 			Action = action;
 			Param = param;
-			// DriveLens is not logged, so every other action leaves one info line each time it is
+			// LensDriveToFocus is not logged, so every other action leaves one info line each time it is
 			// created.
-			if (!action.Equals(CameraActionEnum.DriveLens))
+			if (!action.Equals(CameraActionEnum.LensDriveToFocus))
 				Logger.LogInfo(string.Format("Camera action fired: '{0}'", action));
 		}
 	}

@@ -3,18 +3,6 @@ namespace ObbeDex.Common.MessageBusArgs
     using ObbeDex.Basics.Diagnostics;
     using ObbeDex.Basics.MessageBus;
 
-    public enum CameraStateEnum
-    {
-        ShootingVideo,
-        ShootingImage,
-        ConnectingCamera,
-        DisconnectedCamera,
-        ConnectedCamera,
-        DisconnectingCamera,
-        Downloading,
-        ErrorConnecting
-    };
-
 	/// <summary>
 	/// Message MessageBus event argument for notifying that the camera state has changed
 	/// </summary>

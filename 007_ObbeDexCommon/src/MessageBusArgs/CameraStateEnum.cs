@@ -10,9 +10,11 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Camera lifecycle events sent over the message bus.
         /// </summary>
-        CameraAdded,
+        Added,
         Connected,
         Disconnected,
+        Disconnecting,
+        Removed,
         ShutdownEminate
     }
 }

@@ -2,13 +2,6 @@ namespace ObbeDex.Common.MessageBusArgs
 {
     using ObbeDex.Basics.MessageBus;
 
-    public enum ControlCentersVisibeEnum
-    {
-        Weather,
-        ImageCenter,
-        SystemState
-    }
-
 	/// <summary>
 	/// Message MessageBus event argument for notifying that a control center activation has changed
 	/// </summary>

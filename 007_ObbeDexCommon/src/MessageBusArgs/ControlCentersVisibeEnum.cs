@@ -8,6 +8,9 @@ namespace ObbeDex.Common.MessageBusArgs
         Camera,
         Focuser,
         Telescope,
-        FilterWheel
+        FilterWheel,
+        Weather,
+        ImageCenter,
+        SystemState
     }
 }

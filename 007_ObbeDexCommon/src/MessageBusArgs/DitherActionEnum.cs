@@ -7,6 +7,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// A dither request, or a connection check to the dither host.
         /// </summary>
-        Dither, TestConnection
+        Dither, Connection
     }
 }

@@ -29,6 +29,8 @@ namespace ObbeDex.Common.MessageBusArgs
         TelescopeAlt,
         TelescopeAz,
         FocuserPosition,
-        FocuserTemperature
+        FocuserTemperature,
+        Filter,
+        HdrStep
     }
 }

@@ -10,6 +10,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Filter wheel actions, matching the IFilterWheelProvider methods.
         /// </summary>
-        Choose, Connect, Disconnect, FirePropertyValues
+        Choose, Connect, Disconnect, GetStatus
     }
 }

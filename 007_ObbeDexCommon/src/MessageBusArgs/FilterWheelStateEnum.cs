@@ -8,6 +8,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Driver and connection changes of the filter wheel.
         /// </summary>
-        DriverChanged, Connected, Disconnected
+        Chosen, Connected, Disconnected, Unchosen
     }
 }

@@ -8,6 +8,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Focuser actions, matching the IFocuserProvider methods.
         /// </summary>
-        Choose, Connect, Disconnect, FirePropertyValues, Halt, ResetRelativePosition
+        Choose, Connect, Disconnect, FirePropertyValues, Halt, ResetRelativePosition, IsAbsolute
     }
 }

@@ -10,6 +10,7 @@ namespace ObbeDex.Common.MessageBusArgs
         /// </summary>
         Position,
         Temperature,
-        IsAbsolute
+        IsAbsolute,
+        Move
     }
 }

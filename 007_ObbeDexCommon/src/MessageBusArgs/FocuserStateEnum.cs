@@ -8,6 +8,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Driver and connection changes of the focuser.
         /// </summary>
-        DriverChanged, Connected, Disconnected
+        Chosen, Connected, Disconnected
     }
 }

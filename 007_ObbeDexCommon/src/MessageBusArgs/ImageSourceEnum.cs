@@ -5,6 +5,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Where a displayed image came from.
         /// </summary>
-        Capture, Preview, Snap, Orphan, DragDrop, ThumbnailClick
+        Capture, Preview, Snap, Orphan, DragDrop, ThumbnailClick, DesktopCopy, CaptureLibrary
     }
 }

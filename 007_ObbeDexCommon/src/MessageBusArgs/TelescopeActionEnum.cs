@@ -11,6 +11,6 @@ namespace ObbeDex.Common.MessageBusArgs
         /// Telescope actions, matching the ITelescopeProvider methods.
         /// </summary>
         Choose, Connect, Disconnect, FirePropertyValues,
-        Halt
+        Halt, Initialize, ConfigChanged
     }
 }

@@ -8,6 +8,7 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Ra and Dec values are meant for the ConvertToMinutes and ConvertToDegrees helpers.
         /// </summary>
-        Ra, Dec, Alt, Az, IsParked, IsTracking, IsHome, Status
+        Ra, Dec, Alt, Az, IsParked, IsTracking, IsHome, Status,
+        AlignState, GPSMode, Mode, EncoderState
     }
 }

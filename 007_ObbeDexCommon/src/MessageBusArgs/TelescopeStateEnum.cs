@@ -8,7 +8,7 @@ namespace ObbeDex.Common.MessageBusArgs
         /// <summary>
         /// Driver and connection changes of the telescope.
         /// </summary>
-        DriverChanged,
+        Chosen,
         Connected, Disconnected
     }
 }

@@ -13,7 +13,7 @@ namespace ObbeDex.Common.ProviderInterfaces
     {
         string Provider { get; }
 
-        void InitializeController(bool on, bool silent = false);
+        void InitializeController(bool on = true, bool silent = false);
 
         /// <summary>
         /// Returns the chosen device name for Connect.

@@ -39,14 +39,14 @@ namespace ObbeDex.Common.ProviderInterfaces
     }
 
     /// <summary>
-    /// Directions for manual slews. AbortSlew stops motion.
+    /// Directions for manual slews. Stop stops motion.
     /// </summary>
     public enum TelescopeSlewEnum
     {
-        Up,
-        Down,
-        Right,
-        Left,
-        AbortSlew
+        North,
+        South,
+        East,
+        West,
+        Stop
     }
 }

@@ -2,6 +2,7 @@ using System;
 using ObbeDex.Common.Configurations;
 using ObbeDex.Common.Localization;
 using ObbeDex.Common.Extensions;
+using ObbeDex.Common.Helpers;
 
 namespace ObbeDex.Common.Security
 {

@@ -23,7 +23,7 @@ namespace ObbeDex.Orchestrator.Exif
             var res = new List<ExifHelper.ExifData>();
             // Shutter is compared to BULB ignoring case, so "bulb" also counts as a bulb exposure.
             var isbulb = CollectionHelper
-                .GetValue(filenameproperties, FileNamePropertyEnum.Shutter)
+                .GetValue(filenameproperties, FileNamePropertyEnum.Tv)
                 .Equals("BULB", StringComparison.InvariantCultureIgnoreCase);
 
             // Duration is filled only for bulb exposures. Otherwise it is a single space rather
@@ -34,17 +34,17 @@ namespace ObbeDex.Orchestrator.Exif
 
             // Double quotes in the shutter text become two single quotes, so 30" is stored as
             // 30''.
-            var shutter = CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Shutter).Replace("\"", "''");
+            var shutter = CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Tv).Replace("\"", "''");
 
-            res.Add(ExifHelper.CreateExifData("Backyard Camera", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Camera)));
+            res.Add(ExifHelper.CreateExifData("Backyard Camera", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.CameraName)));
             res.Add(ExifHelper.CreateExifData("Backyard Camera Sensor", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Sensor)));
             res.Add(ExifHelper.CreateExifData("Backyard Capture Target", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Target)));
-            res.Add(ExifHelper.CreateExifData("Backyard Capture Type", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Type)));
+            res.Add(ExifHelper.CreateExifData("Backyard Capture Type", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.FrameType)));
             res.Add(ExifHelper.CreateExifData("Backyard Capture Filter", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Filter)));
             res.Add(ExifHelper.CreateExifData("Backyard Capture ISO", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Iso)));
             res.Add(ExifHelper.CreateExifData("Backyard Capture Shutter", shutter));
             res.Add(ExifHelper.CreateExifData("Backyard Capture Duration", bulb));
-            res.Add(ExifHelper.CreateExifData("Backyard Capture Fstop", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Fstop)));
+            res.Add(ExifHelper.CreateExifData("Backyard Capture Fstop", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Av)));
             // This is the local clock time of the call, not of the exposure. The / in the format
             // is the current culture's date separator, so the text can differ between machines.
             res.Add(ExifHelper.CreateExifData("Backyard Capture Date", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
@@ -52,12 +52,12 @@ namespace ObbeDex.Orchestrator.Exif
             res.Add(ExifHelper.CreateExifData("Backyard Capture Fwhm", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Fwhm)));
             res.Add(ExifHelper.CreateExifData("Backyard Capture Stdev", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Stdev)));
             // RA, DEC, ALT and AZ all pass through the same converter before being stored.
-            res.Add(ExifHelper.CreateExifData("Backyard Telescope RA", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Ra))));
-            res.Add(ExifHelper.CreateExifData("Backyard Telescope DEC", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Dec))));
-            res.Add(ExifHelper.CreateExifData("Backyard Telescope ALT", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Alt))));
-            res.Add(ExifHelper.CreateExifData("Backyard Telescope AZ" , TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.Az))));
-            res.Add(ExifHelper.CreateExifData("Backyard Focuser Position", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.FocusPosition)));
-            res.Add(ExifHelper.CreateExifData("Backyard Focuser Temperature", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.FocusTemperature)));
+            res.Add(ExifHelper.CreateExifData("Backyard Telescope RA", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.TelescopeRa))));
+            res.Add(ExifHelper.CreateExifData("Backyard Telescope DEC", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.TelescopeDec))));
+            res.Add(ExifHelper.CreateExifData("Backyard Telescope ALT", TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.TelescopeAlt))));
+            res.Add(ExifHelper.CreateExifData("Backyard Telescope AZ" , TelescopePropertyChangedArgs.ConvertToExifFriendly(CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.TelescopeAz))));
+            res.Add(ExifHelper.CreateExifData("Backyard Focuser Position", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.FocuserPosition)));
+            res.Add(ExifHelper.CreateExifData("Backyard Focuser Temperature", CollectionHelper.GetValue(filenameproperties, FileNamePropertyEnum.FocuserTemperature)));
             
             // Weather fields are read from the shared current conditions at the moment of the
             // call, whatever last filled them.

@@ -11,10 +11,10 @@ namespace ObbeDex.Common.Exif.CommandlineOptions
         public string OptionName { get { return CommandlineOption.ExtensionFilter; } }
         public bool AllowMultiple { get { return true; } }
 
-        public ExtensionFilterOption(string filter, bool exclude)
+        public ExtensionFilterOption(string extension, bool invert = false)
         {
-            Filter = filter;
-            Exclude = exclude;
+            Filter = extension;
+            Exclude = invert;
         }
 
         public string GetCommandlineValue()

@@ -1,0 +1,18 @@
+using ObbeDex.Basics.Configurations;
+
+namespace ObbeDex.Common.Configurations
+{
+    /// <summary>
+    /// Stored flag: after a download the RAW image is converted to FITS; false when the key is absent.
+    /// </summary>
+    public class ImageConvertToRawFITS
+    {
+        private const string ConfigKey = "Image.ConvertToRawFITS";
+
+        public static bool Value
+        {
+            get { return SettingManager.GetKeyValue(ConfigKey, false); }
+            set { SettingManager.SetKeyValue(ConfigKey, value); }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+/*
+ * Stands in for DevExpress.XtraEditors.SpinEdit (DevExpress XtraEditors): a number editor on a
+ * Windows Forms NumericUpDown. EditValue is a decimal (any number given is converted) kept within
+ * Properties.MinValue..MaxValue unless both are 0; Value reads and writes the same number. A change
+ * by the user or by code raises ValueChanged with EditValueChanged. Increment, the decimal places of
+ * Properties.Mask and read-only go to the NumericUpDown.
+ */
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class SpinEdit : ButtonEdit
+    {
+        public event EventHandler ValueChanged;
+
+        public override string EditorTypeName
+        {
+            get { return "SpinEdit"; }
+        }
+
+        public new RepositoryItemSpinEdit Properties
+        {
+            get { return (RepositoryItemSpinEdit)base.Properties; }
+        }
+
+        public decimal Value
+        {
+            get { return EditValue == null ? 0m : (decimal)EditValue; }
+            set { EditValue = value; }
+        }
+
+        private NumericUpDown UpDown
+        {
+            get { return (NumericUpDown)InnerControl; }
+        }
+
+        protected override bool ShowsEditorButtons
+        {
+            get { return false; }
+        }
+
+        protected override Control CreateInnerControl()
+        {
+            var upDown = new NumericUpDown
+            {
+                BorderStyle = System.Windows.Forms.BorderStyle.None,
+                Minimum = decimal.MinValue,
+                Maximum = decimal.MaxValue,
+                TextAlign = HorizontalAlignment.Right
+            };
+            upDown.ValueChanged += (sender, e) => TakeValueFromUser(upDown.Value);
+            return upDown;
+        }
+
+        protected override object ConvertEditValue(object value)
+        {
+            if (value == null || (value is string && ((string)value).Trim().Length == 0)) return null;
+            var number = Convert.ToDecimal(value, CultureInfo.CurrentCulture);
+            return Properties.Limit(number);
+        }
+
+        protected override void ApplySettings()
+        {
+            base.ApplySettings();
+            var limited = Properties.MinValue != 0m || Properties.MaxValue != 0m;
+            UpDown.Minimum = limited ? Properties.MinValue : decimal.MinValue;
+            UpDown.Maximum = limited ? Math.Max(Properties.MinValue, Properties.MaxValue) : decimal.MaxValue;
+            UpDown.Increment = Properties.Increment;
+            UpDown.DecimalPlaces = Properties.Mask.DecimalPlaces;
+            UpDown.ReadOnly = IsTextReadOnly;
+        }
+
+        protected override void ShowValue()
+        {
+            UpDown.Value = Properties.Limit(Value);
+        }
+
+        protected override void OnEditValueChanged(EventArgs e)
+        {
+            base.OnEditValueChanged(e);
+            if (ValueChanged != null) ValueChanged(this, e);
+        }
+    }
+}

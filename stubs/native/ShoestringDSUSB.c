@@ -1,0 +1,105 @@
+/*
+ * Stands in for the Shoestring Astronomy shutter-cable libraries ShoestringDSUSB_DLL.dll and
+ * ShoestringDSUSB2_DLL.dll, which 004 DSUSB.cs and DSUSB2.cs call through DllImport. The vendor
+ * ships them for Windows only. ObbeDex.Stubs.Native.csproj compiles this file twice, with
+ * CABLE=DSUSB and CABLE=DSUSB2, into libShoestringDSUSB_DLL.so and libShoestringDSUSB2_DLL.so,
+ * the names Mono probes for the DllImport names (it drops ".dll" and adds "lib" and ".so").
+ *
+ * It presents one cable that is always plugged in and keeps the state the calls set: open or
+ * closed library, shutter open or closed, LED red or green. Functions declared bool in C# return
+ * a 4-byte int (the default Win32 BOOL marshalling).
+ */
+#include <stddef.h>
+#include <pthread.h>
+
+#ifndef CABLE
+#define CABLE DSUSB
+#endif
+#define JOIN(a, b) a##_##b
+#define NAME(a, b) JOIN(a, b)
+#define EXPORT(f) __attribute__((visibility("default"))) NAME(CABLE, f)
+
+/* Status values the C# code compares against: 2 is open, 1 is closed. */
+enum { SHUTTER_CLOSED = 1, SHUTTER_OPEN = 2 };
+
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+static int isOpen;
+static int shutter = SHUTTER_CLOSED;
+static int ledGreen;
+
+int EXPORT(Open)(void)
+{
+	pthread_mutex_lock(&lock);
+	isOpen = 1;
+	pthread_mutex_unlock(&lock);
+	return 1;
+}
+
+void EXPORT(Close)(void)
+{
+	pthread_mutex_lock(&lock);
+	isOpen = 0;
+	pthread_mutex_unlock(&lock);
+}
+
+/* A reset finds the cable plugged in: it opens the library, releases the shutter, LED red. */
+int EXPORT(Reset)(void)
+{
+	pthread_mutex_lock(&lock);
+	isOpen = 1;
+	shutter = SHUTTER_CLOSED;
+	ledGreen = 0;
+	pthread_mutex_unlock(&lock);
+	return 1;
+}
+
+int EXPORT(ShutterOpen)(void)
+{
+	int ok;
+	pthread_mutex_lock(&lock);
+	ok = isOpen;
+	if (ok) shutter = SHUTTER_OPEN;
+	pthread_mutex_unlock(&lock);
+	return ok;
+}
+
+int EXPORT(ShutterClose)(void)
+{
+	int ok;
+	pthread_mutex_lock(&lock);
+	ok = isOpen;
+	if (ok) shutter = SHUTTER_CLOSED;
+	pthread_mutex_unlock(&lock);
+	return ok;
+}
+
+/* Writes the shutter state through the pointer and returns it as well; 0 when the cable is closed. */
+int EXPORT(ShutterStatus)(int *status)
+{
+	int value;
+	pthread_mutex_lock(&lock);
+	value = isOpen ? shutter : 0;
+	if (status != NULL) *status = value;
+	pthread_mutex_unlock(&lock);
+	return value;
+}
+
+int EXPORT(LEDRed)(void)
+{
+	int ok;
+	pthread_mutex_lock(&lock);
+	ok = isOpen;
+	if (ok) ledGreen = 0;
+	pthread_mutex_unlock(&lock);
+	return ok;
+}
+
+int EXPORT(LEDGreen)(void)
+{
+	int ok;
+	pthread_mutex_lock(&lock);
+	ok = isOpen;
+	if (ok) ledGreen = 1;
+	pthread_mutex_unlock(&lock);
+	return ok;
+}

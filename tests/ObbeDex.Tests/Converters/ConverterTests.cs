@@ -1,0 +1,142 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ObbeDex.AviEncoderProviders;
+using ObbeDex.Basics.Configurations;
+using ObbeDex.Basics.DependencyInjection;
+using ObbeDex.Common.Configurations;
+using ObbeDex.Common.ProviderInterfaces;
+using ObbeDex.Common.Security;
+using ObbeDex.Common.Video;
+using StructureMap;
+using Xunit;
+
+namespace ObbeDex.Tests.Converters
+{
+	public class ConverterTests
+	{
+		[Fact]
+		public void RawFileIsConvertedToTiffAndFitsInTheDestinationFolder()
+		{
+			PlaceInProgramFolder("dcraw.exe", "convert.exe");
+			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
+			ImageConvertToRawTIFF.Value = true;
+			ImageConvertToRawFITS.Value = true;
+			Register.Execute();
+			var source = NewFolder("raw");
+			var destination = NewFolder("converted");
+			// A Canon PowerShot SD300 raw file has no header: dcraw knows the camera by the file's size.
+			var raw = Path.Combine(source, "IMG_0001.CRW");
+			File.WriteAllBytes(raw, new byte[5298000]);
+
+			foreach (var converter in ObjectFactory.GetAllInstances<IImageConverterProvider>())
+				converter.Convert(raw, destination);
+
+			Assert.True(File.Exists(Path.Combine(destination, "IMG_0001.TIFF")));
+			Assert.True(File.Exists(Path.Combine(destination, "IMG_0001.FITS")));
+			Assert.Equal(new[] { raw }, Directory.GetFiles(source));
+		}
+
+		[Fact]
+		public void EncoderPickedHereWritesAnAviOfEveryFrame()
+		{
+			Register.Execute();
+			var frames = WriteFrames(7);
+
+			var encoder = VideoHelper.GetEncoder();
+			encoder.Execute(frames, 5);
+
+			Assert.IsType<AviEncoderByteScout>(encoder);
+			Assert.Equal("7", FrameCount(frames + ".avi"));
+		}
+
+		[Fact]
+		public void VirtualDubIsPickedWhenItsToolsAreInTheTempFolder()
+		{
+			PlaceInProgramFolder("ObbeDex.AviEncoderProviders.VirtualDub.job");
+			Register.Execute();
+			var frames = WriteFrames(6);
+			var tools = new[] { "vdub.exe", "virtualdub.exe" }.Select(name => Path.Combine(Directory.CreateDirectory(TempBaseFolder.Value).FullName, name)).ToArray();
+			try
+			{
+				foreach (var tool in tools)
+					File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(tool)), tool, true);
+
+				var encoder = VideoHelper.GetEncoder();
+				encoder.Execute(frames, 3);
+
+				Assert.IsType<AviEncoderVirtualDub>(encoder);
+			}
+			finally
+			{
+				foreach (var tool in tools)
+					File.Delete(tool);
+			}
+			Assert.Equal("6", FrameCount(frames + ".avi"));
+			Assert.False(File.Exists(frames + ".job"));
+		}
+
+		[Fact]
+		public void VirtualDubJobFileHasItsPlaceholdersReplaced()
+		{
+			PlaceInProgramFolder("ObbeDex.AviEncoderProviders.VirtualDub.job");
+			var frames = new DirectoryInfo(WriteFrames(1));
+			var prepare = typeof(AviEncoderVirtualDub).GetMethod("PrepareJobFile", BindingFlags.NonPublic | BindingFlags.Static);
+
+			var job = File.ReadAllText(Path.Combine(frames.Parent.FullName, (string)prepare.Invoke(null, new object[] { frames, 5, ".jpg" })));
+
+			Assert.DoesNotContain("<<", job);
+			Assert.Contains("\"" + frames.Name + "\\\\000001.jpg\"", job);
+			Assert.Contains("SetFrameRate2(050,10", job);
+			Assert.Contains("\"" + frames.Name + ".avi\"", job);
+		}
+
+		// Under `dotnet test` Application.StartupPath is the test host's folder, not the build output where
+		// the program keeps these files; they are put there the way the build puts them beside the program.
+		private static void PlaceInProgramFolder(params string[] names)
+		{
+			foreach (var name in names)
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(Application.StartupPath, name), true);
+		}
+
+		private static string NewFolder(string name)
+		{
+			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ObbeDex.Tests", Guid.NewGuid().ToString("N"), name)).FullName;
+		}
+
+		// Frames named as PlanetaryRecordingProcessor writes them, each a little different.
+		private static string WriteFrames(int count)
+		{
+			var folder = NewFolder("Jupiter");
+			for (var i = 1; i <= count; i++)
+				using (var bitmap = new Bitmap(64, 48))
+				using (var graphics = Graphics.FromImage(bitmap))
+				{
+					graphics.Clear(Color.Black);
+					graphics.FillEllipse(Brushes.Orange, i * 4, 10, 20, 20);
+					bitmap.Save(Path.Combine(folder, i.ToString("D6") + ".jpg"), ImageFormat.Jpeg);
+				}
+			return folder;
+		}
+
+		private static string FrameCount(string avi)
+		{
+			var info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"")
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true
+			};
+			using (var process = Process.Start(info))
+			{
+				var output = process.StandardOutput.ReadToEnd().Trim();
+				process.WaitForExit();
+				return output;
+			}
+		}
+	}
+}
