@@ -64,7 +64,7 @@ namespace ObbeDex.ASCOM.Platform60
                 // already matches.
                 JustConnected = true;
                 MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
-                    new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.CountAsString, FilterWheel.Names.Count().ToString("0")));
+                    new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.FilterCount, FilterWheel.Names.Count().ToString("0")));
             }
             catch (Exception ex)
             {
@@ -177,7 +177,7 @@ namespace ObbeDex.ASCOM.Platform60
                     try
                     {
                         MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
-                            new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.Filter, Filters[_position].Value));
+                            new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.FilterName, Filters[_position].Value));
                         MessageBus<FilterWheelPropertyChangedArgs>.Instance.SendMessage(this,
                             new FilterWheelPropertyChangedArgs(FilterWheelPropertyEnum.FocusOffset, FocusOffsets[_position].Value.ToString("0")));
                     }

@@ -63,7 +63,7 @@ namespace ObbeDex.ASCOM.Platform60
                 // Absolute support is read once per connection; the movement methods rely on this
                 // cached value.
                 IsAbsolute = Focuser.Absolute;
-                MessageBus<FocuserPropertyChangedArgs>.Instance.SendMessage(this, new FocuserPropertyChangedArgs(FocuserPropertyEnum.AbsoluteStatus, IsAbsolute.ToString(CultureInfo.InvariantCulture)));
+                MessageBus<FocuserPropertyChangedArgs>.Instance.SendMessage(this, new FocuserPropertyChangedArgs(FocuserPropertyEnum.IsAbsolute, IsAbsolute.ToString(CultureInfo.InvariantCulture)));
             }
             catch (Exception ex)
             {

@@ -210,7 +210,7 @@ namespace ObbeDex.ASCOM.Platform60
             MessageBus<TelescopePropertyChangedArgs>.Instance.SendMessage(
                 this,
                 new TelescopePropertyChangedArgs(
-                    TelescopePropertyEnum.Satus,
+                    TelescopePropertyEnum.Status,
                     status
                     )
                 );
@@ -331,7 +331,7 @@ namespace ObbeDex.ASCOM.Platform60
                 MessageBus<TelescopePropertyChangedArgs>.Instance.SendMessage(
                     this,
                     new TelescopePropertyChangedArgs(
-                        TelescopePropertyEnum.IsPark, 
+                        TelescopePropertyEnum.IsParked, 
                         _ispark.ToString(CultureInfo.InvariantCulture)
                         )
                     );

@@ -191,7 +191,7 @@ namespace ObbeDex.Camera.Canon210
         /// legacy models are affected. If the wait times out and force is set, the lock is released
         /// whatever the count.
         /// </summary>
-        internal void DoWaitForUiToUnLock(bool force)
+        internal void DoWaitForUiToUnLock(bool force = false)
         {
             if (IsConnected())
                 if (CameraModel!=null)
@@ -420,7 +420,7 @@ namespace ObbeDex.Camera.Canon210
                     return devices[0].Value;
 
                 // without camera selector access connect to the first device
-                if (!Features.HasAccess(Feature.CameraSelector))
+                if (!Features.HasAccess(Feature.GeneralDualCameraSupport))
                     return devices[0].Value;
 
                 using (var frm = new CameraSelector())

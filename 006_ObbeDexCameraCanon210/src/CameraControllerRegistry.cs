@@ -29,6 +29,9 @@ namespace ObbeDex.Camera.Canon210
       For<ICameraProvider>().Use<CameraController>().Named(CameraController.Provider);
       For<ICameraProvider>().Use<CameraController>().Named(CameraController.Provider.ToUpperInvariant());
       For<ICameraProvider>().Use<CameraController>().Named(CameraController.Provider.ToLowerInvariant());
+      // "Canon" is the default controller setting and the DIGIC 3+ choice of the driver selector;
+      // this controller answers it too.
+      For<ICameraProvider>().Use<CameraController>().Named("Canon");
       Logger.LogInfo(CameraController.Provider + " Camera Controller was registered");
     }
 

@@ -12,6 +12,12 @@ namespace ObbeDex.Camera.Canon210
 	{
 		private readonly string _value;
 
+		public Constant(CameraModel cameramodel, CameraPropertyEnum name, string value)
+			: base(cameramodel, name, true)
+		{
+			_value = value;
+		}
+
 		protected override String Modifier { get { return "constant"; } }
 
 		/// <summary>

@@ -39,6 +39,12 @@ namespace ObbeDex.Camera.Canon210
 		{
 		}
 
+		public PropertyAeMode(CameraModel cameramodel, bool isreadonly, List<KeyValuePair<uint, string>> values)
+			: base(cameramodel, Prop, isreadonly)
+		{
+			_values = values;
+		}
+
 		public override void Download()
 		{
 			err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

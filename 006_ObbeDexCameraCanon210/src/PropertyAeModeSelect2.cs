@@ -30,6 +30,11 @@ namespace ObbeDex.Camera.Canon210
 		private List<KeyValuePair<uint, string>> _values;
 		private List<KeyValuePair<uint, string>> _cache;
 
+		public PropertyAeModeSelect2(CameraModel cameramodel)
+			: base(cameramodel, Prop, false)
+		{
+		}
+
 		public override void Download()
 		{
 			// Unlike the other properties, a failed read does not mark this one unsupported.

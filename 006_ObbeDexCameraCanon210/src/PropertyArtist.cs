@@ -15,6 +15,11 @@ namespace ObbeDex.Camera.Canon210
     private const CameraPropertyEnum Prop = CameraPropertyEnum.Artist;
     private string _value;
 
+    public PropertyArtist(CameraModel cameramodel, bool isreadonly)
+      : base(cameramodel, Prop, isreadonly)
+    {
+    }
+
     public override void Download()
     {
       err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -26,6 +26,13 @@ namespace ObbeDex.Camera.Canon210
         private List<KeyValuePair<uint, string>>  _values;
         private List<KeyValuePair<uint, string>> _cache;
 
+        public PropertyAv(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+        }
+
         public override void Download()
         {
             // Startup keeps the first value read after a successful download; it is replaced only

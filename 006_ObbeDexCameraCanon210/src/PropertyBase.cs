@@ -11,6 +11,7 @@ using ObbeDex.Common;
 using ObbeDex.Common.Helpers;
 using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
+using Configurations = ObbeDex.Basics.Configurations;
 
 namespace ObbeDex.Camera.Canon210
 {
@@ -159,6 +160,13 @@ namespace ObbeDex.Camera.Canon210
     {
         public int Size { get; private set; }
         protected string Startup { get; set; }
+
+        public PropertyBaseUint(CameraModel cameramodel, CameraPropertyEnum name, bool isreadonly)
+            : base(cameramodel, name, isreadonly)
+        {
+            Size = sizeof(uint);
+            Startup = SystemText.Message_NotSupported;
+        }
 
         public override void ResetStartUpValue()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using ObbeDex.Camera.Canon210.EDSDKLib;
 using static ObbeDex.Camera.Canon210.EDSDKLib.EDSDK;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Misc;
@@ -16,6 +17,12 @@ namespace ObbeDex.Camera.Canon210
         public PropertyBaseString(CameraModel cameramodel, CameraPropertyEnum name, bool isreadonly)
             : this(cameramodel, name, isreadonly, 32)
         {
+        }
+
+        public PropertyBaseString(CameraModel cameramodel, CameraPropertyEnum name, bool isreadonly, int size)
+            : base(cameramodel, name, isreadonly)
+        {
+            Size = size;
         }
 
         #endregion

@@ -18,6 +18,12 @@ namespace ObbeDex.Camera.Canon210
     private uint _value;
     private int _segment;
 
+    public PropertyBatteryLevel(CameraModel cameramodel, int segment)
+      : base(cameramodel, Prop, true)
+    {
+      _segment = segment;
+    }
+
     public override void Download()
     {
       err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -20,6 +20,19 @@ namespace ObbeDex.Camera.Canon210
     private uint _value;
     private List<KeyValuePair<uint, string>> _values;
 
+    public PropertyCFnEx(CameraModel cameramodel, CameraPropertyEnum name, int param, List<KeyValuePair<uint, string>> values)
+      : this(cameramodel, name, param, false, values)
+    {
+    }
+
+    public PropertyCFnEx(CameraModel cameramodel, CameraPropertyEnum name, int param, bool isreadonly, List<KeyValuePair<uint, string>> values)
+      : base(cameramodel, name, isreadonly)
+    {
+      Param = param;
+      _values = values;
+      isCustom = true;
+    }
+
 		public override void Download()
 		{
 		  err = DownloadPropertyValueFromCamera(PropID, Param, out _value);

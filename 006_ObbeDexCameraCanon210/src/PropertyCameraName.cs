@@ -11,11 +11,16 @@ namespace ObbeDex.Camera.Canon210
         private const uint PropID = EDSDKLib.EDSDK.PropID_ProductName;
         private const CameraPropertyEnum Prop = default(CameraPropertyEnum);
         private string _value;
+        public PropertyCameraName(CameraModel cameramodel)
+            : base(cameramodel, Prop, true)
+        {
+        }
+
         public override void Download()
         {
             err = DownloadPropertyValueFromCamera(EDSDKLib.EDSDK.PropID_ProductName,0, out _value);
             // Support follows the outcome of the latest read.
-            isSupported = err.Equals((uint)EDSDKLib.EdsdkErrorENUM.EDS_ERR_OK);
+            isSupported = err.Equals((uint)EDSDKLib.ErrorCodeENUM.EDS_ERR_OK);
         }
         public override string Value
         {

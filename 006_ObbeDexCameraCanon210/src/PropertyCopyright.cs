@@ -12,6 +12,11 @@ namespace ObbeDex.Camera.Canon210
         private const CameraPropertyEnum Prop = CameraPropertyEnum.Copyright;
 
         private string _value;
+        public PropertyCopyright(CameraModel cameramodel, bool isreadonly)
+            : base(cameramodel, Prop, isreadonly)
+        {
+        }
+
         public override void Download()
         {
             err = this.DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -22,17 +22,24 @@ namespace ObbeDex.Camera.Canon210
         private List<KeyValuePair<uint, string>> _values;
         private List<KeyValuePair<uint, string>> _cache;
 
+        public PropertyDriveMode(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+        }
+
         public override void Download()
         {
             // Startup is only overwritten while it still holds the not-supported text, so the
             // first good read becomes the startup value and later reads leave it alone.
             err = DownloadPropertyValueFromCamera(PropID, 0, out _value);
-            if (err.Equals((uint) EdsdkErrorENUM.EDS_ERR_OK))
+            if (err.Equals((uint) ErrorCodeENUM.EDS_ERR_OK))
                 if (Startup.Equals(SystemText.Message_NotSupported))
                     Startup = Value;
             // Support follows the result of the latest read, so one failed read marks the property
             // unsupported until the next good one.
-            isSupported = err.Equals((uint) EdsdkErrorENUM.EDS_ERR_OK);
+            isSupported = err.Equals((uint) ErrorCodeENUM.EDS_ERR_OK);
             CurrentValuePairs();
         }
 

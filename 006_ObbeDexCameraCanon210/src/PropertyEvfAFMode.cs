@@ -26,6 +26,13 @@ namespace ObbeDex.Camera.Canon210
 		private List<KeyValuePair<uint, string>> _values;
 		private List<KeyValuePair<uint, string>> _cache;
 
+		public PropertyEvfAFMode(CameraModel cameramodel)
+			: base(cameramodel, Prop, false)
+		{
+			_values = new List<KeyValuePair<uint, string>>();
+			_cache = new List<KeyValuePair<uint, string>>();
+		}
+
 		public override void Download()
 		{
 			err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -17,6 +17,11 @@ namespace ObbeDex.Camera.Canon210
 
         private uint _value;
     
+        public PropertyEvfColorTemperature(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+        }
+
         public override void Download()
         {
             err = DownloadPropertyValueFromCamera(PropID, 0, out this._value);

@@ -24,6 +24,13 @@ namespace ObbeDex.Camera.Canon210
         private uint   _value;
         private List<KeyValuePair<uint,string>>  _values;
         private List<KeyValuePair<uint, string>> _cache;
+        public PropertyEvfWhiteBalance(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+        }
+
         public override void Download()
         {
             err = this.DownloadPropertyValueFromCamera(PropID, 0, out _value);

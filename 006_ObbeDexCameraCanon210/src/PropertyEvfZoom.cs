@@ -22,6 +22,17 @@ namespace ObbeDex.Camera.Canon210
     private readonly List<KeyValuePair<uint, string>> _values;
     private List<KeyValuePair<uint, string>> _cache;
 
+    public PropertyEvfZoom(CameraModel cameramodel)
+      : base(cameramodel, Prop, false)
+    {
+      _values = new List<KeyValuePair<uint, string>>
+      {
+        new KeyValuePair<uint, string>((uint)EDSDK.EvfZoom_Fit, SystemText.Value_LvZoomFit),
+        new KeyValuePair<uint, string>((uint)EDSDK.EvfZoom_x5, SystemText.Value_LvZoom5x)
+      };
+      _cache = new List<KeyValuePair<uint, string>>();
+    }
+
     public override void Download()
     {
       err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

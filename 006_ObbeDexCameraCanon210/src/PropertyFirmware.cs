@@ -10,6 +10,11 @@ namespace ObbeDex.Camera.Canon210
     {
         #region Constructors & Destructors
 
+        public PropertyFirmware(CameraModel cameramodel)
+            : base(cameramodel, Prop, true)
+        {
+        }
+
         #endregion
 
         #region Member Variables

@@ -22,10 +22,17 @@ namespace ObbeDex.Camera.Canon210
         private List<KeyValuePair<uint, string>> _values;
         private List<KeyValuePair<uint, string>> _cache;
 
+        public PropertyISO(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+        }
+
         public override void Download()
         {
             err = DownloadPropertyValueFromCamera(PropID, 0, out _value);
-            if (err.Equals((uint) EdsdkErrorENUM.EDS_ERR_OK))
+            if (err.Equals((uint) ErrorCodeENUM.EDS_ERR_OK))
                 if (Startup.Equals(SystemText.Message_NotSupported))
                     Startup = Value;
             // Unlike drive mode, isSupported is not updated here.

@@ -44,6 +44,22 @@ namespace ObbeDex.Camera.Canon210 {
         }
 
         /// <summary>
+        /// A non-null list fixes the offered modes to those codes, for models whose camera does not
+        /// describe them.
+        /// </summary>
+        public PropertyImageQuality(CameraModel cameramodel, List<uint> values)
+            : base(cameramodel, Prop, false) {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+            _isStaticValueList = values != null;
+            if (_isStaticValueList) {
+                var mapping = valuemapping;
+                values.ForEach(x => { if (mapping.ContainKey(x)) _values.Add(mapping.FindByKey(x)); });
+                _cache = _values;
+            }
+        }
+
+        /// <summary>
         /// The raw camera code as last read or written, not the display label.
         /// </summary>
         public override object InternalValue {

@@ -18,6 +18,11 @@ namespace ObbeDex.Camera.Canon210
 		private const CameraPropertyEnum Prop = CameraPropertyEnum.LensStatus;
 		private uint _value;
 
+		public PropertyLensStatus(CameraModel cameramodel)
+			: base(cameramodel, Prop, true)
+		{
+		}
+
 		public override void Download()
 		{
 			// The result code is stored in err and _value is kept as read; no range check is made

@@ -17,6 +17,12 @@ namespace ObbeDex.Camera.Canon210
     {
         #region Constructors & Destructors
 
+        public PropertyMirrorUpSetting(CameraModel cameramodel, List<KeyValuePair<uint, string>> values, bool isreadonly)
+            : base(cameramodel, Prop, isreadonly)
+        {
+            _values = values;
+        }
+
         #endregion
 
         #region Member Variables

@@ -21,6 +21,12 @@ namespace ObbeDex.Camera.Canon210
 
         private uint _value;
         private readonly List<KeyValuePair<uint, string>> _values;
+
+        public PropertyNoiseReduction(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+        }
+
         public override void Download()
         {
             err = this.DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -1,5 +1,6 @@
 using ObbeDex.Basics;
 using ObbeDex.Common.Localization;
+using ObbeDex.Common.MessageBusArgs;
 
 namespace ObbeDex.Camera.Canon210
 {
@@ -8,6 +9,12 @@ namespace ObbeDex.Camera.Canon210
     /// </summary>
     public class PropertyNotSupported : PropertyBase
     {
+        public PropertyNotSupported(CameraPropertyEnum name)
+            : base(null, name, true)
+        {
+            isSupported = false;
+        }
+
         public override bool IsOn()
         {
             return false;

@@ -10,6 +10,11 @@ namespace ObbeDex.Camera.Canon210
     {
         #region Constructors & Destructors
 
+        public PropertyOwner(CameraModel cameramodel, bool isreadonly)
+            : base(cameramodel, Prop, isreadonly)
+        {
+        }
+
         #endregion
 
         #region Member Variables

@@ -44,6 +44,13 @@ namespace ObbeDex.Camera.Canon210
     [DllImport("kernel32.dll")]
     public static extern bool GetDiskFreeSpaceExA(string DirectoryName, out long FreeBytesAvailable, out long TotalNumberOfBytes,out long TotalNumberOfFreeBytes);
 
+    public PropertySaveTo(CameraModel cameramodel)
+      : base(cameramodel, Prop, false)
+    {
+      _values = new List<KeyValuePair<uint, string>>();
+      _cache = new List<KeyValuePair<uint, string>>();
+    }
+
     public override void Download()
     {
       err = DownloadPropertyValueFromCamera(PropID, 0, out _value);
@@ -99,9 +106,9 @@ namespace ObbeDex.Camera.Canon210
       {
         return new List<KeyValuePair<uint, string>>
           {
-            new KeyValuePair<uint, string>(EDSDK.Save_To_Camera, "CARD"),
-                new KeyValuePair<uint, string>(EDSDK.Save_To_Host, "PC"),
-                new KeyValuePair<uint, string>(EDSDK.Save_To_Both, "PC+CARD"),
+            new KeyValuePair<uint, string>(EDSDK.SaveTo_Camera, "CARD"),
+                new KeyValuePair<uint, string>(EDSDK.SaveTo_Host, "PC"),
+                new KeyValuePair<uint, string>(EDSDK.SaveTo_Both, "PC+CARD"),
                 new KeyValuePair<uint, string>(uint.MaxValue, "Unknown")
               };
       }
@@ -114,9 +121,9 @@ namespace ObbeDex.Camera.Canon210
         return _cache;
 
       _values.Clear();
-      _values.Add(new KeyValuePair<uint, string>(EDSDK.Save_To_Camera, "CARD"));
-      _values.Add(new KeyValuePair<uint, string>(EDSDK.Save_To_Host, "PC"));
-      _values.Add(new KeyValuePair<uint, string>(EDSDK.Save_To_Both, "PC+CARD"));
+      _values.Add(new KeyValuePair<uint, string>(EDSDK.SaveTo_Camera, "CARD"));
+      _values.Add(new KeyValuePair<uint, string>(EDSDK.SaveTo_Host, "PC"));
+      _values.Add(new KeyValuePair<uint, string>(EDSDK.SaveTo_Both, "PC+CARD"));
       if(_values.Count > 0)
         _cache = _values;
       return _values;

@@ -13,6 +13,12 @@ namespace ObbeDex.Camera.Canon210
     private string _value;
 
 
+    public PropertySensorTemperature(CameraModel cameramodel)
+      : base(cameramodel, Prop, true)
+    {
+      MessageBus<ExifPropertyChangedArgs>.Instance.MessageRecieved += ExifPropertyChangedOnMessageRecieved;
+    }
+
     public override void Download()
     {
     }

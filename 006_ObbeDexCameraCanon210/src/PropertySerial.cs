@@ -14,6 +14,11 @@ namespace ObbeDex.Camera.Canon210
     private const CameraPropertyEnum Prop = CameraPropertyEnum.SerialNumber;
     private string _value;
 
+    public PropertySerial(CameraModel cameramodel)
+      : base(cameramodel, Prop, true)
+    {
+    }
+
     public override void Download()
     {
       err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -20,6 +20,11 @@ namespace ObbeDex.Camera.Canon210
 
 		private UInt32 _value;
 
+		public PropertyShutterCounter(CameraModel cameramodel)
+			: base(cameramodel, Prop, true)
+		{
+		}
+
 		public override void Download()
 		{
 			err = DownloadPropertyValueFromCamera(PropID, 0, out _value);

@@ -25,6 +25,13 @@ namespace ObbeDex.Camera.Canon210
 
         private List<KeyValuePair<uint, string>> _cache;
 
+        public PropertyTv(CameraModel cameramodel)
+            : base(cameramodel, Prop, false)
+        {
+            _values = new List<KeyValuePair<uint, string>>();
+            _cache = new List<KeyValuePair<uint, string>>();
+        }
+
         public override void Download()
         {
             // Startup is only overwritten while it still holds the not-supported text, so it keeps

@@ -21,6 +21,11 @@ namespace ObbeDex.Camera.Canon210 {
 		private List<KeyValuePair<uint, string>> _values;
 		private List<KeyValuePair<uint, string>> _cache = new List<KeyValuePair<uint, string>>();
 
+		public PropertyWhiteBalance(CameraModel cameramodel)
+			: base(cameramodel, Prop, false) {
+			_values = new List<KeyValuePair<uint, string>>();
+		}
+
 		#region PublicOverrides
 
 		public override void Download() {

@@ -6,10 +6,11 @@ using ObbeDex.Common.Exceptions;
 using ObbeDex.Common.ProviderInterfaces;
 using System.Drawing;
 using System.Threading;
-using ObbeDex.ImageLoaderProviders.EDSDKLib;
+using ObbeDex.Camera.Canon210.EDSDKLib;
 using System.Drawing.Imaging;
 using System.EnterpriseServices;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 namespace ObbeDex.ImageLoaderProviders
 {
@@ -290,10 +291,13 @@ namespace ObbeDex.ImageLoaderProviders
                     RunAndLog(() => EDSDK.EdsRelease(imgStrm),
                         "EDSDK.EdsRelease(img_strm)");
 
-                    // The bitmap wraps the SDK memory at streamPointer without copying it. That is
-                    // why converted is drawn as a real copy before result is disposed in finally.
-                    result = new Bitmap(outputSize.width, outputSize.height, stride
-                                            , PixelFormat.Format24bppRgb, streamPointer);
+                    // The rows are copied into a bitmap of its own (one wrapping the buffer memory
+                    // draws as transparent black under Mono); converted is drawn from it before
+                    // result is disposed in finally.
+                    result = new Bitmap(outputSize.width, outputSize.height, PixelFormat.Format24bppRgb);
+                    BitmapData bits = result.LockBits(new Rectangle(Point.Empty, result.Size), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                    Marshal.Copy(buffer, 0, bits.Scan0, stride * outputSize.height);
+                    result.UnlockBits(bits);
 
                     Size converterResolution = result.Size;
                     if (converterResolution.Height>2596)

@@ -44,7 +44,7 @@ namespace ObbeDex.WeatherProviders {
 
                 // http://developer.yahoo.com/weather/
                 var request = WebRequest.Create(string.Format(
-                    "http://xml.weather.yahoo.com/forecastrss?w={0}", _woeid)) as HttpWebRequest;
+                    "http://{0}/forecastrss?w={1}", WeatherYahooHost.Value, _woeid)) as HttpWebRequest;
 
                 using (var response = request.GetResponse() as HttpWebResponse) {
                     var dataSet = new DataSet();

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using ObbeDex.Basics;
+using Configurations = ObbeDex.Basics.Configurations;
 using ObbeDex.Basics.Diagnostics;
 using ObbeDex.Common.Video;
 

@@ -21,6 +21,7 @@ using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.ProviderInterfaces;
 using System.EnterpriseServices;
+using Configurations = ObbeDex.Common.Configurations;
 
 namespace ObbeDex.Camera.Simulator
 {

@@ -765,6 +765,10 @@ namespace ObbeDex.Camera.Canon210.EDSDKLib
         public const uint HIISOSettingNR_Strong = 3;	//High ISO Speed NR : Strong
         public const uint HIISOSettingNR_MultiShot = 4;
 
+        /*mirror up setting (PropID_MirrorUpSetting)*/
+        public const uint MirrorUpSetting_Disable = 0;
+        public const uint MirrorUpSetting_Enable = 1;
+
 
 
         /*------------------------------------------------------------

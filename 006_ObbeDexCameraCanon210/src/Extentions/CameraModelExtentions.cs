@@ -10,6 +10,7 @@ using ObbeDex.Common.Exceptions;
 using ObbeDex.Common.Extensions;
 using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
+using Configurations = ObbeDex.Common.Configurations;
 
 namespace ObbeDex.Camera.Canon210.Extentions
 {

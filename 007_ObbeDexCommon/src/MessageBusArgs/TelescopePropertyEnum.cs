@@ -6,9 +6,9 @@ namespace ObbeDex.Common.MessageBusArgs
     public enum TelescopePropertyEnum : uint
     {
         /// <summary>
-        /// Ra and Dec values are meant for the ConvertToMinutes and ConvertToDegrees helpers.
+        /// RightAscension and Declination values are meant for the ConvertToMinutes and ConvertToDegrees helpers.
         /// </summary>
-        Ra, Dec, Alt, Az, IsParked, IsTracking, IsHome, Status,
+        RightAscension, Declination, Altitude, Azimuth, IsParked, IsTracking, IsHome, Status,
         AlignState, GPSMode, Mode, EncoderState
     }
 }

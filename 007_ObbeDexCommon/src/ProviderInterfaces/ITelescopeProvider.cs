@@ -47,6 +47,10 @@ namespace ObbeDex.Common.ProviderInterfaces
         South,
         East,
         West,
-        Stop
+        Stop,
+        /// <summary>
+        /// The providers' name for Stop.
+        /// </summary>
+        Abort = Stop
     }
 }

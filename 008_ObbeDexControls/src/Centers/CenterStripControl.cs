@@ -255,7 +255,7 @@ namespace ObbeDex.Controls.Centers
         {
             // Without Ascom access, every call hides the selector column, shows only the camera
             // panel whatever show says, and caps the camera panel at 350 pixels wide.
-            if (!Features.HasAccess(Feature.Ascom))
+            if (!Features.HasAccess(Feature.IntegrationAscom))
             {
                 panelSelectorContainer.Visible = false;
                 panel.Visible = (panel == panelCameraCenter);

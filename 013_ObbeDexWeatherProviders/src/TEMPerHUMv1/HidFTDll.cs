@@ -3,7 +3,6 @@ namespace ObbeDex.WeatherProviders.TEMPerHUMv1 {
 
     /// <summary>
     ///   Covers the native HidFTDll library of the TEMPerHUM.v1 USB sensor, as WeatherTEMPerHUMv1 calls it.
-    ///   Functions returning a flag are marshalled as 4-byte BOOL.
     /// </summary>
     public static class HidFTDll {
         internal const string Library = "HidFTDll.dll";
@@ -24,7 +23,7 @@ namespace ObbeDex.WeatherProviders.TEMPerHUMv1 {
         ///   Reads the six calibration bytes stored in the sensor.
         /// </summary>
         [DllImport(Library, EntryPoint = "EMyReadEP")]
-        public extern static bool EMyReadEP(ref byte up1, ref byte up2, ref byte up3, ref byte up4, ref byte up5, ref byte up6);
+        public extern static void EMyReadEP(ref byte up1, ref byte up2, ref byte up3, ref byte up4, ref byte up5, ref byte up6);
 
         /// <summary>
         ///   Reads temperature (Celsius) and relative humidity; returns the temperature, or 888/999 on a device error.

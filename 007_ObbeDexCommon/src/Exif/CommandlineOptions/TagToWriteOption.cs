@@ -34,7 +34,7 @@ namespace ObbeDex.Common.Exif.CommandlineOptions
             if (!string.IsNullOrEmpty(TagToWrite))
             {
                 // Quoted as a whole so the tag/value pair stays one argument, e.g. tag Artist,
-                // value "John Doe" gives -"Artist='John Doe'".
+                // value "John Doe" gives -"Artist=John Doe".
                 return string.Format(" -\"{0}={1}\" ", TagToWrite, GetFormattedValueToWrite());
             }
 
@@ -46,13 +46,9 @@ namespace ObbeDex.Common.Exif.CommandlineOptions
         {
             if (!string.IsNullOrEmpty(ValueToWrite.Trim()))
             {
-                // Values containing a space get single quotes; others pass through unchanged.
-                if (!ValueToWrite.Contains(" "))
-                {
-                    return ValueToWrite;
-                }
-
-                return string.Format("'{0}'", ValueToWrite);
+                // Passed through unchanged: the surrounding double quotes already keep a value
+                // with spaces in one argument, and exiftool would store added quotes as text.
+                return ValueToWrite;
             }
 
             // A blank or whitespace-only value is written as a single space.

@@ -26,7 +26,7 @@ namespace ObbeDex.Orchestrator.Processors.CameraImageDownloadPostProcessors
             if (!ImageCreateExifTxtFile.Value) return;
             if (StabilityBypassExiftoolRead.Value) return;
 
-            if (!Features.HasAccess(Feature.ExifToolConfigurations)) return;
+            if (!Features.HasAccess(Feature.ImageSaveExifTextFile)) return;
 
             var file = new System.IO.FileInfo(imagefullpath);
             // Only the file name is used, so the text file is created relative to the process's

@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using ObbeDex.Basics.Configurations;
+using ObbeDex.Basics.DependencyInjection;
+using ObbeDex.Basics.MessageBus;
+using ObbeDex.Common.Configurations;
+using ObbeDex.Common.ImageLoader;
+using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Orchestrator;
+using Xunit;
+
+namespace ObbeDex.Tests.Canon
+{
+	/// <summary>
+	/// One session with the Canon controller (006) through Maestro, against the EDSDK stand-in:
+	/// choose and connect the "Canon" controller, set the ISO, take a 1" picture.
+	/// </summary>
+	public class CanonSession : IDisposable
+	{
+		public string ConnectedName;
+		public string Iso;
+		public string Raw;
+		public string Jpg;
+		public Exception Error;
+
+		public CanonSession()
+		{
+			BackyardContext.ImageFolderBase = "ObbeDex";
+			Register.Execute();
+			SystemCameraController.Value = "Canon";
+			var connected = new ManualResetEventSlim();
+			var isoSet = new ManualResetEventSlim();
+			var done = new ManualResetEventSlim();
+			EventHandler<MessageBusEventArgs<CameraStateChangedArgs>> state = (s, e) =>
+			{
+				if (s is Maestro && e.Message.State == CameraStateEnum.Connected)
+				{
+					ConnectedName = e.Message.Name;
+					connected.Set();
+				}
+			};
+			EventHandler<MessageBusEventArgs<CameraPropertyChangedArgs>> property = (s, e) =>
+			{
+				if (e.Message.Property != CameraPropertyEnum.Iso || e.Message.NewStringValue != "1600") return;
+				Iso = e.Message.NewStringValue;
+				isoSet.Set();
+			};
+
+			MessageBus<CameraStateChangedArgs>.Instance.MessageRecieved += state;
+			MessageBus<CameraPropertyChangedArgs>.Instance.MessageRecieved += property;
+			using (new Maestro())
+			{
+				MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this, new CameraPerformActionArgs(CameraActionEnum.Choose, "Canon"));
+				connected.Wait(TimeSpan.FromSeconds(30));
+				MessageBus<CameraPropertySetArgs>.Instance.SendMessage(this, new CameraPropertySetArgs(CameraPropertyEnum.Iso, "1600"));
+				isoSet.Wait(TimeSpan.FromSeconds(10));
+				MessageBus<CameraTakePictureArgs>.Instance.SendMessage(this, new CameraTakePictureArgs(
+					new PictureArgs(ImageSourceEnum.Capture, tv: "1\"", iso: "1600"),
+					(raw, jpg, ex, completed, seconds) =>
+					{
+						if (completed) done.Set();
+						else { Raw = raw; Jpg = jpg; Error = ex; }
+					}));
+				done.Wait(TimeSpan.FromSeconds(60));
+			}
+			MessageBus<CameraPropertyChangedArgs>.Instance.MessageRecieved -= property;
+			MessageBus<CameraStateChangedArgs>.Instance.MessageRecieved -= state;
+		}
+
+		public string Downloaded(string name)
+		{
+			return Path.Combine(TempDownloadFolder.Value, name);
+		}
+
+		public void Dispose()
+		{
+			foreach (var name in new[] { Raw, Jpg })
+				if (!string.IsNullOrEmpty(name)) File.Delete(Downloaded(name));
+		}
+	}
+
+	public class CanonTests : IClassFixture<CanonSession>
+	{
+		private readonly CanonSession _session;
+
+		public CanonTests(CanonSession session)
+		{
+			_session = session;
+		}
+
+		[Fact]
+		public void CanonControllerConnectsSetsTheIsoAndTakesAPictureThroughMaestro()
+		{
+			Assert.Equal("Canon EOS 6D", _session.ConnectedName);
+			Assert.Equal("1600", _session.Iso);
+			Assert.Null(_session.Error);
+			var raw = File.ReadAllBytes(_session.Downloaded(_session.Raw));
+			var jpg = File.ReadAllBytes(_session.Downloaded(_session.Jpg));
+			Assert.Equal("II*", Encoding.ASCII.GetString(raw, 0, 3));
+			Assert.Equal(".CR2", Path.GetExtension(_session.Raw));
+			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpg[0], jpg[1] });
+		}
+
+		[Fact]
+		public void ImageLoaderLoadsTheCanonRawFile()
+		{
+			var bitmap = ImageLoader.Load(_session.Downloaded(_session.Raw));
+
+			Assert.Equal(255, bitmap.GetPixel(bitmap.Width / 2, bitmap.Height / 2).A);
+		}
+	}
+}
