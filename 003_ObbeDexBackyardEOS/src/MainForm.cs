@@ -541,7 +541,7 @@ namespace ObbeDex.BackyardEOS
 		/// </summary>
 		private int RightControlWidth
 		{
-			get { return ControlHelper.TranslateToScreenResolution(this, 345,  ControlHelper.DirectionEnum.Width); }
+			get { return ControlHelper.TranslateToScreenResolution(this, 345,  ControlHelper.DirectionEnum.Horizontal); }
 		}
 
 		private readonly object _applicationstatelocker = new object();
@@ -1116,17 +1116,17 @@ namespace ObbeDex.BackyardEOS
 		/// </summary>
 		private void InitializeWindowSize()
 		{
-			var resolutionEditionless = ControlHelper.TranslateToScreenResolution(this, 1020,  ControlHelper.DirectionEnum.Width);
+			var resolutionEditionless = ControlHelper.TranslateToScreenResolution(this, 1020,  ControlHelper.DirectionEnum.Horizontal);
 
 			int resolutionWatermarkless = (ControlHelper.ScreenResolution(this).Width > 1250) ? 1200 : resolutionEditionless;
 
 			var minresolution = (ControlHelper.ScreenResolution(this).Height < 700) || SystemForceNetbookResolution.Value ? 570 : 700;
 			// The value named width is the translated height and is used as Height below.
-			var width = ControlHelper.TranslateToScreenResolution(this, minresolution,  ControlHelper.DirectionEnum.Height);
+			var width = ControlHelper.TranslateToScreenResolution(this, minresolution,  ControlHelper.DirectionEnum.Vertical);
 
 			MinimumSize = new Size(resolutionEditionless, width);
-			Size = new Size(!Features.HasAccess(Feature.NoWatermarks) ? resolutionEditionless : resolutionWatermarkless, width);
-			ShowExtendedTitleBarHeight = ControlHelper.TranslateToScreenResolution(this, 144, ControlHelper.DirectionEnum.Height);
+			Size = new Size(!Features.HasAccess(Feature.PictureBoxEnhanceZoom) ? resolutionEditionless : resolutionWatermarkless, width);
+			ShowExtendedTitleBarHeight = ControlHelper.TranslateToScreenResolution(this, 144, ControlHelper.DirectionEnum.Vertical);
 
 			// Subscribers learn whether the resulting height is below 700.
 			MessageBus<NetbookSizeChangedArgs>.Instance.SendMessage(this, new NetbookSizeChangedArgs(Size.Height < 700));
@@ -1390,7 +1390,7 @@ namespace ObbeDex.BackyardEOS
 
 				Logger.LogUI(SystemText.Message_ConnectingCamera);
 				MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this,
-				                                                         new CameraPerformActionArgs(CameraActionEnum.Connect,
+				                                                         new CameraPerformActionArgs(CameraActionEnum.Choose,
 				                                                                                      SystemCameraController.Value));
 			}
 			catch (Exception ex)

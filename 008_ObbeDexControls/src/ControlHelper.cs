@@ -37,6 +37,15 @@ namespace ObbeDex.Controls
 		/// </summary>
 		private const int WM_SETREDRAW = 11;
 
+		/// <summary>
+		/// The user32 calls exist only on Windows; Mono elsewhere has no SetForegroundWindow and
+		/// answers SendMessage with a no-op that prints each call to standard output.
+		/// </summary>
+		private static bool IsWindows
+		{
+			get { return Environment.OSVersion.Platform == PlatformID.Win32NT; }
+		}
+
 		#region public static void BringToFront(Form form)
 
 		public static void BringToFront(Form form)
@@ -44,8 +53,8 @@ namespace ObbeDex.Controls
 			try
 			{
 				// Reading form.Handle creates the window handle if it does not exist yet; any
-				// failure here is logged, not thrown.
-				SetForegroundWindow(form.Handle);
+				// failure here is logged, not thrown. Off Windows there is no user32 to call.
+				if (IsWindows) SetForegroundWindow(form.Handle);
 				form.ShowInTaskbar = true;
 				form.BringToFront();
 			}
@@ -174,7 +183,7 @@ namespace ObbeDex.Controls
 
 		public static void SuspendDrawing(this Control target)
 		{
-			SendMessage(target.Handle, WM_SETREDRAW, 0, 0);
+			if (IsWindows) SendMessage(target.Handle, WM_SETREDRAW, 0, 0);
 		}
 
 		public static void ResumeDrawing(this Control target)
@@ -184,7 +193,7 @@ namespace ObbeDex.Controls
 
 		public static void ResumeDrawing(this Control target, bool redraw)
 		{
-			SendMessage(target.Handle, WM_SETREDRAW, 1, 0);
+			if (IsWindows) SendMessage(target.Handle, WM_SETREDRAW, 1, 0);
 			if (redraw)
 			{
 				// Refresh repaints immediately, so changes made while drawing was suspended become

@@ -1,9 +1,9 @@
 /*
  * Shows the selected telescope driver and turns button clicks and bus messages into telescope
  * requests. On construction it loads the saved driver name, subscribes to telescope state messages
- * and sends an Initialize request. An Initialized reply that carries a driver name updates the
+ * and sends an Initialize request. A Chosen reply that carries a driver name updates the
  * display and the saved setting, then sends Connect. Connected and Disconnected replies set the
- * connect button's checked state. The button handlers send ShowConfig, Connect or Disconnect
+ * connect button's checked state. The button handlers send Choose, Connect or Disconnect
  * requests, each carrying the current driver name.
  */
 #region Imports
@@ -17,6 +17,7 @@ using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Basics.MessageBus;
 using ObbeDex.Controls.ABase;
 using ObbeDex.Controls.Properties;
+using Configurations = ObbeDex.Common.Configurations;
 #endregion
 namespace ObbeDex.Controls
 {
@@ -51,10 +52,10 @@ namespace ObbeDex.Controls
             txtDriver.ImageFromText(DriverName, 11, RotateFlipType.RotateNoneFlipNone);
 
             // Subscribing before the Initialize request below lets the handler receive the
-            // Initialized reply that starts the automatic connect.
+            // Chosen reply that starts the automatic connect.
             MessageBus<TelescopeStateChangedArgs>.Instance.MessageRecieved += TelescopeStateChangedOnMessageRecieved;
 
-            // Sent with an empty driver name; the Initialized reply handled in
+            // Sent with an empty driver name; the Chosen reply handled in
             // TelescopeStateChangedOnMessageRecieved supplies the name.
             MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.Initialize, ""));
         }
@@ -101,7 +102,7 @@ namespace ObbeDex.Controls
 
                 switch (messageBusEventArgs.Message.State)
                 {
-                    case TelescopeStateEnum.Initialized:
+                    case TelescopeStateEnum.Chosen:
                         {
                             // A blank name leaves the previous driver, its display and the stored
                             // setting unchanged, and no Connect is sent.
@@ -113,7 +114,7 @@ namespace ObbeDex.Controls
                             DriverName = messageBusEventArgs.Message.DriverName;
                             txtDriver.ImageFromText(DriverName, 11, RotateFlipType.RotateNoneFlipNone);
                             // Saving before Connect keeps the stored setting in step with the
-                            // driver just reported. The sequence runs Initialized, save, Connect,
+                            // driver just reported. The sequence runs Chosen, save, Connect,
                             // and then a later Connected message checks the button.
                             Configurations.AscomTelescopeDriverName.Value = DriverName;
                             MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.Connect, DriverName));
@@ -135,14 +136,14 @@ namespace ObbeDex.Controls
 
         private void BtnChooseClick(object sender, EventArgs e)
         {
-            MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.ShowConfig, DriverName));
+            MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.Choose, DriverName));
         }
 
         private void BtnConnectClick(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(DriverName))
             {
-                MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.ShowConfig, DriverName));
+                MessageBus<TelescopePerformActionArgs>.Instance.SendMessage(this, new TelescopePerformActionArgs(TelescopeActionEnum.Choose, DriverName));
                 return;
             }
 

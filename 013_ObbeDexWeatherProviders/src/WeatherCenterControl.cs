@@ -43,7 +43,7 @@ public class WeatherCenterControl : UserControl
 		/// </summary>
 		int             _downloading;
 
-		IContainer components;
+		System.ComponentModel.IContainer components;
 		PanelPlus panelWeatherCenter;
 		TableLayoutPanel tableLayoutPanel2;
 		IconLabelPlus iconLabelTemperature;
@@ -190,7 +190,7 @@ public class WeatherCenterControl : UserControl
 			this.iconLabelTemperature.Name = "iconLabelTemperature";
 			this.iconLabelTemperature.Padding = new Padding(1);
 			this.iconLabelTemperature.ReadOnly = true;
-			this.iconLabelTemperature.ShowLabel = IconLabelPlus.ShowLabelEnum.Top;
+			this.iconLabelTemperature.ShowLabel = IconLabelPlus.ShowLabelEnum.Always;
 			this.iconLabelTemperature.Size = new Size(93, 47);
 			this.iconLabelTemperature.TabIndex = 0;
 			this.iconLabelTemperature.Text = "Temperature";
@@ -215,7 +215,7 @@ public class WeatherCenterControl : UserControl
 			this.iconLabelHumidity.Name = "iconLabelHumidity";
 			this.iconLabelHumidity.Padding = new Padding(1);
 			this.iconLabelHumidity.ReadOnly = true;
-			this.iconLabelHumidity.ShowLabel = IconLabelPlus.ShowLabelEnum.Top;
+			this.iconLabelHumidity.ShowLabel = IconLabelPlus.ShowLabelEnum.Always;
 			this.iconLabelHumidity.Size = new Size(77, 47);
 			this.iconLabelHumidity.TabIndex = 1;
 			this.iconLabelHumidity.Text = "Humidity";
@@ -240,7 +240,7 @@ public class WeatherCenterControl : UserControl
 			this.iconLabelDewPoint.Name = "iconLabelDewPoint";
 			this.iconLabelDewPoint.Padding = new Padding(1);
 			this.iconLabelDewPoint.ReadOnly = true;
-			this.iconLabelDewPoint.ShowLabel = IconLabelPlus.ShowLabelEnum.Top;
+			this.iconLabelDewPoint.ShowLabel = IconLabelPlus.ShowLabelEnum.Always;
 			this.iconLabelDewPoint.Size = new Size(66, 47);
 			this.iconLabelDewPoint.TabIndex = 2;
 			this.iconLabelDewPoint.Text = "Dew Point";

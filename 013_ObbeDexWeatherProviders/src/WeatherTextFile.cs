@@ -14,7 +14,7 @@ using ObbeDex.Common.Configurations;
 
 namespace ObbeDex.WeatherProviders
 {
-    class WeatherTextFile : IWeatherProvider
+    public class WeatherTextFile : IWeatherProvider
     {
         
         public string Provider { get { return "TextFile"; } }

@@ -71,8 +71,7 @@ namespace ObbeDex.Camera.Simulator
             // one.
             ProviderOffline = Provider;
 
-            // These handlers stay attached for the object's lifetime because the bus keeps a
-            // reference to them; Dispose detaches only the abort handler.
+            // These handlers stay attached until Dispose, which detaches them all.
             MessageBus<AbortChangedArgs>.Instance.MessageRecieved += AbortChangedOnMessageRecieved;
             MessageBus<PauseChangedArgs>.Instance.MessageRecieved += PauseChangedOnMessageRecieved;
             MessageBus<WeatherReadingInProgressChangedArgs>.Instance.MessageRecieved += WeatherReadingChangedOnMessageRecieved;
@@ -470,12 +469,17 @@ namespace ObbeDex.Camera.Simulator
         }
 
         /// <summary>
-        /// Detaches only the abort handler; the other bus subscriptions made in the constructor
-        /// stay registered.
+        /// Detaches every bus subscription made in the constructor, so a disposed simulator no
+        /// longer answers camera requests beside the one connected after it.
         /// </summary>
         public void Dispose()
         {
             MessageBus<AbortChangedArgs>.Instance.MessageRecieved -= AbortChangedOnMessageRecieved;
+            MessageBus<PauseChangedArgs>.Instance.MessageRecieved -= PauseChangedOnMessageRecieved;
+            MessageBus<WeatherReadingInProgressChangedArgs>.Instance.MessageRecieved -= WeatherReadingChangedOnMessageRecieved;
+            MessageBus<CameraPropertySetArgs>.Instance.MessageRecieved -= CameraPropertySetOnMessageRecieved;
+            MessageBus<CameraPerformActionArgs>.Instance.MessageRecieved -= CameraPerformActionOnMessageRecieved;
+            MessageBus<CameraTakePictureArgs>.Instance.MessageRecieved -= CameraTakePictureOnMessageRecieved;
         }
 
         public string Provider { get { return @"Simulator"; } }

@@ -5,8 +5,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using ObbeDex.Controls.ABase;
 using ObbeDex.Controls.ABase.Forms;
-using ObbeDex.Controls.ABase.PanelPlus;
-using ObbeDex.Controls.ABase.ButtonPlus;
+using static ObbeDex.Controls.ABase.PanelPlus;
+using static ObbeDex.Controls.ABase.ButtonPlus;
 using System.Collections.Generic;
 
 namespace ObbeDex.BackyardEOS.Settings

@@ -20,6 +20,7 @@ using ObbeDex.Common;
 using ObbeDex.Common.Localization;
 using ObbeDex.Common.Security;
 using ObbeDex.Common.Skins;
+using Configurations = ObbeDex.Common.Configurations;
 
 #endregion
 
@@ -58,18 +59,18 @@ namespace ObbeDex.BackyardEOS.Settings
         /// </summary>
         public void InitializeEditionFeatures()
         {
-            if (!Features.HasAccess(Feature.ColorSkinsSimple))
+            if (!Features.HasAccess(Feature.IntegrationTcpSocket))
             {
                 panel3rdPartyIntegration.Visible = false;
             }
 
-            if (!Features.HasAccess(Feature.Promotional))
+            if (!Features.HasAccess(Feature.ImageCreateTiffImageFile))
             {
                 lblConvertToTIFF.Visible = false;
                 btnConvertToTIFF.Visible = false;
             }
 
-            if (!Features.HasAccess(Feature.Professional))
+            if (!Features.HasAccess(Feature.ImageSaveExifTextFile))
             {
                 lblCreateExifTxt.Visible = false;
                 btnCreateEXIF.Visible = false;

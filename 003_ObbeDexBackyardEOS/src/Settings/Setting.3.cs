@@ -123,7 +123,7 @@ namespace ObbeDex.BackyardEOS.Settings
             this.Cursor = Cursors.WaitCursor;
             // The wait cursor stays until the callback runs; a non-null exception shows the error
             // label and plays the error sound, and null shows success.
-            MessageBus<DitherPerformActionArgs>.Instance.SendMessage(this, new DitherPerformActionArgs(DitherActionEnum.TEST, textPhdHostIP.Text, 
+            MessageBus<DitherPerformActionArgs>.Instance.SendMessage(this, new DitherPerformActionArgs(DitherActionEnum.Connection, textPhdHostIP.Text, 
                 delegate(Exception exception)
                 {
                     this.Cursor = Cursors.Default;

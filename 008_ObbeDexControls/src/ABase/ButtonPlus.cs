@@ -37,7 +37,10 @@ namespace ObbeDex.Controls.ABase
         public enum ButtonSkinProfileEnum
         {
             Default,
-            Flat
+            Flat,
+            Alert,
+            Checkable,
+            BlackSkin2
         }
 
         #region Private Properties

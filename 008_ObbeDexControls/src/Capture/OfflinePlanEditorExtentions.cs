@@ -21,6 +21,7 @@ using ObbeDex.Common.Extensions;
 using ObbeDex.Common.Helpers;
 using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
+using Configurations = ObbeDex.Common.Configurations;
 
 namespace ObbeDex.Controls.Capture {
     /// <summary>
@@ -157,14 +158,14 @@ namespace ObbeDex.Controls.Capture {
                                     if (!captureplan.OfflinePlanEditor) {
                                         break;
                                     }
-                                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(captureplan, new CameraPropertyChangedArgs(CameraPropertyEnum.TvValue, "", name[1].Split(SEPERATOR).ToList()));
+                                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(captureplan, new CameraPropertyChangedArgs(CameraPropertyEnum.Tv, "", name[1].Split(SEPERATOR).ToList()));
                                     break;
                                 }
                             case AvVALUES: {
                                     if (!captureplan.OfflinePlanEditor) {
                                         break;
                                     }
-                                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(captureplan, new CameraPropertyChangedArgs(CameraPropertyEnum.AvValue, "", name[1].Split(SEPERATOR).ToList()));
+                                    MessageBus<CameraPropertyChangedArgs>.Instance.SendMessage(captureplan, new CameraPropertyChangedArgs(CameraPropertyEnum.Av, "", name[1].Split(SEPERATOR).ToList()));
                                     break;
                                 }
                             case IsoVALUES: {

@@ -152,7 +152,7 @@ namespace ObbeDex.Controls.Capture
         return;
       // Load/save links are reevaluated on every paint and appear only with offline editor or
       // offline planning access.
-      this.panelLoadSave.Visible = Features.HasAccess(Feature.OfflineEditor) || Features.HasAccess(Feature.OfflinePlanning);
+      this.panelLoadSave.Visible = Features.HasAccess(Feature.ImageCaptureLoadSavePlansOffline) || Features.HasAccess(Feature.ImageCaptureLoadSavePlans);
     }
 
     private void SettingChangedOnMessageRecieved(
@@ -195,13 +195,13 @@ namespace ObbeDex.Controls.Capture
 
     private void InitializeValues()
     {
-      ((BaseEdit) this.lstFrameType).EditValue = (object) FrameTypeEnum.LIGHT.ToString().ToUpperInvariant();
+      ((BaseEdit) this.lstFrameType).EditValue = (object) FrameTypeEnum.Lights.ToString().ToUpperInvariant();
       this.lstFrameType.Properties.Items.Clear();
-      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.LIGHT.ToString().ToUpperInvariant());
-      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.DARK.ToString().ToUpperInvariant());
-      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.BIAS.ToString().ToUpperInvariant());
+      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.Lights.ToString().ToUpperInvariant());
+      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.Darks.ToString().ToUpperInvariant());
+      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.Bias.ToString().ToUpperInvariant());
       this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.LIGHT_SAVE.ToString().ToUpperInvariant());
-      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.FLAT.ToString().ToUpperInvariant());
+      this.lstFrameType.Properties.Items.Add((object) FrameTypeEnum.Flats.ToString().ToUpperInvariant());
       ((BaseEdit) this.lstCableProvider).EditValue = (object) (CollectionHelper.GetValue<string>((ICollection<KeyValuePair<string, string>>) CaptureCable.Items, CaptureCable.Value).Equals(SystemText.Message_NotSupported) ? "CAMERA-USB" : CollectionHelper.GetValue<string>((ICollection<KeyValuePair<string, string>>) CaptureCable.Items, CaptureCable.Value));
       this.lstCableProvider.Properties.Items.Clear();
       foreach (KeyValuePair<string, string> keyValuePair in CaptureCable.Items)
@@ -351,7 +351,7 @@ namespace ObbeDex.Controls.Capture
       ControlHelper.DoInUiThread((System.Windows.Forms.Control) this, (System.Action) (() =>
       {
         this.PlanName = "";
-        ((BaseEdit) this.lstFrameType).Text = FrameTypeEnum.LIGHT.ToString().ToUpperInvariant();
+        ((BaseEdit) this.lstFrameType).Text = FrameTypeEnum.Lights.ToString().ToUpperInvariant();
         this.spinAntiVibration.Value = new decimal(0);
         this.spinDelay.Value = new decimal(0);
         ((BaseEdit) this.txtTargetName).Text = "";

@@ -317,22 +317,22 @@ namespace ObbeDex.Controls.Centers
                             // label. The cases below follow the same pattern.
                             this.SetIconText(this.labelWhiteBalance, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                 
                             break;
-                        case CameraPropertyEnum.ExposureMode:
+                        case CameraPropertyEnum.AeMode:
                             this.SetIconText(this.labelDial, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                          
                             break;
-                        case CameraPropertyEnum.ShutterSpeed:
+                        case CameraPropertyEnum.Tv:
                             this.SetIconText(this.labelTv, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                          
                             break;
-                        case CameraPropertyEnum.Aperture:
+                        case CameraPropertyEnum.Av:
                             this.SetIconText(this.labelAv, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                          
                             break;
                         case CameraPropertyEnum.Iso:
                             this.SetIconText(this.labelIso, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                          
                             break;
-                        case CameraPropertyEnum.Quality:
+                        case CameraPropertyEnum.ImageQuality:
                             this.SetIconText(this.labelQuality, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);                          
                             break;
-                        case CameraPropertyEnum.Battery:
+                        case CameraPropertyEnum.BatteryLevel:
                             this.SetIconText(this.labelBattery, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation);
 
                             if (prop.IsNotSupported == false)
@@ -358,7 +358,7 @@ namespace ObbeDex.Controls.Centers
                             // the default 20.
                             this.SetIconText(this.labelMirrorLock, prop.IsNotSupported ? String.Empty : prop.NewStringValue, prop.ImageRepresentation, fontsize: 18);                          
                             break;
-                        case CameraPropertyEnum.CurrentSensorTemp:
+                        case CameraPropertyEnum.SensorTemperature:
 
                             if (this.IsConnected)
                             {

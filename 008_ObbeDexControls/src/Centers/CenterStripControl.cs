@@ -98,7 +98,7 @@ namespace ObbeDex.Controls.Centers
                 // unchanged.
                 switch (messageBusEventArgs.Message.Property)
                 {
-                    case CameraPropertyEnum.Name:
+                    case CameraPropertyEnum.CameraName:
                         {
                             // While disconnected the plain title set on disconnect is kept, even
                             // if a name arrives.

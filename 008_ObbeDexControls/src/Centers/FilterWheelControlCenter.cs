@@ -736,7 +736,7 @@ namespace ObbeDex.Controls.Centers
                         // used for the moving text.
                         labelFilterName.ImageFromText(messageBusEventArgs.Message.NewStringValue, 18);
                         break;
-                    case Common.MessageBusArgs.FilterWheelPropertyEnum.Adjust:
+                    case Common.MessageBusArgs.FilterWheelPropertyEnum.FocusOffset:
                         // The Adjust property feeds the offset label, in the same way that Name
                         // feeds the filter name label.
                         labelOffset.ImageFromText(messageBusEventArgs.Message.NewStringValue, 18);

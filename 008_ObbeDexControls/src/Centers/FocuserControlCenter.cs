@@ -170,11 +170,11 @@ namespace ObbeDex.Controls.Centers
                 }
                 switch (e.Message.Property)
                 {
-                    case FocuserPropertyEnum.CurrentPosition:
+                    case FocuserPropertyEnum.Position:
                         labelPosition.ImageFromText(e.Message.NewStringValue, 20);
                         break;
 
-                    case FocuserPropertyEnum.CurrentTemperature:
+                    case FocuserPropertyEnum.Temperature:
                         labelTemperature.ImageFromText(e.Message.NewStringValue, 20);
                         break;
 
@@ -220,7 +220,7 @@ namespace ObbeDex.Controls.Centers
                         // digits, whatever the UI locale.
                         MessageBus<FocuserPropertySetArgs>.Instance.SendMessage(this,
                                                                                 new FocuserPropertySetArgs(
-                                                                                    FocuserPropertyEnum.CurrentPosition,
+                                                                                    FocuserPropertyEnum.Move,
                                                                                     steps.ToString(
                                                                                         System.Globalization.
                                                                                             CultureInfo.
@@ -366,17 +366,17 @@ namespace ObbeDex.Controls.Centers
 
         private void LabelPositionClick(object sender, EventArgs e)
         {
-            // Sends the same Update action as IconResetClick; the position label is wired to both
+            // Sends the same ResetRelativePosition action as IconResetClick; the position label is wired to both
             // Click and DoubleClick.
-            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Update, ""));
+            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.ResetRelativePosition, ""));
         }
 
         private void IconResetClick(object sender, EventArgs e)
         {
-            // iconReset is visible only for relative focusers, yet it sends the same Update action
+            // iconReset is visible only for relative focusers, yet it sends the same ResetRelativePosition action
             // as the position label.
             MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(
-                                                                                FocuserActionEnum.Update, ""));
+                                                                                FocuserActionEnum.ResetRelativePosition, ""));
         }
     }
 }

@@ -124,7 +124,7 @@ namespace ObbeDex.Controls.Centers {
                     ParentForm.BringToFront();
                 }
                 switch (messageBusEventArgs.Message.State) {
-                    case TelescopeStateEnum.Ready:
+                    case TelescopeStateEnum.Connected:
                         IsConnected = true;
                         iconMoveNorth.Enabled = true;
                         iconMoveSouth.Enabled = true;

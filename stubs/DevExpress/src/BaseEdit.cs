@@ -6,8 +6,8 @@
  * EditValue or Text, raises EditValueChanged and, when the text differs, TextChanged.
  * Properties is created on first use from the item type registered under EditorTypeName, so it
  * exists as soon as a subclass constructor reads it. The colours and font of the appearance that
- * fits the editor's state (disabled, read-only, focused, normal) are handed to the hosted control
- * when their Use option is on.
+ * fits the editor's state (disabled, read-only, focused, normal; the normal one where the state's
+ * Use option is off) are handed to the hosted control when their Use option is on.
  */
 using System;
 using System.Drawing;
@@ -202,18 +202,24 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Each value comes from the appearance of the current state when its Use option
+        /// is on there, else from the normal appearance when it is on there.</summary>
         private void ApplyAppearance()
         {
-            var appearance = CurrentAppearance;
-            if (appearance.Options.UseBackColor && appearance.BackColor.A == 255)
+            var state = CurrentAppearance;
+            var normal = Properties.Appearance;
+            var back = state.Options.UseBackColor ? state : normal;
+            if (back.Options.UseBackColor && back.BackColor.A == 255)
             {
-                BackColor = appearance.BackColor;
-                InnerControl.BackColor = appearance.BackColor;
+                BackColor = back.BackColor;
+                InnerControl.BackColor = back.BackColor;
             }
-            if (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty)
-                InnerControl.ForeColor = appearance.ForeColor;
-            if (appearance.Options.UseFont && appearance.Font != null)
-                InnerControl.Font = appearance.Font;
+            var fore = state.Options.UseForeColor ? state : normal;
+            if (fore.Options.UseForeColor && !fore.ForeColor.IsEmpty)
+                InnerControl.ForeColor = fore.ForeColor;
+            var font = state.Options.UseFont ? state : normal;
+            if (font.Options.UseFont && font.Font != null)
+                InnerControl.Font = font.Font;
         }
 
         private bool HasBorder
@@ -251,7 +257,7 @@ namespace DevExpress.XtraEditors
             ApplyAppearance();
             using (var brush = new SolidBrush(BackColor))
                 e.Graphics.FillRectangle(brush, ClientRectangle);
-            var appearance = CurrentAppearance;
+            var appearance = CurrentAppearance.Options.UseBorderColor ? CurrentAppearance : Properties.Appearance;
             if (HasBorder)
             {
                 var color = appearance.Options.UseBorderColor && !appearance.BorderColor.IsEmpty ? appearance.BorderColor : SystemColors.ControlDark;

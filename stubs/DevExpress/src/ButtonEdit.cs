@@ -61,16 +61,23 @@ namespace DevExpress.XtraEditors
                 var pressed = editorButton;
                 var button = new Button
                 {
-                    Text = editorButton.Image == null ? CaptionOf(editorButton) : "",
                     Image = editorButton.Image,
                     Enabled = editorButton.Enabled,
                     Visible = editorButton.Visible,
                     FlatStyle = FlatStyle.Flat,
+                    Padding = Padding.Empty,
                     TabStop = false,
                     Tag = editorButton
                 };
                 button.FlatAppearance.BorderSize = 0;
                 button.Click += (sender, e) => OnButtonClick(pressed);
+                // The caption is drawn here: a Windows Forms button this small leaves out its text.
+                if (editorButton.Image == null)
+                {
+                    var caption = CaptionOf(editorButton);
+                    button.Paint += (sender, e) => TextRenderer.DrawText(e.Graphics, caption, button.Font, button.ClientRectangle,
+                        button.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                }
                 _buttonControls.Add(button);
                 Controls.Add(button);
             }

@@ -19,10 +19,7 @@ namespace DevExpress.XtraEditors.Registrator
     {
         public UserRepositoryItemAttribute(string registerMethodName)
         {
-            RegisterMethodName = registerMethodName;
         }
-
-        public string RegisterMethodName { get; private set; }
     }
 
     public class EditorClassInfo

@@ -3,7 +3,8 @@
  * Windows Forms NumericUpDown. EditValue is a decimal (any number given is converted) kept within
  * Properties.MinValue..MaxValue unless both are 0; Value reads and writes the same number. A change
  * by the user or by code raises ValueChanged with EditValueChanged. Increment, the decimal places of
- * Properties.Mask and read-only go to the NumericUpDown.
+ * Properties.Mask and read-only go to the NumericUpDown. Text is the number as shown, formatted by a
+ * numeric Properties.DisplayFormat when one is set ("##0%" shows 0.2 as "20%").
  */
 using System;
 using System.Globalization;
@@ -32,6 +33,18 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
+        public override string Text
+        {
+            get
+            {
+                var format = Properties.DisplayFormat;
+                if (EditValue == null || format.FormatType != DevExpress.Utils.FormatType.Numeric || string.IsNullOrEmpty(format.FormatString))
+                    return base.Text;
+                return Value.ToString(format.FormatString, CultureInfo.CurrentCulture);
+            }
+            set { base.Text = value; }
+        }
+
         private NumericUpDown UpDown
         {
             get { return (NumericUpDown)InnerControl; }
@@ -48,8 +61,7 @@ namespace DevExpress.XtraEditors
             {
                 BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Minimum = decimal.MinValue,
-                Maximum = decimal.MaxValue,
-                TextAlign = HorizontalAlignment.Right
+                Maximum = decimal.MaxValue
             };
             upDown.ValueChanged += (sender, e) => TakeValueFromUser(upDown.Value);
             return upDown;

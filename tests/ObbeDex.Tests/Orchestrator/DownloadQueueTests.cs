@@ -52,6 +52,8 @@ namespace ObbeDex.Tests.Orchestrator
 				Assert.True(done.Wait(TimeSpan.FromMinutes(2)));
 			}
 			MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.MessageRecieved -= counted;
+			CaptureImageSubFolder.Value = "NONE";
+			CaptureFileNameTemplate1.Value = FileHelper.DEFAULT_TEMPLATE;
 
 			Assert.Null(error);
 			var night = DateTime.Now.AddHours(-6).ToString("yyyy-MM-dd");

@@ -1,5 +1,5 @@
 /*
- * Message bus payload naming which of two icons, Help or Info, was clicked; the value is passed to
+ * Message bus payload naming which of two icons, Help or About, was clicked; the value is passed to
  * the constructor and can be changed later through its setter.
  */
 using ObbeDex.Basics.MessageBus;
@@ -11,7 +11,7 @@ namespace ObbeDex.Controls.ABase.Forms
         public enum IconEnum
         {
             Help,
-            Info
+            About
         }
 
         public IconEnum IconClicked { get; set; }

@@ -21,11 +21,11 @@ namespace ObbeDex.Controls.ABase.Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObbeDex.Controls.ABase.Forms.FormPresentation));
-            this.iconMoveToScreen = new ObbeDex.Controls.IconPlus();
-            this.labelPoweredBy = new ObbeDex.Controls.LabelPlus();
+            this.iconMoveToScreen = new ObbeDex.Controls.ABase.IconPlus();
+            this.labelPoweredBy = new ObbeDex.Controls.ABase.LabelPlus();
             this.imageZoomControl1 = new ObbeDex.Controls.Imaging.ImageZoomControl();
-            this.btnPresentation = new ObbeDex.Controls.IconPlus();
-            this.pictureBoxPlus1 = new ObbeDex.Controls.PictureBoxPlus();
+            this.btnPresentation = new ObbeDex.Controls.ABase.IconPlus();
+            this.pictureBoxPlus1 = new ObbeDex.Controls.ABase.PictureBoxPlus();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPlus1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -240,7 +240,7 @@ namespace ObbeDex.Controls.ABase.Forms
 
             bool seconadaryScreenFound = false;
 
-            if (Features.HasAccess(Feature.Registered) == true)
+            if (Features.HasAccess(Feature.GeneralPresentationDualMonitor) == true)
             {
                 foreach (Screen screen in Screen.AllScreens.Where(s => s.Primary == false))
                 {

@@ -1,0 +1,151 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using ObbeDex.BackyardEOS.Modes;
+using ObbeDex.Basics.DependencyInjection;
+using ObbeDex.Basics.MessageBus;
+using ObbeDex.Common.Configurations;
+using ObbeDex.Common.Exceptions;
+using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Common.Security;
+using ObbeDex.Orchestrator;
+using Xunit;
+
+namespace ObbeDex.Tests.Modes
+{
+	/// <summary>One Maestro with the simulator connected, shared by the tests of the class.</summary>
+	public class SimulatorMaestroFixture : IDisposable
+	{
+		public readonly Maestro Maestro;
+
+		public SimulatorMaestroFixture()
+		{
+			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
+			Register.Execute();
+			SystemCameraController.Value = "Simulator";
+			Maestro = new Maestro();
+			MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this, new CameraPerformActionArgs(CameraActionEnum.Connect, "Simulator"));
+		}
+
+		public void Dispose()
+		{
+			Maestro.Dispose();
+		}
+	}
+
+	public class FrameFocusModeTests : IClassFixture<SimulatorMaestroFixture>
+	{
+		/// <summary>Shows the panel the way MainForm activates it, on a UI thread of its own, and parks it afterwards.</summary>
+		private static void WithPanel(Action<FrameFocusMode> action)
+		{
+			Exception error = null;
+			var thread = new Thread(() =>
+			{
+				try
+				{
+					using (var form = new Form { Location = new System.Drawing.Point(-4000, -4000), StartPosition = FormStartPosition.Manual })
+					{
+						var panel = new FrameFocusMode { WidthControls = 345 };
+						form.Controls.Add(panel);
+						form.Show();
+						panel.Dock = DockStyle.Fill;
+						try
+						{
+							action(panel);
+						}
+						finally
+						{
+							panel.KeepLiveviewAlive = false;
+							panel.Dock = DockStyle.None;
+						}
+					}
+				}
+				catch (Exception ex)
+				{
+					error = ex;
+				}
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			thread.Join();
+			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+		}
+
+		private static bool PumpUntil(Func<bool> condition, int seconds)
+		{
+			var watch = Stopwatch.StartNew();
+			while (!condition())
+			{
+				if (watch.Elapsed.TotalSeconds > seconds) return false;
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			return true;
+		}
+
+		private static void Press(Control button)
+		{
+			var args = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+			foreach (var name in new[] { "OnMouseDown", "OnMouseClick" })
+				typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { args });
+		}
+
+		[Fact]
+		public void LiveviewFramesReachThePanelAndStopWhenItIsParkedWithoutKeepAlive()
+		{
+			WithPanel(panel =>
+			{
+				Assert.True(PumpUntil(() => panel.pictureBoxLiveview.Image != null, 30), "no live-view frame shown");
+				var first = panel.pictureBoxLiveview.Image;
+				Assert.True(PumpUntil(() => !ReferenceEquals(first, panel.pictureBoxLiveview.Image), 10), "frames do not follow");
+
+				panel.KeepLiveviewAlive = false;
+				panel.Dock = DockStyle.None;
+				PumpUntil(() => false, 1);
+				var frames = 0;
+				EventHandler<MessageBusEventArgs<CameraLiveviewImageArgs>> counted = (s, e) => frames++;
+				MessageBus<CameraLiveviewImageArgs>.Instance.MessageRecieved += counted;
+				PumpUntil(() => false, 1);
+				MessageBus<CameraLiveviewImageArgs>.Instance.MessageRecieved -= counted;
+				Assert.Equal(0, frames);
+			});
+		}
+
+		[Fact]
+		public void SnapIsWrittenIntoTheCaptureFolder()
+		{
+			BackyardContext.ImageFolderBase = "ObbeDex";
+			var saveSnap = LiveviewSaveSnap.Value;
+			var library = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ObbeDex.Tests", Guid.NewGuid().ToString("N"))).FullName;
+			LiveviewSaveSnap.Value = true;
+			CaptureImageDownloadFolder.Value = library;
+			try
+			{
+				WithPanel(panel =>
+				{
+					Press(panel.btnSnap);
+					Assert.True(PumpUntil(() => Directory.GetFiles(library, "SNAP_*.JPG", SearchOption.AllDirectories).Length > 0, 60), "no snap in " + library);
+				});
+			}
+			finally
+			{
+				LiveviewSaveSnap.Value = saveSnap;
+			}
+		}
+
+		[Fact]
+		public void AutofocusWithoutAFocuserShowsTheFocuserError()
+		{
+			WithPanel(panel =>
+			{
+				Press(panel.btnAutoFocus);
+				Assert.True(PumpUntil(() => panel.labelStatus.Text.Length > 0, 10), "no answer");
+				Assert.Equal(new FocuserNotFoundException().Message, panel.labelStatus.Text);
+			});
+		}
+	}
+}

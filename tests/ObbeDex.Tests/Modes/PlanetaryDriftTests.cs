@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ObbeDex.BackyardEOS.Modes;
+using ObbeDex.Basics.DependencyInjection;
+using ObbeDex.Basics.MessageBus;
+using ObbeDex.Common.Configurations;
+using ObbeDex.Common.MessageBusArgs;
+using ObbeDex.Common.Security;
+using ObbeDex.Controls.ABase;
+using ObbeDex.Orchestrator;
+using Xunit;
+
+namespace ObbeDex.Tests.Modes
+{
+	/// <summary>
+	/// One Maestro for the class: every connect makes a simulator that stays on the bus.
+	/// </summary>
+	public class PlanetaryDriftTests : IClassFixture<PlanetaryDriftTests.ConnectedSimulator>
+	{
+		public class ConnectedSimulator : IDisposable
+		{
+			private readonly Maestro _maestro;
+
+			public ConnectedSimulator()
+			{
+				BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
+				Register.Execute();
+				SystemCameraController.Value = "Simulator";
+				_maestro = new Maestro();
+				MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this, new CameraPerformActionArgs(CameraActionEnum.Connect, "Simulator"));
+				Assert.True(_maestro.IsCameraConnected());
+			}
+
+			public void Dispose()
+			{
+				_maestro.Dispose();
+			}
+		}
+
+		private static string NewLibrary()
+		{
+			var library = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ObbeDex.Tests", Guid.NewGuid().ToString("N"))).FullName;
+			CaptureImageDownloadFolder.Value = library;
+			return library;
+		}
+
+		/// <summary>
+		/// Brings the panel to the front as MainForm does (parked, then enabled) and waits for live
+		/// view; runs the action, waits for the panel to set the idle state back, and parks it.
+		/// </summary>
+		private static List<ApplicationStateEnum> RunInPanel<T>(T panel, ApplicationStateEnum idle, Action<T> action) where T : Control
+		{
+			var states = new List<ApplicationStateEnum>();
+			var live = new ManualResetEventSlim();
+			var done = new ManualResetEventSlim();
+			EventHandler<MessageBusEventArgs<CameraLiveviewImageArgs>> frame = (s, e) => live.Set();
+			EventHandler<MessageBusEventArgs<ApplicationStateSetArgs>> state = (s, e) =>
+			{
+				states.Add(e.Message.ApplicationState);
+				if (e.Message.ApplicationState == idle) done.Set();
+			};
+			MessageBus<CameraLiveviewImageArgs>.Instance.MessageRecieved += frame;
+			MessageBus<ApplicationStateSetArgs>.Instance.MessageRecieved += state;
+			try
+			{
+				panel.Enabled = true;
+				Assert.True(live.Wait(TimeSpan.FromSeconds(10)));
+				action(panel);
+				Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+			}
+			finally
+			{
+				MessageBus<CameraLiveviewImageArgs>.Instance.MessageRecieved -= frame;
+				MessageBus<ApplicationStateSetArgs>.Instance.MessageRecieved -= state;
+				panel.Enabled = false;
+				panel.Dispose();
+			}
+			return states;
+		}
+
+		private static void Record(PlanetaryMode panel, int frames, int loops)
+		{
+			((TextEditPlus) panel.Controls.Find("txtTarget", true)[0]).Text = "Jupiter";
+			((SpinEditPlus) panel.Controls.Find("spinFrames", true)[0]).Value = frames;
+			((SpinEditPlus) panel.Controls.Find("spinLoops", true)[0]).Value = loops;
+			panel.StartRecording();
+		}
+
+		private static string[] WaitForFiles(string folder, string pattern, int count)
+		{
+			var until = DateTime.Now.AddMinutes(2);
+			string[] files;
+			while ((files = Directory.Exists(folder) ? Directory.GetFiles(folder, pattern, SearchOption.AllDirectories) : new string[0]).Length < count && DateTime.Now < until)
+			{
+				Thread.Sleep(250);
+			}
+			return files;
+		}
+
+		private static int FrameCount(string avi)
+		{
+			var info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"")
+				{ UseShellExecute = false, RedirectStandardOutput = true };
+			using (var process = Process.Start(info))
+			{
+				var output = process.StandardOutput.ReadToEnd();
+				process.WaitForExit();
+				return int.Parse(output.Trim());
+			}
+		}
+
+		[Fact]
+		public void ARecordingOf20FramesIn2LoopsGivesOneAviOf10FramesPerLoop()
+		{
+			var library = NewLibrary();
+			PlanetarySkipAviEncoding.Value = false;
+
+			var states = RunInPanel(new PlanetaryMode { Enabled = false }, ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2));
+
+			Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states);
+			var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
+			Assert.Equal(2, avis.Count);
+			Assert.EndsWith("-loop01.avi", avis[0]);
+			Assert.StartsWith("Jupiter_", Path.GetFileName(avis[0]));
+			Assert.Equal(new[] { 10, 10 }, avis.Select(FrameCount));
+		}
+
+		[Fact]
+		public void WithAviEncodingSkippedTheFramesAreKeptAndNoAviIsMade()
+		{
+			var library = NewLibrary();
+			PlanetarySkipAviEncoding.Value = true;
+			try
+			{
+				RunInPanel(new PlanetaryMode { Enabled = false }, ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 5, 1));
+
+				var frames = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.jpg", 5);
+				Assert.Equal(new[] { "000001.jpg", "000002.jpg", "000003.jpg", "000004.jpg", "000005.jpg" }, frames.Select(Path.GetFileName).OrderBy(f => f));
+				Assert.Empty(Directory.GetFiles(library, "*.avi", SearchOption.AllDirectories));
+			}
+			finally
+			{
+				PlanetarySkipAviEncoding.Value = false;
+			}
+		}
+
+		[Fact]
+		public void ADriftRecordingStacksTheLiveviewFramesIntoTheDriftFile()
+		{
+			var library = NewLibrary();
+
+			var states = RunInPanel(new DriftAlignMode { Enabled = false }, ApplicationStateEnum.DriftAlignMode, panel => panel.StartRecording(2));
+
+			Assert.Equal(new[] { ApplicationStateEnum.DriftAlignBusyRecording, ApplicationStateEnum.DriftAlignMode }, states);
+			var drift = Directory.GetFiles(library).Single();
+			Assert.Matches(@"^DRIFT_\d{8}-\d\dh\d\dm\d\ds_Duration-2s\.jpg$", Path.GetFileName(drift));
+			using (var image = Image.FromFile(drift))
+			{
+				Assert.Equal(ImageFormat.Jpeg, image.RawFormat);
+			}
+		}
+	}
+}
