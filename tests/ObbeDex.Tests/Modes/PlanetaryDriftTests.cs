@@ -31,6 +31,7 @@ namespace ObbeDex.Tests.Modes
 			public ConnectedSimulator()
 			{
 				BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
+				BackyardContext.ImageFolderBase = "ObbeDex";
 				Register.Execute();
 				SystemCameraController.Value = "Simulator";
 				_maestro = new Maestro();
@@ -124,7 +125,7 @@ namespace ObbeDex.Tests.Modes
 
 			var states = RunInPanel(new PlanetaryMode { Enabled = false }, ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2));
 
-			Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states);
+			Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states.ToArray());
 			var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
 			Assert.Equal(2, avis.Count);
 			Assert.EndsWith("-loop01.avi", avis[0]);
@@ -158,7 +159,7 @@ namespace ObbeDex.Tests.Modes
 
 			var states = RunInPanel(new DriftAlignMode { Enabled = false }, ApplicationStateEnum.DriftAlignMode, panel => panel.StartRecording(2));
 
-			Assert.Equal(new[] { ApplicationStateEnum.DriftAlignBusyRecording, ApplicationStateEnum.DriftAlignMode }, states);
+			Assert.Equal(new[] { ApplicationStateEnum.DriftAlignBusyRecording, ApplicationStateEnum.DriftAlignMode }, states.ToArray());
 			var drift = Directory.GetFiles(library).Single();
 			Assert.Matches(@"^DRIFT_\d{8}-\d\dh\d\dm\d\ds_Duration-2s\.jpg$", Path.GetFileName(drift));
 			using (var image = Image.FromFile(drift))
