@@ -660,6 +660,8 @@ namespace ObbeDex.BackyardEOS
 								case ApplicationStateEnum.FrameFocusning:
 								case ApplicationStateEnum.SavingSingle:
 								case ApplicationStateEnum.SavingBatch:
+								case ApplicationStateEnum.PlanetaryBusyRecording:
+								case ApplicationStateEnum.DriftAlignBusyRecording:
 									DisableButtons(new BindingList<ButtonPlus> { btnConnect, btnCapture, btnFrameFocus, btnPlanetary, btnDriftAlign, btnDither, btnNightVision, btnSettings });
 									EnableButtons(new BindingList<ButtonPlus> { btnAbort });
 									break;
@@ -1339,7 +1341,7 @@ namespace ObbeDex.BackyardEOS
 		/// <summary>
 		/// Sends the Disconnect action with the SDK-selector setting as "True" or "False". Nothing
 		/// is sent without Maestro or a connected camera. The form changes state only when the
-		/// camera's Disconnecting message arrives.
+		/// camera's Disconnected message arrives.
 		/// </summary>
 		private void DisconnectCamera()
 		{
@@ -1450,9 +1452,9 @@ namespace ObbeDex.BackyardEOS
 					var newstate = messageBusEventArgs.Message.State;
 					switch (newstate)
 					{
-						// A Disconnected report starts a connection attempt only while the form is
-						// already Disconnected; in any other form state it is ignored.
-						case CameraStateEnum.Disconnected:
+						// A camera plugged in (Added) starts a connection attempt only while the form
+						// is already Disconnected; in any other form state it is ignored.
+						case CameraStateEnum.Added:
 							if (FormMode != ApplicationStateEnum.Disconnected)
 							{
 								return;
@@ -1470,7 +1472,7 @@ namespace ObbeDex.BackyardEOS
 
 						// The shutdown notice is logged only when the camera was in use, not while
 						// already disconnected or still connecting.
-						case CameraStateEnum.Disconnecting:
+						case CameraStateEnum.Disconnected:
 							if (FormMode != ApplicationStateEnum.Disconnected && FormMode != ApplicationStateEnum.Connecting)
 							{
 								Logger.LogUI(SystemText.Text_CameraShutdown);
@@ -1546,6 +1548,11 @@ namespace ObbeDex.BackyardEOS
 				}
 
 				if (FormMode == ApplicationStateEnum.SavingBatch)
+				{
+					return true;
+				}
+
+				if (FormMode == ApplicationStateEnum.PlanetaryBusyRecording || FormMode == ApplicationStateEnum.DriftAlignBusyRecording)
 				{
 					return true;
 				}

@@ -2,7 +2,8 @@
  * The program's start. Main names the application, sets the UI culture from the settings, sets up
  * the container with every plug-in of the program's folder and checks the stored licence; a
  * refused licence is shown to the user and ends the program there. Past the check, Start opens the
- * splash and the main window and restarts the program when the settings asked for it.
+ * splash and the main window, with the remote API server when enabled, and restarts the program
+ * when the settings asked for it.
  */
 using System;
 using System.Globalization;
@@ -58,7 +59,12 @@ namespace ObbeDex.BackyardEOS
 		/// </summary>
 		internal static void Start()
 		{
-			Application.Run(new MainForm());
+			// The remote API listens while the main window runs, when the settings enable it and the
+			// licence allows it.
+			using (SystemIntegrationTcpEnabled.Value && Features.HasAccess(Feature.IntegrationTcpSocket) ? new IntegrationTcpServer(SystemIntegrationTcpPort.Value) : null)
+			{
+				Application.Run(new MainForm());
+			}
 
 			if (SystemRestart.Value)
 			{

@@ -15,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -199,19 +198,24 @@ namespace ObbeDex.BackyardEOS.Modes
 					}
 					finally
 					{
-						_isCapturing = false;
-						ControlHelper.DoInUiThread(this, () =>
-							{
-								btnStart.Enabled = true;
-								planItemDslrCapture1.Enabled = true;
-							});
+						Idle();
 					}
 				}) { Name = "CaptureMode", IsBackground = true }.Start();
 		}
 
+		private void Idle()
+		{
+			_isCapturing = false;
+			ControlHelper.DoInUiThread(this, () =>
+				{
+					btnStart.Enabled = true;
+					planItemDslrCapture1.Enabled = true;
+				});
+		}
+
 		/// <summary>
-		/// With api set, the one frame answers the remote caller: the final paths from the download
-		/// queue, or the exception that stopped it.
+		/// Refuses an empty plan and one the camera cannot run; otherwise the main window is busy
+		/// (Capturing) while the frames run, and idle again, with the panel ready, when they end.
 		/// </summary>
 		private void RunPlan(List<CaptureFrame> frames, int delay, ApiTakePictureArgs api)
 		{
@@ -236,58 +240,61 @@ namespace ObbeDex.BackyardEOS.Modes
 			}
 
 			MessageBus<ApplicationStateSetArgs>.Instance.SendMessage(this, new ApplicationStateSetArgs(ApplicationStateEnum.Capturing));
-			var answered = false;
 			try
 			{
 				MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs { Title = SystemText.Title_ImageCapture, TitleMini = "", Text = "", TimeSpan = "" });
-				Pause.Execute(delay, SystemText.Label_Delay);
-
-				for (var i = 0; i < frames.Count && !_abort; i++)
-				{
-					MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs { TitleMini = string.Format("{0} / {1}", i + 1, frames.Count) });
-
-					Exception error;
-					if (!TakePicture(frames[i], api, out error))
-					{
-						if (api != null) api.InvokeCallback("", "", new ApiCameraCaptureException(error));
-						answered = true;
-						if (error != null)
-						{
-							Logger.LogUI(error.Message);
-						}
-						return;
-					}
-					answered = true;
-
-					if (i == frames.Count - 1 || _abort)
-					{
-						break;
-					}
-
-					MessageBus<DitherPerformActionArgs>.Instance.SendMessage(this, new DitherPerformActionArgs(DitherActionEnum.Dither, "", ex =>
-						{
-							if (ex != null) Logger.LogUI(ex.Message);
-						}));
-					if (!_abort)
-					{
-						Pause.Execute(frames[i].Pause);
-					}
-				}
-
-				if (api == null && !_abort)
+				if (RunFrames(frames, delay, api) && api == null)
 				{
 					SoundHelper.PlaySessionComplete();
 				}
 			}
 			finally
 			{
-				if (api != null && !answered)
-				{
-					api.InvokeCallback("", "", new ApiCameraCaptureException());
-				}
 				MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs { Text = "", TimeSpan = "" });
+				Idle();
 				MessageBus<ApplicationStateSetArgs>.Instance.SendMessage(this, new ApplicationStateSetArgs(ApplicationStateEnum.None));
 			}
+		}
+
+		/// <summary>
+		/// The plan's delay, then each frame with dithering and the row's pause between frames.
+		/// True when every frame ran. With api set, the one frame answers the remote caller: the
+		/// final paths from the download queue, or the exception that stopped it.
+		/// </summary>
+		private bool RunFrames(List<CaptureFrame> frames, int delay, ApiTakePictureArgs api)
+		{
+			Pause.Execute(delay, SystemText.Label_Delay);
+			for (var i = 0; i < frames.Count; i++)
+			{
+				if (_abort)
+				{
+					if (api != null) api.InvokeCallback("", "", new ApiCameraCaptureException());
+					return false;
+				}
+				MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs { TitleMini = string.Format("{0} / {1}", i + 1, frames.Count) });
+
+				Exception error;
+				if (!TakePicture(frames[i], api, out error))
+				{
+					if (api != null) api.InvokeCallback("", "", new ApiCameraCaptureException(error));
+					if (error != null) Logger.LogUI(error.Message);
+					return false;
+				}
+
+				if (i == frames.Count - 1 || _abort)
+				{
+					continue;
+				}
+				MessageBus<DitherPerformActionArgs>.Instance.SendMessage(this, new DitherPerformActionArgs(DitherActionEnum.Dither, "", ex =>
+					{
+						if (ex != null) Logger.LogUI(ex.Message);
+					}));
+				if (!_abort)
+				{
+					Pause.Execute(frames[i].Pause);
+				}
+			}
+			return !_abort;
 		}
 
 		/// <summary>

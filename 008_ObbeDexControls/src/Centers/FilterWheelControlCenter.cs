@@ -614,9 +614,10 @@ namespace ObbeDex.Controls.Centers
                         iconFilter9.Enabled = true;
                         break;
                     case Common.MessageBusArgs.FilterWheelStateEnum.Disconnected:
+                    case Common.MessageBusArgs.FilterWheelStateEnum.Unchosen:
                         ResetToBlank();
                         break;
-                    // States other than Connected and Disconnected leave the panel unchanged.
+                    // Other states (Chosen) leave the panel unchanged.
                     default:
                         break;
                 }
@@ -731,14 +732,14 @@ namespace ObbeDex.Controls.Centers
                         tableLayoutPanel1.Invalidate();
 
                         break;
-                    case Common.MessageBusArgs.FilterWheelPropertyEnum.Name:
+                    case Common.MessageBusArgs.FilterWheelPropertyEnum.FilterName:
                         // The name text is drawn as the label's image at size 18, the same size
                         // used for the moving text.
                         labelFilterName.ImageFromText(messageBusEventArgs.Message.NewStringValue, 18);
                         break;
                     case Common.MessageBusArgs.FilterWheelPropertyEnum.FocusOffset:
-                        // The Adjust property feeds the offset label, in the same way that Name
-                        // feeds the filter name label.
+                        // The FocusOffset property feeds the offset label, in the same way that
+                        // FilterName feeds the filter name label.
                         labelOffset.ImageFromText(messageBusEventArgs.Message.NewStringValue, 18);
                         break;
                     default:

@@ -1,7 +1,7 @@
 /*
  * Mirrors a telescope mount through the message bus and drives it from mouse input. The
  * constructor subscribes to mount state and property messages and then sends a ConfigChanged
- * action. A Ready state sets IsConnected and enables the buttons, and Disconnected blanks
+ * action. A Connected state sets IsConnected and enables the buttons, and Disconnected blanks
  * everything again. Property messages are drawn into the position and status labels only while
  * connected. Pressing a direction button starts a worker thread that sends one slew and then waits
  * on the shared _mouseDown flag, which mouse-up clears before Stop is sent.
@@ -58,7 +58,7 @@ namespace ObbeDex.Controls.Centers {
 
         #region Private things ...........................................
         /// <summary>
-        /// Set true only by a Ready state message and cleared only by ResetToBlank; it decides
+        /// Set true only by a Connected state message and cleared only by ResetToBlank; it decides
         /// whether the speed label and property messages are drawn.
         /// </summary>
         private bool IsConnected { get; set; }
@@ -114,7 +114,7 @@ namespace ObbeDex.Controls.Centers {
 
         /// <summary>
         /// The work is marshalled to the UI thread, and the disposed check stops a message that
-        /// arrives during teardown from touching dead controls. States other than Ready and
+        /// arrives during teardown from touching dead controls. States other than Connected and
         /// Disconnected leave the panel as it is.
         /// </summary>
         private void TelescopeStateChangedOnMessageRecieved(object sender, MessageBusEventArgs<TelescopeStateChangedArgs> messageBusEventArgs) {
@@ -167,6 +167,7 @@ namespace ObbeDex.Controls.Centers {
                     case TelescopePropertyEnum.Azimuth:
                         labelAz.ImageFromText(messageBusEventArgs.Message.ConvertToDegrees(), 16);
                         break;
+                    case TelescopePropertyEnum.Status:
                     case TelescopePropertyEnum.AlignState:
                         labelStatus.ImageFromText(messageBusEventArgs.Message.NewStringValue, 16);
                         break;

@@ -46,7 +46,7 @@ namespace ObbeDex.Controls.IO
                     var files = Directory.GetFiles(CaptureImagePlanFolder.Value, "*.txt").OrderBy(f => f, StringComparer.InvariantCultureIgnoreCase);
                     foreach (var file in files)
                     {
-                        flowLayoutPanel1.Controls.Add(new FileItem(file) { Size = new Size(flowLayoutPanel1.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 6, 24), Margin = new Padding(1) });
+                        flowLayoutPanel1.Controls.Add(new FileItem(file) { Size = new Size(Math.Max(60, flowLayoutPanel1.ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 6), 24), Margin = new Padding(1) });
                     }
                 }
                 catch (Exception ex)
