@@ -104,8 +104,8 @@ namespace ObbeDex.Tests.Ascom
 				Func<FilterWheelPropertyEnum, string> latest = p => properties.Items.LastOrDefault(m => m.Property == p)?.NewStringValue;
 				Send(new FilterWheelPropertySetArgs(FilterWheelPropertyEnum.Position, "3"));
 
-				Assert.True(WaitFor(() => latest(FilterWheelPropertyEnum.Position) == "3"), latest(FilterWheelPropertyEnum.Position));
-				Assert.Equal("Green", latest(FilterWheelPropertyEnum.FilterName));
+				Assert.True(WaitFor(() => latest(FilterWheelPropertyEnum.Position) == "3" && latest(FilterWheelPropertyEnum.FilterName) == "Green"),
+				            latest(FilterWheelPropertyEnum.Position) + " " + latest(FilterWheelPropertyEnum.FilterName));
 				Send(new FilterWheelPerformActionArgs(FilterWheelActionEnum.Disconnect));
 				Assert.NotEqual(FilterWheelStateEnum.Connected, states.Items.Last().State);
 			}
