@@ -79,8 +79,10 @@ namespace ObbeDex.Tests.Program
 
 				var until = DateTime.Now.AddSeconds(60);
 				while (main.TotalQueueItems > 0 && DateTime.Now < until) Thread.Sleep(100);
-				main.Invoke(new Action(main.Close));
-				Assert.True(ui.Join(30000));
+				main.BeginInvoke(new Action(main.Close));
+				until = DateTime.Now.AddSeconds(30);
+				while (!main.IsDisposed && DateTime.Now < until) Thread.Sleep(100);
+				Assert.True(main.IsDisposed);
 			}
 			finally
 			{
