@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.BackyardEOS;
 using ObbeDex.BackyardEOS.Modes;
+using ObbeDex.BackyardEOS.SplashScreen;
 using ObbeDex.Basics.MessageBus;
 using ObbeDex.Common.Configurations;
 using ObbeDex.Common.MessageBusArgs;
@@ -78,6 +79,8 @@ namespace ObbeDex.Tests.Program
 			{
 				Assert.NotNull(WaitFor(() => main));
 				Assert.NotNull(WaitFor(() => OnUi(main, () => main.Visible && main.Text.EndsWith(" - Ultimate") && ShowsMode<DisconnectedMode>(main)) ? main : null));
+				// The window loads until the splash closes; closing it earlier ends its load with an error box.
+				Assert.NotNull(WaitFor(() => OpenForm(form => form is SplashScreenForm) == null ? main : null));
 
 				main.BeginInvoke(new Action(main.Close));
 				Assert.NotNull(WaitFor(() => main.IsDisposed ? main : null));
