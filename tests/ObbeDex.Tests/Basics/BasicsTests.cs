@@ -65,12 +65,12 @@ namespace ObbeDex.Tests.Basics
 		[Fact]
 		public void TempFoldersExistWhenRead()
 		{
-			var download = TempDownloadFolder.Value;
-			Directory.Delete(download, true);
+			// The download folder may be the process's current folder (Maestro sets it), so the cache goes.
+			Directory.Delete(TempCacheFolder.Value, true);
 
-			Assert.True(Directory.Exists(TempDownloadFolder.Value));
-			Assert.StartsWith(TempBaseFolder.Value, TempCacheFolder.Value);
 			Assert.True(Directory.Exists(TempCacheFolder.Value));
+			Assert.StartsWith(TempBaseFolder.Value, TempDownloadFolder.Value);
+			Assert.True(Directory.Exists(TempDownloadFolder.Value));
 		}
 	}
 }
