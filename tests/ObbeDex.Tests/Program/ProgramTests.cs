@@ -48,6 +48,24 @@ namespace ObbeDex.Tests.Program
 			           .SelectMany(parent => parent.Controls.OfType<T>()).Any(mode => mode.Dock == DockStyle.Fill);
 		}
 
+		/// <summary>
+		/// What Main does before Start, with a licence of the given edition in place of the stored one.
+		/// </summary>
+		internal static void PassTheLicenceCheck(string edition)
+		{
+			BackyardContext.ApplicationName = ObbeDex.BackyardEOS.Program.ApplicationName;
+			BackyardContext.ImageFolderBase = ObbeDex.BackyardEOS.Program.ApplicationName;
+			BackyardContext.LicenseInstance = new LicenseInstance { Edition = edition, ExpiryDate = DateTime.MaxValue };
+			ObbeDex.Basics.DependencyInjection.Register.Execute();
+		}
+
+		internal static void ClickConnect(MainForm main)
+		{
+			var connect = (Control)typeof(MainForm).GetField("btnConnect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+			main.Invoke(new Action(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(connect, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) })));
+		}
+
 		[Fact]
 		public void MainEndsAtTheLicenceCheckWithoutAKey()
 		{
@@ -66,10 +84,7 @@ namespace ObbeDex.Tests.Program
 		[Fact]
 		public void StartOpensTheMainWindowInTheDisconnectedModeWithTheEdition()
 		{
-			BackyardContext.ApplicationName = ObbeDex.BackyardEOS.Program.ApplicationName;
-			BackyardContext.ImageFolderBase = ObbeDex.BackyardEOS.Program.ApplicationName;
-			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "U", ExpiryDate = DateTime.MaxValue };
-			ObbeDex.Basics.DependencyInjection.Register.Execute();
+			PassTheLicenceCheck("U");
 
 			MainForm main = null;
 			EventHandler<MessageBusEventArgs<ApplicationStateChangedArgs>> handler = (s, e) => main = main ?? s as MainForm;
@@ -81,6 +96,38 @@ namespace ObbeDex.Tests.Program
 				Assert.NotNull(WaitFor(() => OnUi(main, () => main.Visible && main.Text.EndsWith(" - Ultimate") && ShowsMode<DisconnectedMode>(main)) ? main : null));
 				// The window loads until the splash closes; closing it earlier ends its load with an error box.
 				Assert.NotNull(WaitFor(() => OpenForm(form => form is SplashScreenForm) == null ? main : null));
+
+				main.BeginInvoke(new Action(main.Close));
+				Assert.NotNull(WaitFor(() => main.IsDisposed ? main : null));
+			}
+			finally
+			{
+				MessageBus<ApplicationStateChangedArgs>.Instance.MessageRecieved -= handler;
+				BackyardContext.LicenseInstance = null;
+			}
+		}
+
+		[Fact]
+		public void TheConnectButtonOfAConnectedWindowDisconnectsTheCameraAndShowsTheDisconnectedMode()
+		{
+			SystemCameraController.Value = "Simulator";
+			PassTheLicenceCheck("P");
+
+			var states = new System.Collections.Concurrent.ConcurrentQueue<ApplicationStateEnum>();
+			EventHandler<MessageBusEventArgs<ApplicationStateChangedArgs>> handler = (s, e) => states.Enqueue(e.Message.ApplicationState);
+			MessageBus<ApplicationStateChangedArgs>.Instance.MessageRecieved += handler;
+			StartUiThread(ObbeDex.BackyardEOS.Program.Start);
+			try
+			{
+				var main = (MainForm)WaitFor(() => OpenForm(form => form is MainForm && OpenForm(splash => splash is SplashScreenForm) == null));
+				Assert.NotNull(main);
+				ClickConnect(main);
+				Assert.NotNull(WaitFor(() => states.Contains(ApplicationStateEnum.Connected) ? main : null));
+				Assert.False(OnUi(main, () => ShowsMode<DisconnectedMode>(main)));
+
+				ClickConnect(main);
+				Assert.NotNull(WaitFor(() => OnUi(main, () => ShowsMode<DisconnectedMode>(main)) ? main : null));
+				Assert.Equal(ApplicationStateEnum.Disconnected, states.Last());
 
 				main.BeginInvoke(new Action(main.Close));
 				Assert.NotNull(WaitFor(() => main.IsDisposed ? main : null));

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.BackyardEOS;
@@ -31,11 +30,8 @@ namespace ObbeDex.Tests.Program
 		[Fact]
 		public void AClientGetsTheFramesPathWhenConnectedAndTheNotConnectedErrorOtherwise()
 		{
-			BackyardContext.ApplicationName = ObbeDex.BackyardEOS.Program.ApplicationName;
-			BackyardContext.ImageFolderBase = ObbeDex.BackyardEOS.Program.ApplicationName;
-			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P", ExpiryDate = DateTime.MaxValue };
 			SystemCameraController.Value = "Simulator";
-			ObbeDex.Basics.DependencyInjection.Register.Execute();
+			ProgramTests.PassTheLicenceCheck("P");
 			var free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			var port = ((IPEndPoint)free.LocalEndpoint).Port;
@@ -68,9 +64,7 @@ namespace ObbeDex.Tests.Program
 
 				Assert.StartsWith("ERROR ApiCameraNotConnectedException: ", Ask(port, "TakePicture Tv=1\";Iso=800"));
 
-				var connect = (Control)typeof(MainForm).GetField("btnConnect", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
-				main.Invoke(new Action(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(connect, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) })));
+				ProgramTests.ClickConnect(main);
 				Assert.True(connected.Wait(30000));
 
 				var answer = Ask(port, "TakePicture Tv=1\";Iso=800");
