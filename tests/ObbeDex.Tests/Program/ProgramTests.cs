@@ -108,7 +108,7 @@ namespace ObbeDex.Tests.Program
 		}
 
 		[Fact]
-		public void TheConnectButtonOfAConnectedWindowDisconnectsTheCameraAndShowsTheDisconnectedMode()
+		public void ConnectReachesTheCaptureModeAndDisconnectReturnsToTheDisconnectedMode()
 		{
 			SystemCameraController.Value = "Simulator";
 			PassTheLicenceCheck("P");
@@ -122,8 +122,7 @@ namespace ObbeDex.Tests.Program
 				var main = (MainForm)WaitFor(() => OpenForm(form => form is MainForm && OpenForm(splash => splash is SplashScreenForm) == null));
 				Assert.NotNull(main);
 				ClickConnect(main);
-				Assert.NotNull(WaitFor(() => states.Contains(ApplicationStateEnum.Connected) ? main : null));
-				Assert.False(OnUi(main, () => ShowsMode<DisconnectedMode>(main)));
+				Assert.NotNull(WaitFor(() => states.Contains(ApplicationStateEnum.Connected) && OnUi(main, () => ShowsMode<CaptureMode>(main)) ? main : null));
 
 				ClickConnect(main);
 				Assert.NotNull(WaitFor(() => OnUi(main, () => ShowsMode<DisconnectedMode>(main)) ? main : null));
