@@ -83,12 +83,13 @@ namespace ObbeDex.BackyardEOS.Modes
 		#region Live view
 
 		/// <summary>
-		/// In front the panel starts live view; parked without KeepLiveviewAlive it stops it.
+		/// MainForm docks the panel to bring it in front, a new one included, and undocks it to park
+		/// it. In front the panel starts live view; parked without KeepLiveviewAlive it stops it.
 		/// </summary>
-		protected override void OnEnabledChanged(EventArgs e)
+		protected override void OnDockChanged(EventArgs e)
 		{
-			base.OnEnabledChanged(e);
-			if (Enabled)
+			base.OnDockChanged(e);
+			if (Dock != DockStyle.None)
 			{
 				MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this, new CameraPerformActionArgs(CameraActionEnum.LiveviewOn));
 			}

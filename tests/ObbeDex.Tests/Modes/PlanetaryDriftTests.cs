@@ -53,7 +53,7 @@ namespace ObbeDex.Tests.Modes
 		}
 
 		/// <summary>
-		/// Brings the panel to the front as MainForm does (parked, then enabled) and waits for live
+		/// Brings the panel to the front as MainForm does (enabled, then docked) and waits for live
 		/// view; runs the action, waits for the panel to set the idle state back, and parks it.
 		/// </summary>
 		private static List<ApplicationStateEnum> RunInPanel<T>(T panel, ApplicationStateEnum idle, Action<T> action) where T : Control
@@ -71,7 +71,7 @@ namespace ObbeDex.Tests.Modes
 			MessageBus<ApplicationStateSetArgs>.Instance.MessageRecieved += state;
 			try
 			{
-				panel.Enabled = true;
+				panel.Dock = DockStyle.Fill;
 				Assert.True(live.Wait(TimeSpan.FromSeconds(10)));
 				action(panel);
 				Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
@@ -80,7 +80,7 @@ namespace ObbeDex.Tests.Modes
 			{
 				MessageBus<CameraLiveviewImageArgs>.Instance.MessageRecieved -= frame;
 				MessageBus<ApplicationStateSetArgs>.Instance.MessageRecieved -= state;
-				panel.Enabled = false;
+				panel.Dock = DockStyle.None;
 				panel.Dispose();
 			}
 			return states;
@@ -123,7 +123,7 @@ namespace ObbeDex.Tests.Modes
 			var library = NewLibrary();
 			PlanetarySkipAviEncoding.Value = false;
 
-			var states = RunInPanel(new PlanetaryMode { Enabled = false }, ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2));
+			var states = RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2));
 
 			Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states.ToArray());
 			var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
@@ -140,7 +140,7 @@ namespace ObbeDex.Tests.Modes
 			PlanetarySkipAviEncoding.Value = true;
 			try
 			{
-				RunInPanel(new PlanetaryMode { Enabled = false }, ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 5, 1));
+				RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 5, 1));
 
 				var frames = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.jpg", 5);
 				Assert.Equal(new[] { "000001.jpg", "000002.jpg", "000003.jpg", "000004.jpg", "000005.jpg" }, frames.Select(Path.GetFileName).OrderBy(f => f));
@@ -157,7 +157,7 @@ namespace ObbeDex.Tests.Modes
 		{
 			var library = NewLibrary();
 
-			var states = RunInPanel(new DriftAlignMode { Enabled = false }, ApplicationStateEnum.DriftAlignMode, panel => panel.StartRecording(2));
+			var states = RunInPanel(new DriftAlignMode(), ApplicationStateEnum.DriftAlignMode, panel => panel.StartRecording(2));
 
 			Assert.Equal(new[] { ApplicationStateEnum.DriftAlignBusyRecording, ApplicationStateEnum.DriftAlignMode }, states.ToArray());
 			var drift = Directory.GetFiles(library).Single();
