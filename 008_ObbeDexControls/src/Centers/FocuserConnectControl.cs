@@ -1,267 +1,67 @@
 /*
- * Shows the selected focuser driver and turns button clicks and bus messages into focuser requests,
- * as TelescopeConnectControl does for the telescope. On construction it loads the saved driver
- * name and subscribes to focuser state messages. The choose button sends Choose; a Chosen reply
- * that carries a driver name updates the display and the saved setting, then sends Connect.
- * Connected and Disconnected replies set the connect button's checked state. The connect button
- * sends Connect or Disconnect with the current driver name, or Choose while no driver is chosen.
+ * The focuser's connect row (AscomDeviceConnectControl): it sends focuser requests, saves the
+ * focuser driver name, and follows the Connected and Disconnected focuser state replies.
  */
 #region Imports
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using ObbeDex.Basics.MessageBus;
-using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
-using ObbeDex.Controls.ABase;
 using ObbeDex.Controls.Properties;
 using Configurations = ObbeDex.Common.Configurations;
 #endregion
 
 namespace ObbeDex.Controls.Centers
 {
-    public class FocuserConnectControl : UserControl
+    public class FocuserConnectControl : AscomDeviceConnectControl
     {
-        #region Fields
-
-        private IContainer components;
-        private PanelPlus panelTopContainer;
-        private IconPlus btnChoose;
-        private IconPlus iconLogo;
-        private IconPlus btnConnect;
-        private Panel panelPadding;
-        private IconLabelPlus iconLabelBorder;
-        private IconLabelPlus txtDriver;
-
-        /// <summary>
-        /// Driver shown and sent with every request; blank means no driver chosen yet.
-        /// </summary>
-        private string DriverName { get; set; }
-        #endregion
-
         #region Constructors
 
         public FocuserConnectControl()
+            : base(Configurations.AscomFocuserDriverName.Value, Resources.LensFar1)
         {
-            InitializeComponent();
-            InitializeText();
-
-            DriverName = Configurations.AscomFocuserDriverName.Value;
-            txtDriver.ImageFromText(DriverName, 11, RotateFlipType.RotateNoneFlipNone);
-
             MessageBus<FocuserStateChangedArgs>.Instance.MessageRecieved += FocuserStateChangedOnMessageRecieved;
         }
         #endregion
 
         #region Methods
 
-        private void InitializeText()
-        {
-            btnChoose.Tooltip = SystemText.Button_Settings;
-            btnConnect.Tooltip = string.Format("{0}/{1}", SystemText.Button_Connect, SystemText.Button_Disconnect);
-        }
-
         private void FocuserStateChangedOnMessageRecieved(object sender, MessageBusEventArgs<FocuserStateChangedArgs> messageBusEventArgs)
         {
-            ControlHelper.DoInUiThread(this, () =>
+            ShowState(() =>
             {
-                if (IsDisposed || Disposing)
-                {
-                    return;
-                }
-
                 switch (messageBusEventArgs.Message.State)
                 {
                     case FocuserStateEnum.Chosen:
-                        {
-                            if (string.IsNullOrWhiteSpace(messageBusEventArgs.Message.DriverName))
-                            {
-                                return;
-                            }
-
-                            DriverName = messageBusEventArgs.Message.DriverName;
-                            txtDriver.ImageFromText(DriverName, 11, RotateFlipType.RotateNoneFlipNone);
-                            Configurations.AscomFocuserDriverName.Value = DriverName;
-                            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Connect, DriverName));
-                            break;
-                        }
+                        ShowChosen(messageBusEventArgs.Message.DriverName);
+                        break;
                     case FocuserStateEnum.Connected:
-                        {
-                            btnConnect.IsChecked = true;
-                            break;
-                        }
+                        ShowConnected(true);
+                        break;
                     case FocuserStateEnum.Disconnected:
-                        {
-                            btnConnect.IsChecked = false;
-                            break;
-                        }
+                        ShowConnected(false);
+                        break;
                 }
             });
         }
 
-        private void BtnChooseClick(object sender, EventArgs e)
+        protected override void SaveDriverName(string driverName)
         {
-            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Choose, DriverName));
+            Configurations.AscomFocuserDriverName.Value = driverName;
         }
 
-        /// <summary>
-        /// The click has already toggled IsChecked: checked asks for Connect, unchecked for
-        /// Disconnect; the state reply then sets the real state.
-        /// </summary>
-        private void BtnConnectClick(object sender, EventArgs e)
+        protected override void SendChoose(string driverName)
         {
-            if (string.IsNullOrWhiteSpace(DriverName))
-            {
-                MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Choose, DriverName));
-                return;
-            }
-
-            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(btnConnect.IsChecked ? FocuserActionEnum.Connect : FocuserActionEnum.Disconnect, DriverName));
+            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Choose, driverName));
         }
-        #endregion
 
-        #region Designer
+        protected override void SendConnect(bool connect, string driverName)
+        {
+            MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(connect ? FocuserActionEnum.Connect : FocuserActionEnum.Disconnect, driverName));
+        }
 
         protected override void Dispose(bool disposing)
         {
             MessageBus<FocuserStateChangedArgs>.Instance.MessageRecieved -= FocuserStateChangedOnMessageRecieved;
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
             base.Dispose(disposing);
-        }
-
-        /// <summary>
-        /// Same layout as TelescopeConnectControl: logo on the left, connect and choose buttons on
-        /// the right, the driver name in between.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            iconLabelBorder = new IconLabelPlus();
-            panelPadding = new Panel();
-            panelTopContainer = new PanelPlus();
-            txtDriver = new IconLabelPlus();
-            btnChoose = new IconPlus();
-            iconLogo = new IconPlus();
-            btnConnect = new IconPlus();
-            iconLabelBorder.SuspendLayout();
-            panelPadding.SuspendLayout();
-            panelTopContainer.SuspendLayout();
-            SuspendLayout();
-            // 
-            // iconLabelBorder
-            // 
-            iconLabelBorder.BackColorMaskAngle = 70F;
-            iconLabelBorder.BorderRadius = 0U;
-            iconLabelBorder.BorderSize = 1U;
-            iconLabelBorder.Controls.Add(panelPadding);
-            iconLabelBorder.Dock = DockStyle.Fill;
-            iconLabelBorder.Image = null;
-            iconLabelBorder.ImagePaddingBottom = 0;
-            iconLabelBorder.IsCheckable = false;
-            iconLabelBorder.Name = "iconLabelBorder";
-            iconLabelBorder.Padding = new Padding(1);
-            iconLabelBorder.ReadOnly = true;
-            iconLabelBorder.ShowLabel = IconLabelPlus.ShowLabelEnum.Never;
-            iconLabelBorder.TabIndex = 1;
-            // 
-            // panelPadding
-            // 
-            panelPadding.BackColor = Color.Transparent;
-            panelPadding.Controls.Add(panelTopContainer);
-            panelPadding.Dock = DockStyle.Fill;
-            panelPadding.Name = "panelPadding";
-            // 
-            // panelTopContainer
-            // 
-            panelTopContainer.BackColorMaskAngle = 70F;
-            panelTopContainer.BorderRadius = 0U;
-            panelTopContainer.BorderSize = 1U;
-            panelTopContainer.Controls.Add(txtDriver);
-            panelTopContainer.Controls.Add(btnChoose);
-            panelTopContainer.Controls.Add(iconLogo);
-            panelTopContainer.Controls.Add(btnConnect);
-            panelTopContainer.Dock = DockStyle.Fill;
-            panelTopContainer.Font = new Font("Arial", 8F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            panelTopContainer.Name = "panelTopContainer";
-            panelTopContainer.SkinProfile = PanelPlus.PanelSkinProfileEnum.Highlight;
-            panelTopContainer.TabIndex = 2;
-            // 
-            // txtDriver
-            // 
-            txtDriver.BorderSize = 0U;
-            txtDriver.Dock = DockStyle.Fill;
-            txtDriver.Font = new Font("Arial Narrow", 7.5F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            txtDriver.Image = null;
-            txtDriver.ImageAlign = ContentAlignment.MiddleLeft;
-            txtDriver.ImagePaddingBottom = 0;
-            txtDriver.IsCheckable = false;
-            txtDriver.Name = "txtDriver";
-            txtDriver.Padding = new Padding(1);
-            txtDriver.ReadOnly = true;
-            txtDriver.ShowLabel = IconLabelPlus.ShowLabelEnum.Never;
-            txtDriver.TabIndex = 9;
-            // 
-            // btnChoose
-            // 
-            btnChoose.BorderSize = 0U;
-            btnChoose.Dock = DockStyle.Right;
-            btnChoose.Image = Resources.Settings256;
-            btnChoose.ImagePaddingBottom = 0;
-            btnChoose.ImageSize = new Size(18, 19);
-            btnChoose.IsCheckable = false;
-            btnChoose.Name = "btnChoose";
-            btnChoose.Padding = new Padding(1);
-            btnChoose.Size = new Size(24, 28);
-            btnChoose.SkinProfile = IconPlus.IconSkinProfileEnum.IconInsideLabel;
-            btnChoose.TabIndex = 3;
-            btnChoose.Click += BtnChooseClick;
-            btnChoose.DoubleClick += BtnChooseClick;
-            // 
-            // iconLogo
-            // 
-            iconLogo.BorderSize = 0U;
-            iconLogo.Dock = DockStyle.Left;
-            iconLogo.Image = Resources.LensFar1;
-            iconLogo.ImagePaddingBottom = 0;
-            iconLogo.ImageSize = new Size(25, 25);
-            iconLogo.IsCheckable = false;
-            iconLogo.Name = "iconLogo";
-            iconLogo.Padding = new Padding(1);
-            iconLogo.ReadOnly = true;
-            iconLogo.Size = new Size(29, 28);
-            iconLogo.SkinProfile = IconPlus.IconSkinProfileEnum.IconInsideLabel;
-            iconLogo.TabIndex = 0;
-            // 
-            // btnConnect
-            // 
-            btnConnect.BorderSize = 0U;
-            btnConnect.Dock = DockStyle.Right;
-            btnConnect.Image = Resources.CheckMark;
-            btnConnect.ImagePaddingBottom = 0;
-            btnConnect.ImageSize = new Size(20, 20);
-            btnConnect.Name = "btnConnect";
-            btnConnect.Padding = new Padding(1);
-            btnConnect.Size = new Size(22, 28);
-            btnConnect.SkinProfile = IconPlus.IconSkinProfileEnum.IconInsideLabel;
-            btnConnect.TabIndex = 4;
-            btnConnect.Click += BtnConnectClick;
-            btnConnect.DoubleClick += BtnConnectClick;
-            // 
-            // FocuserConnectControl
-            // 
-            AutoScaleDimensions = new SizeF(96F, 96F);
-            AutoScaleMode = AutoScaleMode.Dpi;
-            BackColor = Color.Transparent;
-            Controls.Add(iconLabelBorder);
-            Name = "FocuserConnectControl";
-            Size = new Size(276, 30);
-            iconLabelBorder.ResumeLayout(false);
-            panelPadding.ResumeLayout(false);
-            panelTopContainer.ResumeLayout(false);
-            ResumeLayout(false);
         }
         #endregion
     }
