@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.Basics.Configurations;
@@ -25,20 +24,6 @@ namespace ObbeDex.Tests.Controls
 {
 	public class CaptureControlsTests
 	{
-		private static void OnUiThread(Action action)
-		{
-			Exception error = null;
-			var thread = new Thread(() =>
-			{
-				try { action(); }
-				catch (Exception ex) { error = ex; }
-			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
-			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-		}
-
 		/// <summary>Pumps the message loop until the condition holds or 5 s have passed.</summary>
 		private static void PumpUntil(Func<bool> condition)
 		{
@@ -64,7 +49,7 @@ namespace ObbeDex.Tests.Controls
 		[Fact]
 		public void TheOnScreenLogShowsALineLoggedFromAnotherThread()
 		{
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (var form = new Form())
 				{
@@ -90,7 +75,7 @@ namespace ObbeDex.Tests.Controls
 			SettingManager.SetKeyValue("Capture.ImagePlanFolder", folder);
 			BackyardContext.ImageFolderBase = "ObbeDex";
 			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (var form = new Form { Size = new Size(720, 320) })
 				{
@@ -146,7 +131,7 @@ namespace ObbeDex.Tests.Controls
 			var image = Path.Combine(folder, "IMG_0001.JPG");
 			File.WriteAllText(image, "jpg");
 			File.WriteAllText(Path.Combine(folder, "IMG_0001.CR2"), "raw");
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (var form = new Form())
 				{

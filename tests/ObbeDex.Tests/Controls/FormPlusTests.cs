@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.Controls.ABase;
 using ObbeDex.Controls.ABase.Forms;
@@ -14,27 +12,6 @@ namespace ObbeDex.Tests.Controls
 {
 	public class FormPlusTests
 	{
-		/// <summary>Runs the action on a UI thread of its own and rethrows what it threw.</summary>
-		private static void OnUiThread(Action action)
-		{
-			Exception error = null;
-			var thread = new Thread(() =>
-			{
-				try
-				{
-					action();
-				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
-			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
-			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-		}
-
 		private static void Click(Control control)
 		{
 			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -44,7 +21,7 @@ namespace ObbeDex.Tests.Controls
 		[Fact]
 		public void AValueChosenInADialogsComboAndSpinEditorsReachesTheCode()
 		{
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (var dialog = new FormDialogPlus(new Point(-4000, -4000)))
 				{
@@ -78,7 +55,7 @@ namespace ObbeDex.Tests.Controls
 		[Fact]
 		public void FormPlusTitleIconsRaiseFormPlusIconClicked()
 		{
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (var form = new FormPlus())
 				{

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.BackyardEOS.Modes;
@@ -42,37 +41,25 @@ namespace ObbeDex.Tests.Modes
 		/// <summary>Shows the panel the way MainForm activates it, on a UI thread of its own, and parks it afterwards.</summary>
 		private static void WithPanel(Action<FrameFocusMode> action)
 		{
-			Exception error = null;
-			var thread = new Thread(() =>
+			UiThread.Run(() =>
 			{
-				try
+				using (var form = new Form { Location = new System.Drawing.Point(-4000, -4000), StartPosition = FormStartPosition.Manual })
 				{
-					using (var form = new Form { Location = new System.Drawing.Point(-4000, -4000), StartPosition = FormStartPosition.Manual })
+					var panel = new FrameFocusMode { WidthControls = 345 };
+					form.Controls.Add(panel);
+					form.Show();
+					panel.Dock = DockStyle.Fill;
+					try
 					{
-						var panel = new FrameFocusMode { WidthControls = 345 };
-						form.Controls.Add(panel);
-						form.Show();
-						panel.Dock = DockStyle.Fill;
-						try
-						{
-							action(panel);
-						}
-						finally
-						{
-							panel.KeepLiveviewAlive = false;
-							panel.Dock = DockStyle.None;
-						}
+						action(panel);
+					}
+					finally
+					{
+						panel.KeepLiveviewAlive = false;
+						panel.Dock = DockStyle.None;
 					}
 				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
-			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
 		}
 
 		private static bool PumpUntil(Func<bool> condition, int seconds)

@@ -17,7 +17,7 @@ namespace ObbeDex.Tests.Program
 {
 	public class ProgramTests
 	{
-		private static Thread StartUiThread(ThreadStart start)
+		internal static Thread StartUiThread(ThreadStart start)
 		{
 			var thread = new Thread(start) { IsBackground = true };
 			thread.SetApartmentState(ApartmentState.STA);

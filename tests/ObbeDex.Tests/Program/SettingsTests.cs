@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using System.Windows.Forms;
 using ObbeDex.BackyardEOS.Settings;
 using ObbeDex.Basics.Configurations;
@@ -18,8 +16,7 @@ namespace ObbeDex.Tests.Program
 	{
 		private static void InSettingsDialog(LicenseInstance licence, Action<Setting> action)
 		{
-			Exception error = null;
-			var thread = new Thread(() =>
+			UiThread.Run(() =>
 			{
 				try
 				{
@@ -32,19 +29,11 @@ namespace ObbeDex.Tests.Program
 						action(setting);
 					}
 				}
-				catch (Exception ex)
-				{
-					error = ex;
-				}
 				finally
 				{
 					BackyardContext.LicenseInstance = null;
 				}
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
-			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
 		}
 
 		private static T Field<T>(Setting setting, string name)

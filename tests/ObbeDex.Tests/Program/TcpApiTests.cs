@@ -47,9 +47,7 @@ namespace ObbeDex.Tests.Program
 			var userport = SystemIntegrationTcpPort.Value;
 			SystemIntegrationTcpPort.Value = port;
 			SystemIntegrationTcpEnabled.Value = true;
-			var ui = new Thread(ObbeDex.BackyardEOS.Program.Start) { IsBackground = true };
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
+			ProgramTests.StartUiThread(ObbeDex.BackyardEOS.Program.Start);
 			try
 			{
 				var watch = Stopwatch.StartNew();
