@@ -1127,7 +1127,7 @@ namespace ObbeDex.BackyardEOS
 			var width = ControlHelper.TranslateToScreenResolution(this, minresolution,  ControlHelper.DirectionEnum.Vertical);
 
 			MinimumSize = new Size(resolutionEditionless, width);
-			Size = new Size(!Features.HasAccess(Feature.PictureBoxEnhanceZoom) ? resolutionEditionless : resolutionWatermarkless, width);
+			Size = new Size(!Features.HasAccess(Feature.NoWatermarks) ? resolutionEditionless : resolutionWatermarkless, width);
 			ShowExtendedTitleBarHeight = ControlHelper.TranslateToScreenResolution(this, 144, ControlHelper.DirectionEnum.Vertical);
 
 			// Subscribers learn whether the resulting height is below 700.

@@ -143,7 +143,7 @@ namespace ObbeDex.Camera.Simulator
                         Liveview(false);
                         break;
                     case CameraActionEnum.LiveviewImageSuspend:
-                        // memorylsoff switches live view from push mode to pull mode, where
+                        // LiveviewImageSuspend switches live view from push mode to pull mode, where
                         // callers fetch frames through GetLiveviewStream instead.
                         IsLiveviewPushImages = false;
                         break;
@@ -168,7 +168,7 @@ namespace ObbeDex.Camera.Simulator
         /// abort when the plan is null or rejected. First it scans the plan once to learn which
         /// modes appear. Then it applies one exclusivity rule per mode, each only while the plan is
         /// still valid, so at most one UI message is logged. Because IsSupport here returns true
-        /// for every feature, the athon and ae_remote branch is always taken and any non-null plan
+        /// for every feature, the CanSetAeMode and BulbShutter branch is always taken and any non-null plan
         /// passes. For example, a plan with one bulb and one Tv picture is accepted without an
         /// abort.
         /// </summary>
@@ -204,7 +204,7 @@ namespace ObbeDex.Camera.Simulator
                     }
                     else
                     {
-                        // When ae_remote is unsupported under athon, bulb pictures alone make the
+                        // When BulbShutter is unsupported under CanSetAeMode, bulb pictures alone make the
                         // plan invalid; no UI message is logged on this path.
                         isValidStakeholders &= !isBulb;
                     }
@@ -274,8 +274,8 @@ namespace ObbeDex.Camera.Simulator
 
         /// <summary>
         /// Republishes every listed property so listeners can refresh their whole view, for example
-        /// after Connect or a "get" action. Properties missing from PropertyGet's switch, such as
-        /// wb or lv_zoom, go out with SystemText.Message_NotSupported as their value.
+        /// after Connect or a FlushLimboDownloads action. Properties missing from PropertyGet's switch, such as
+        /// WhiteBalance or LiveviewZoom, go out with SystemText.Message_NotSupported as their value.
         /// </summary>
         internal void PropertyFireChangedEvent(bool verbose = true)
         {
@@ -933,7 +933,7 @@ namespace ObbeDex.Camera.Simulator
                     Thread.CurrentThread.Name = "Liveview image push";
                     Thread.CurrentThread.IsBackground = true;
 
-                    // Push mode is turned on each time live view starts, so a memorylsoff sent
+                    // Push mode is turned on each time live view starts, so a LiveviewImageSuspend sent
                     // before start has no lasting effect.
                     IsLiveviewPushImages = true;
 
@@ -1043,7 +1043,7 @@ namespace ObbeDex.Camera.Simulator
         }
 
         /// <summary>
-        /// Stores the zoom flag from lv_zoom messages; nothing else in the class reads it.
+        /// Stores the zoom flag from LiveviewZoom messages; nothing else in the class reads it.
         /// </summary>
         public bool LiveviewZoom { get; set; }
         public void LiveviewSetZoomFactor(bool zoom)

@@ -6,7 +6,9 @@ namespace ObbeDex.Common.MessageBusArgs
     public enum ApplicationStateEnum
     {
         /// <summary>
-        /// Application modes. The Busy values mark a running job inside the mode before them.
+        /// Application modes. Connected is the Capture mode. Capturing, ImageCaptureBusyPreview,
+        /// FrameFocusning, PlanetaryBusyRecording, DriftAlignBusyRecording, SavingSingle and
+        /// SavingBatch mark a running job; ChangingSettings marks the open settings.
         /// </summary>
         None,
         Disconnected,

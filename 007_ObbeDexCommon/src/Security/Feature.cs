@@ -33,6 +33,9 @@ namespace ObbeDex.Common.Security
         DriftAlignComplexReticle,
 
         // Weather
-        WeatherCenterTemperatureLogger
+        WeatherCenterTemperatureLogger,
+
+        // Presentation
+        NoWatermarks
     }
 }

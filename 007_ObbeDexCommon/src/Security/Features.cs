@@ -16,6 +16,7 @@ namespace ObbeDex.Common.Security
                 case Feature.GeneralPresentationDualMonitor:
                 case Feature.ImageSaveExifTextFile:
                 case Feature.PictureBoxEnhanceZoom:
+                case Feature.NoWatermarks:
                     // Levels compare by enum value, so each higher edition also gets every feature
                     // of the lower editions.
                     if (AccessLevel >= AccessLevelOptions.Classic) return true;

@@ -74,6 +74,15 @@ namespace ObbeDex.Controls.ABase
             set { checkBoxPlus1.IsChecked = value; }
         }
 
+        /// <summary>
+        /// As wide as the wider of the caption and the check box, at the control's height, so an
+        /// AutoSize column of the host shows the whole control.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(Math.Max(lblDescription.PreferredWidth, checkBoxPlus1.Width), Height);
+        }
+
         private void CheckBoxPlus1Click(object sender, EventArgs e)
         {
             OnCheckBoxClicked(new CheckBoxEventArgs(IsChecked));

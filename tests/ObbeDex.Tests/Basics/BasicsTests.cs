@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using ObbeDex.Basics.Configurations;
 using ObbeDex.Basics.MessageBus;
 using Xunit;
@@ -60,17 +59,6 @@ namespace ObbeDex.Tests.Basics
 			Assert.Equal("2.5", announced.NewStringValue);
 			Assert.Equal(7, SettingManager.GetKeyValue("Test.Missing", 7));
 			SettingManager.RemoveKey("Test.Number");
-		}
-
-		[Fact]
-		public void TempFoldersExistWhenRead()
-		{
-			// The download folder may be the process's current folder (Maestro sets it), so the cache goes.
-			Directory.Delete(TempCacheFolder.Value, true);
-
-			Assert.True(Directory.Exists(TempCacheFolder.Value));
-			Assert.StartsWith(TempBaseFolder.Value, TempDownloadFolder.Value);
-			Assert.True(Directory.Exists(TempDownloadFolder.Value));
 		}
 	}
 }

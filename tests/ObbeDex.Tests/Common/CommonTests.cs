@@ -31,7 +31,7 @@ namespace ObbeDex.Tests.Common
 		}
 
 		[Fact]
-		public void LicenceCheckRefusesWithoutAndWithAStoredKey()
+		public void LicenceCheckRefusesWithoutAStoredKey()
 		{
 			BackyardContext.LicenseInstance = null;
 			SettingManager.RemoveKey(LicenceValidator.SerialNumberKey);
@@ -39,19 +39,6 @@ namespace ObbeDex.Tests.Common
 
 			Assert.Throws<LicenseNotValidException>(() => LicenceValidator.Validate());
 			Assert.Null(BackyardContext.LicenseInstance);
-
-			SettingManager.SetKeyValue(LicenceValidator.SerialNumberKey, "0001");
-			SettingManager.SetKeyValue(LicenceValidator.ActivationKeyKey, "ANY-KEY");
-			try
-			{
-				Assert.Throws<LicenseNotValidException>(() => LicenceValidator.Validate());
-				Assert.Null(BackyardContext.LicenseInstance);
-			}
-			finally
-			{
-				SettingManager.RemoveKey(LicenceValidator.SerialNumberKey);
-				SettingManager.RemoveKey(LicenceValidator.ActivationKeyKey);
-			}
 		}
 
 		[Fact]

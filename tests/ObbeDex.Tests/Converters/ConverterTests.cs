@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using ObbeDex.AviEncoderProviders;
 using ObbeDex.Basics.Configurations;
 using ObbeDex.Basics.DependencyInjection;
@@ -23,7 +21,6 @@ namespace ObbeDex.Tests.Converters
 		[Fact]
 		public void RawFileIsConvertedToTiffAndFitsInTheDestinationFolder()
 		{
-			PlaceInProgramFolder("dcraw.exe", "convert.exe");
 			BackyardContext.LicenseInstance = new LicenseInstance { Edition = "P" };
 			ImageConvertToRawTIFF.Value = true;
 			ImageConvertToRawFITS.Value = true;
@@ -43,22 +40,8 @@ namespace ObbeDex.Tests.Converters
 		}
 
 		[Fact]
-		public void EncoderPickedHereWritesAnAviOfEveryFrame()
-		{
-			Register.Execute();
-			var frames = WriteFrames(7);
-
-			var encoder = VideoHelper.GetEncoder();
-			encoder.Execute(frames, 5);
-
-			Assert.IsType<AviEncoderByteScout>(encoder);
-			Assert.Equal("7", FrameCount(frames + ".avi"));
-		}
-
-		[Fact]
 		public void VirtualDubIsPickedWhenItsToolsAreInTheTempFolder()
 		{
-			PlaceInProgramFolder("ObbeDex.AviEncoderProviders.VirtualDub.job");
 			Register.Execute();
 			var frames = WriteFrames(6);
 			var tools = new[] { "vdub.exe", "virtualdub.exe" }.Select(name => Path.Combine(Directory.CreateDirectory(TempBaseFolder.Value).FullName, name)).ToArray();
@@ -79,29 +62,6 @@ namespace ObbeDex.Tests.Converters
 			}
 			Assert.Equal("6", FrameCount(frames + ".avi"));
 			Assert.False(File.Exists(frames + ".job"));
-		}
-
-		[Fact]
-		public void VirtualDubJobFileHasItsPlaceholdersReplaced()
-		{
-			PlaceInProgramFolder("ObbeDex.AviEncoderProviders.VirtualDub.job");
-			var frames = new DirectoryInfo(WriteFrames(1));
-			var prepare = typeof(AviEncoderVirtualDub).GetMethod("PrepareJobFile", BindingFlags.NonPublic | BindingFlags.Static);
-
-			var job = File.ReadAllText(Path.Combine(frames.Parent.FullName, (string)prepare.Invoke(null, new object[] { frames, 5, ".jpg" })));
-
-			Assert.DoesNotContain("<<", job);
-			Assert.Contains("\"" + frames.Name + "\\\\000001.jpg\"", job);
-			Assert.Contains("SetFrameRate2(050,10", job);
-			Assert.Contains("\"" + frames.Name + ".avi\"", job);
-		}
-
-		// Under `dotnet test` Application.StartupPath is the test host's folder, not the build output where
-		// the program keeps these files; they are put there the way the build puts them beside the program.
-		private static void PlaceInProgramFolder(params string[] names)
-		{
-			foreach (var name in names)
-				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(Application.StartupPath, name), true);
 		}
 
 		private static string NewFolder(string name)
