@@ -2,9 +2,8 @@
  * Lays out up to four titled panels (camera information, focuser, filter wheel, telescope) side by
  * side and shows as many as fit the width, with the camera panel always first and always shown.
  * Visibility changes go through SetVisible; each panel's VisibleChanged handler then syncs its
- * selector icon and rebuilds the column widths in SetPercentWidth. Size changes and paints
- * re-run SetVisibles when the shown count no longer fits the width, while icon clicks swap which
- * panels fill the slots that fit. Camera state
+ * selector icon and rebuilds the column widths in SetPercentWidth. Size changes re-run
+ * SetVisibles, while icon clicks swap which panels fill the slots that fit. Camera state
  * and name messages from the message bus update the camera panel title. Without access to the
  * Ascom feature, only the camera panel is shown and the selector column is hidden.
  */
@@ -22,8 +21,8 @@ namespace ObbeDex.Controls.Centers
     {
         /// <summary>
         /// Width in pixels that each visible panel needs; SetVisibles and GuessVisibleCount compare
-        /// the free width against multiples of it. The setter calls Invalidate, so the next OnPaint
-        /// re-runs SetVisibles when the shown count no longer fits the new value.
+        /// the free width against multiples of it. The new value counts from the next size change
+        /// (or ResetSize).
         /// </summary>
         public int MinimumSizePerCenter
         {
@@ -235,11 +234,9 @@ namespace ObbeDex.Controls.Centers
             base.OnPaint(e);
             // At design time the panels keep their designer visibility.
             if (DesignMode) { return; }
-            // The width rule is reapplied only when the shown count no longer fits the width, so
-            // the panels chosen through the selector icons stay across repaints; the edition gate
-            // in SetVisible runs on every paint.
-            if (CurrentVisibleCount != GuessVisibleCount) { SetVisibles(); }
-            else { SetVisible(panelCameraCenter, panelCameraCenter.Visible); }
+            // Only the edition gate in SetVisible runs on every paint; the width rule runs on size
+            // changes, so the panels chosen through the selector icons stay across repaints.
+            SetVisible(panelCameraCenter, panelCameraCenter.Visible);
         }
 
         private void SetVisibles()

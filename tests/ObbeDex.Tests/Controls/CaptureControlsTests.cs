@@ -15,6 +15,8 @@ using ObbeDex.Common.Configurations;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Security;
 using ObbeDex.Controls.Capture;
+using ObbeDex.Controls.Centers;
+using ObbeDex.Controls.Imaging;
 using ObbeDex.Controls.IO;
 using ObbeDex.Controls.Logging;
 using ObbeDex.Controls.Thumbnail;
@@ -147,6 +149,52 @@ namespace ObbeDex.Tests.Controls
 
 					Assert.Equal(new[] { "BAD_IMG_0001.CR2", "BAD_IMG_0001.JPG" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
 					Assert.Equal(Path.Combine(folder, "BAD_IMG_0001.JPG"), thumbnail.Fullpath);
+				}
+			});
+		}
+
+		[Fact]
+		public void TheCentreChosenByItsIconStaysAfterARepaintAndClassicShowsTheCameraAlone()
+		{
+			var shown = new List<string>();
+			UiThread.Run(() =>
+			{
+				foreach (var edition in new[] { "Ca", "C" })
+				{
+					BackyardContext.LicenseInstance = new LicenseInstance { Edition = edition };
+					using (var form = new Form { ClientSize = new Size(472, 139) })
+					{
+						var strip = new CenterStripControl { MinimumSizePerCenter = 205, Dock = DockStyle.Fill };
+						form.Controls.Add(strip);
+						form.Show();
+						strip.ResetSize();
+						Invoke(Find<Control>(strip, "iconTelescopeSelector"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+						PumpUntil(() => Find<Control>(strip, "panelTelescopeCenter").Visible);
+						strip.Refresh();
+						Application.DoEvents();
+						shown.Add(string.Join(" ", new[] { "panelCameraCenter", "panelFocuserCenter", "panelTelescopeCenter", "panelSelectorContainer" }
+							.Where(name => Find<Control>(strip, name).Visible)));
+					}
+				}
+			});
+			BackyardContext.LicenseInstance = null;
+
+			Assert.Equal(new[] { "panelCameraCenter panelTelescopeCenter panelSelectorContainer", "panelCameraCenter" }, shown);
+		}
+
+		[Fact]
+		public void TheStarHdCheckBoxesAreLaidOutWideEnoughToClick()
+		{
+			UiThread.Run(() =>
+			{
+				using (var form = new Form { ClientSize = new Size(650, 39) })
+				{
+					var starHd = new StarHdControl { Dock = DockStyle.Fill };
+					form.Controls.Add(starHd);
+					form.Show();
+					Application.DoEvents();
+
+					Assert.All(new[] { "edge1", "edge2", "logarihtm", "invert" }, name => Assert.True(Find<Control>(starHd, name).Width >= 20, name));
 				}
 			});
 		}
