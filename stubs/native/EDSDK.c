@@ -15,6 +15,10 @@
  * a JPEG file with its EXIF data, both made here from the exposure settings and written by
  * EdsDownload. Live view returns JPEG frames of the same sky through EdsDownloadEvfImage, at the
  * zoom and focus set by the code. EdsGetImage on a raw file hands on to Debian's dcraw.
+ *
+ * A shutter cable releases the camera too: the cable stand-ins (ShoestringDSUSB.c) are loaded into
+ * the same Mono process, which loads every P/Invoke library with RTLD_GLOBAL, and call the exported
+ * EdsStandInCableRelease (looked up with dlsym(RTLD_DEFAULT, ...)) as their shutter line changes.
  */
 #include <errno.h>
 #include <fcntl.h>
@@ -1095,6 +1099,25 @@ static uint32_t bulb_end(void)
 	if (!bulbRunning) return ERR_OPERATION_REFUSED;
 	bulbRunning = 0;
 	return start_shot(seconds_since(&bulbStart), 1);
+}
+
+/* The camera's remote release socket. The DSUSB and DSUSB2 cable stand-ins (ShoestringDSUSB.c),
+ * loaded into the same process, find this function by name with dlsym and call it when their
+ * cable closes (pressed 1) or opens (0) the release contacts. A press does what the shutter button
+ * fully down does: at B the shutter stays open until the cable lets go, otherwise one picture at
+ * the set shutter speed; with mirror lockup on, the first press only raises the mirror. The shot
+ * takes the ISO and aperture set, and its files are offered as after a release over USB. */
+EXPORT void EdsStandInCableRelease(int pressed)
+{
+	static int mirrorRaised;
+	pthread_mutex_lock(&lock);
+	if (!pressed) { if (bulbRunning) bulb_end(); }
+	else if (value(PropID_MirrorUpSetting) && !mirrorRaised) mirrorRaised = 1;
+	else {
+		mirrorRaised = 0;
+		if (current_tv() == Tv_Bulb) bulb_start(); else take_picture();
+	}
+	pthread_mutex_unlock(&lock);
 }
 
 /* ---------------------------------------------------------------- dcraw hand-off */

@@ -8,8 +8,15 @@
  * It presents one cable that is always plugged in and keeps the state the calls set: open or
  * closed library, shutter open or closed, LED red or green. Functions declared bool in C# return
  * a 4-byte int (the default Win32 BOOL marshalling).
+ *
+ * The cable is plugged into the camera of the EDSDK stand-in (EDSDK.c) when that is loaded: Mono
+ * loads both libraries into its process with RTLD_GLOBAL, so each change of the shutter line is
+ * passed on to the camera's exported EdsStandInCableRelease, found with dlsym(RTLD_DEFAULT, ...).
+ * Opening the shutter presses the camera's release, closing it lets go.
  */
+#define _GNU_SOURCE
 #include <stddef.h>
+#include <dlfcn.h>
 #include <pthread.h>
 
 #ifndef CABLE
@@ -26,6 +33,13 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static int isOpen;
 static int shutter = SHUTTER_CLOSED;
 static int ledGreen;
+
+/* Called outside the lock when the shutter line has changed. */
+static void release(int pressed)
+{
+	void (*camera)(int) = (void (*)(int))dlsym(RTLD_DEFAULT, "EdsStandInCableRelease");
+	if (camera != NULL) camera(pressed);
+}
 
 int EXPORT(Open)(void)
 {
@@ -45,31 +59,38 @@ void EXPORT(Close)(void)
 /* A reset finds the cable plugged in: it opens the library, releases the shutter, LED red. */
 int EXPORT(Reset)(void)
 {
+	int changed;
 	pthread_mutex_lock(&lock);
 	isOpen = 1;
+	changed = shutter == SHUTTER_OPEN;
 	shutter = SHUTTER_CLOSED;
 	ledGreen = 0;
 	pthread_mutex_unlock(&lock);
+	if (changed) release(0);
 	return 1;
 }
 
 int EXPORT(ShutterOpen)(void)
 {
-	int ok;
+	int ok, changed;
 	pthread_mutex_lock(&lock);
 	ok = isOpen;
+	changed = ok && shutter != SHUTTER_OPEN;
 	if (ok) shutter = SHUTTER_OPEN;
 	pthread_mutex_unlock(&lock);
+	if (changed) release(1);
 	return ok;
 }
 
 int EXPORT(ShutterClose)(void)
 {
-	int ok;
+	int ok, changed;
 	pthread_mutex_lock(&lock);
 	ok = isOpen;
+	changed = ok && shutter == SHUTTER_OPEN;
 	if (ok) shutter = SHUTTER_CLOSED;
 	pthread_mutex_unlock(&lock);
+	if (changed) release(0);
 	return ok;
 }
 

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using ObbeDex.Basics.Configurations;
 using ObbeDex.Basics.DependencyInjection;
 using ObbeDex.Basics.MessageBus;
+using ObbeDex.Common.Cable;
 using ObbeDex.Common.Configurations;
 using ObbeDex.Common.ImageLoader;
 using ObbeDex.Common.MessageBusArgs;
@@ -15,7 +17,8 @@ namespace ObbeDex.Tests.Canon
 {
 	/// <summary>
 	/// One session with the Canon controller (006) through Maestro, against the EDSDK stand-in:
-	/// choose and connect the "Canon" controller, set the ISO, take a 1" picture.
+	/// choose and connect the "Canon" controller, set the ISO, take a 1" picture, then a 1 s bulb
+	/// through the DSUSB shutter cable.
 	/// </summary>
 	public class CanonSession : IDisposable
 	{
@@ -23,6 +26,8 @@ namespace ObbeDex.Tests.Canon
 		public string Iso;
 		public string Raw;
 		public string Jpg;
+		public string CableRaw;
+		public string CableJpg;
 		public Exception Error;
 
 		public CanonSession()
@@ -32,7 +37,6 @@ namespace ObbeDex.Tests.Canon
 			SystemCameraController.Value = "Canon";
 			var connected = new ManualResetEventSlim();
 			var isoSet = new ManualResetEventSlim();
-			var done = new ManualResetEventSlim();
 			EventHandler<MessageBusEventArgs<CameraStateChangedArgs>> state = (s, e) =>
 			{
 				if (s is Maestro && e.Message.State == CameraStateEnum.Connected)
@@ -56,17 +60,27 @@ namespace ObbeDex.Tests.Canon
 				connected.Wait(TimeSpan.FromSeconds(30));
 				MessageBus<CameraPropertySetArgs>.Instance.SendMessage(this, new CameraPropertySetArgs(CameraPropertyEnum.Iso, "1600"));
 				isoSet.Wait(TimeSpan.FromSeconds(10));
-				MessageBus<CameraTakePictureArgs>.Instance.SendMessage(this, new CameraTakePictureArgs(
-					new PictureArgs(ImageSourceEnum.Capture, tv: "1\"", iso: "1600"),
-					(raw, jpg, ex, completed, seconds) =>
-					{
-						if (completed) done.Set();
-						else { Raw = raw; Jpg = jpg; Error = ex; }
-					}));
-				done.Wait(TimeSpan.FromSeconds(60));
+				Take(new PictureArgs(ImageSourceEnum.Capture, tv: "1\"", iso: "1600"), out Raw, out Jpg);
+				var dsusb = CaptureCable.Items.Single(item => item.Value == "DSUSB").Key;
+				Take(new PictureArgs(ImageSourceEnum.Capture, tv: "BULB", iso: "1600", bulbdurationseconds: 1, cable: dsusb), out CableRaw, out CableJpg);
+				CableShutter.CableDisconnect();
 			}
 			MessageBus<CameraPropertyChangedArgs>.Instance.MessageRecieved -= property;
 			MessageBus<CameraStateChangedArgs>.Instance.MessageRecieved -= state;
+		}
+
+		private void Take(PictureArgs picture, out string rawName, out string jpgName)
+		{
+			string raw = null, jpg = null;
+			var done = new ManualResetEventSlim();
+			MessageBus<CameraTakePictureArgs>.Instance.SendMessage(this, new CameraTakePictureArgs(picture, (r, j, ex, completed, seconds) =>
+			{
+				if (completed) done.Set();
+				else { raw = r; jpg = j; Error = Error ?? ex; }
+			}));
+			done.Wait(TimeSpan.FromSeconds(60));
+			rawName = raw;
+			jpgName = jpg;
 		}
 
 		public string Downloaded(string name)
@@ -76,7 +90,7 @@ namespace ObbeDex.Tests.Canon
 
 		public void Dispose()
 		{
-			foreach (var name in new[] { Raw, Jpg })
+			foreach (var name in new[] { Raw, Jpg, CableRaw, CableJpg })
 				if (!string.IsNullOrEmpty(name)) File.Delete(Downloaded(name));
 		}
 	}
@@ -101,6 +115,14 @@ namespace ObbeDex.Tests.Canon
 			Assert.Equal("II*", Encoding.ASCII.GetString(raw, 0, 3));
 			Assert.Equal(".CR2", Path.GetExtension(_session.Raw));
 			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpg[0], jpg[1] });
+		}
+
+		[Fact]
+		public void ABulbReleasedThroughTheDsusbCableIsDownloaded()
+		{
+			Assert.Null(_session.Error);
+			Assert.Equal(".CR2", Path.GetExtension(_session.CableRaw));
+			Assert.True(File.Exists(_session.Downloaded(_session.CableRaw)));
 		}
 
 		[Fact]

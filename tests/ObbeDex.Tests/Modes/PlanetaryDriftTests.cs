@@ -86,11 +86,12 @@ namespace ObbeDex.Tests.Modes
 			return states;
 		}
 
-		private static void Record(PlanetaryMode panel, int frames, int loops)
+		private static void Record(PlanetaryMode panel, int frames, int loops, bool zoom10x = false)
 		{
 			((TextEditPlus) panel.Controls.Find("txtTarget", true)[0]).Text = "Jupiter";
 			((SpinEditPlus) panel.Controls.Find("spinFrames", true)[0]).Value = frames;
 			((SpinEditPlus) panel.Controls.Find("spinLoops", true)[0]).Value = loops;
+			((CheckBoxPlus) panel.Controls.Find("chkZoom10x", true)[0]).IsChecked = zoom10x;
 			panel.StartRecording();
 		}
 
@@ -117,20 +118,35 @@ namespace ObbeDex.Tests.Modes
 			}
 		}
 
-		[Fact]
-		public void ARecordingOf20FramesIn2LoopsGivesOneAviOf10FramesPerLoop()
+		/// <summary>
+		/// With 10x on each frame is written as PNG data under its .jpg name. VirtualDub is chosen
+		/// when vdub.exe and virtualdub.exe are copied into the temp folder, ByteScout otherwise.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void A10xRecordingOf20FramesIn2LoopsGivesOneAviOf10FramesPerLoop(bool virtualDub)
 		{
 			var library = NewLibrary();
 			PlanetarySkipAviEncoding.Value = false;
+			var tools = new[] { "vdub.exe", "virtualdub.exe" }.Select(tool => Path.Combine(ObbeDex.Basics.Configurations.TempBaseFolder.Value, tool)).ToList();
+			if (virtualDub) tools.ForEach(tool => File.Copy(Path.Combine(Application.StartupPath, Path.GetFileName(tool)), tool, true));
 
-			var states = RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2));
+			try
+			{
+				var states = RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2, true));
 
-			Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states.ToArray());
-			var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
-			Assert.Equal(2, avis.Count);
-			Assert.EndsWith("-loop01.avi", avis[0]);
-			Assert.StartsWith("Jupiter_", Path.GetFileName(avis[0]));
-			Assert.Equal(new[] { 10, 10 }, avis.Select(FrameCount));
+				Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states.ToArray());
+				var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
+				Assert.Equal(2, avis.Count);
+				Assert.EndsWith("-loop01.avi", avis[0]);
+				Assert.StartsWith("Jupiter_", Path.GetFileName(avis[0]));
+				Assert.Equal(new[] { 10, 10 }, avis.Select(FrameCount));
+			}
+			finally
+			{
+				tools.ForEach(File.Delete);
+			}
 		}
 
 		[Fact]
