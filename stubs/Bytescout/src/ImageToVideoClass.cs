@@ -1,8 +1,8 @@
 /*
  * Stand-in for BytescoutImageToVideoLib.ImageToVideoClass, the coclass of the Bytescout ImageToVideo
  * COM component: collects slides and, on RunAndWait, writes them as an AVI video by handing them on
- * to Debian's ffmpeg (found on PATH), which reads each frame by its content. Written from 015
- * AviEncoderByteScout.
+ * to Debian's ffmpeg (found on PATH), which decodes the frames as ffprobe finds them by their content.
+ * Written from 015 AviEncoderByteScout.
  */
 using System;
 using System.Collections.Generic;
@@ -49,8 +49,8 @@ namespace BytescoutImageToVideoLib
 
         /// <summary>
         /// Writes the video: each slide becomes as many frames as its duration lasts at FPS (at
-        /// least one). The frames go to ffmpeg through its standard input as an image stream, so
-        /// ffmpeg reads each by its content (JPEG, PNG, BMP ...), not by its file name.
+        /// least one), numbered into a work folder that ffmpeg reads as an image sequence with the
+        /// decoder the first slide's content asks for (a PNG under a .jpg name is read as PNG).
         /// </summary>
         public void RunAndWait()
         {
@@ -58,43 +58,63 @@ namespace BytescoutImageToVideoLib
             {
                 throw new InvalidOperationException("No slides were added.");
             }
-            var arguments = string.Format(CultureInfo.InvariantCulture,
-                "-y -loglevel error -f image2pipe -framerate {0} -i - -vf scale={1}:{2} -c:v {3} -q:v 2 \"{4}\"",
-                FPS, OutputWidth, OutputHeight,
-                string.IsNullOrEmpty(CurrentVideoCodecName) ? "mjpeg" : CurrentVideoCodecName, OutputVideoFileName);
-            var startInfo = new ProcessStartInfo("ffmpeg", arguments)
+            var workFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ImageToVideo-" + Guid.NewGuid().ToString("N")));
+            try
+            {
+                var extension = Path.GetExtension(_slides[0].FileName);
+                var frame = 0;
+                foreach (var slide in _slides)
+                {
+                    var frames = Math.Max(1, (int) Math.Round(slide.Duration * FPS / 1000.0));
+                    for (var i = 0; i < frames; i++)
+                    {
+                        File.Copy(slide.FileName, Path.Combine(workFolder.FullName, (frame++).ToString("D6") + extension));
+                    }
+                }
+
+                var arguments = string.Format(CultureInfo.InvariantCulture,
+                    "-y -loglevel error -framerate {0} -c:v {6} -i \"{1}\" -vf scale={2}:{3} -c:v {4} -q:v 2 \"{5}\"",
+                    FPS, Path.Combine(workFolder.FullName, "%06d" + extension), OutputWidth, OutputHeight,
+                    string.IsNullOrEmpty(CurrentVideoCodecName) ? "mjpeg" : CurrentVideoCodecName, OutputVideoFileName,
+                    Decoder(_slides[0].FileName));
+                var startInfo = new ProcessStartInfo("ffmpeg", arguments)
+                {
+                    UseShellExecute = false,
+                    CreateNoWindow = true,
+                    RedirectStandardError = true
+                };
+                using (var process = Process.Start(startInfo))
+                {
+                    var errors = process.StandardError.ReadToEnd();
+                    process.WaitForExit();
+                    if (process.ExitCode != 0)
+                    {
+                        throw new InvalidOperationException("ffmpeg could not write " + OutputVideoFileName + ": " + errors);
+                    }
+                }
+            }
+            finally
+            {
+                workFolder.Delete(true);
+            }
+        }
+
+        /// <summary>
+        /// The codec of the image as ffprobe finds it from the file's content (mjpeg, png, bmp ...).
+        /// </summary>
+        private static string Decoder(string fileName)
+        {
+            var startInfo = new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_name -of csv=p=0 \"" + fileName + "\"")
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,
-                RedirectStandardInput = true,
-                RedirectStandardError = true
+                RedirectStandardOutput = true
             };
             using (var process = Process.Start(startInfo))
             {
-                var errors = process.StandardError.ReadToEndAsync();
-                try
-                {
-                    foreach (var slide in _slides)
-                    {
-                        var bytes = File.ReadAllBytes(slide.FileName);
-                        var frames = Math.Max(1, (int) Math.Round(slide.Duration * FPS / 1000.0));
-                        for (var i = 0; i < frames; i++)
-                        {
-                            process.StandardInput.BaseStream.Write(bytes, 0, bytes.Length);
-                        }
-                    }
-                    process.StandardInput.Close();
-                }
-                catch (IOException)
-                {
-                    // ffmpeg stopped reading; its error is reported below.
-                }
+                var codec = process.StandardOutput.ReadToEnd().Trim();
                 process.WaitForExit();
-                if (process.ExitCode != 0)
-                {
-                    File.Delete(OutputVideoFileName);
-                    throw new InvalidOperationException("ffmpeg could not write " + OutputVideoFileName + ": " + errors.Result);
-                }
+                return codec;
             }
         }
     }

@@ -123,9 +123,10 @@ namespace ObbeDex.Tests.Modes
 		/// when vdub.exe and virtualdub.exe are copied into the temp folder, ByteScout otherwise.
 		/// </summary>
 		[Theory]
-		[InlineData(false)]
-		[InlineData(true)]
-		public void A10xRecordingOf20FramesIn2LoopsGivesOneAviOf10FramesPerLoop(bool virtualDub)
+		[InlineData(false, false)]
+		[InlineData(false, true)]
+		[InlineData(true, true)]
+		public void ARecordingOf20FramesIn2LoopsGivesOneAviOf10FramesPerLoop(bool virtualDub, bool zoom10x)
 		{
 			var library = NewLibrary();
 			PlanetarySkipAviEncoding.Value = false;
@@ -134,7 +135,7 @@ namespace ObbeDex.Tests.Modes
 
 			try
 			{
-				var states = RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2, true));
+				var states = RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel => Record(panel, 10, 2, zoom10x));
 
 				Assert.Equal(new[] { ApplicationStateEnum.PlanetaryBusyRecording, ApplicationStateEnum.PlanetaryMode }, states.ToArray());
 				var avis = WaitForFiles(Path.Combine(library, "PLANETARY"), "*.avi", 2).OrderBy(f => f).ToList();
