@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -11,6 +10,7 @@ using ObbeDex.Common.Configurations;
 using ObbeDex.Common.ProviderInterfaces;
 using ObbeDex.Common.Security;
 using ObbeDex.Common.Video;
+using ObbeDex.Tests.Modes;
 using StructureMap;
 using Xunit;
 
@@ -60,7 +60,7 @@ namespace ObbeDex.Tests.Converters
 				foreach (var tool in tools)
 					File.Delete(tool);
 			}
-			Assert.Equal("6", FrameCount(frames + ".avi"));
+			Assert.Equal(6, PlanetaryDriftTests.FrameCount(frames + ".avi"));
 			Assert.False(File.Exists(frames + ".job"));
 		}
 
@@ -82,21 +82,6 @@ namespace ObbeDex.Tests.Converters
 					bitmap.Save(Path.Combine(folder, i.ToString("D6") + ".jpg"), ImageFormat.Jpeg);
 				}
 			return folder;
-		}
-
-		private static string FrameCount(string avi)
-		{
-			var info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"")
-			{
-				UseShellExecute = false,
-				RedirectStandardOutput = true
-			};
-			using (var process = Process.Start(info))
-			{
-				var output = process.StandardOutput.ReadToEnd().Trim();
-				process.WaitForExit();
-				return output;
-			}
 		}
 	}
 }

@@ -106,7 +106,7 @@ namespace ObbeDex.Tests.Modes
 			return files;
 		}
 
-		private static int FrameCount(string avi)
+		internal static int FrameCount(string avi)
 		{
 			var info = new ProcessStartInfo("ffprobe", "-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of csv=p=0 \"" + avi + "\"")
 				{ UseShellExecute = false, RedirectStandardOutput = true };
