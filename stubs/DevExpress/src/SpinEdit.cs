@@ -2,9 +2,11 @@
  * Stands in for DevExpress.XtraEditors.SpinEdit (DevExpress XtraEditors): a number editor on a
  * Windows Forms NumericUpDown. EditValue is a decimal (any number given is converted) kept within
  * Properties.MinValue..MaxValue unless both are 0; Value reads and writes the same number. A change
- * by the user or by code raises ValueChanged with EditValueChanged. Increment, the decimal places of
- * Properties.Mask and read-only go to the NumericUpDown. Text is the number as shown, formatted by a
- * numeric Properties.DisplayFormat when one is set ("##0%" shows 0.2 as "20%").
+ * by the user or by code raises ValueChanged with EditValueChanged. A number typed in the box is the
+ * value from each keystroke on (kept within the limits; a text that is no number leaves the value), and
+ * the arrows step from it. Increment, the decimal places of Properties.Mask and read-only go to the
+ * NumericUpDown. Text is the number as shown, formatted by a numeric Properties.DisplayFormat when one
+ * is set ("##0%" shows 0.2 as "20%").
  */
 using System;
 using System.Globalization;
@@ -57,7 +59,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreateInnerControl()
         {
-            var upDown = new NumericUpDown
+            var upDown = new TypedNumericUpDown
             {
                 BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Minimum = decimal.MinValue,
@@ -94,6 +96,52 @@ namespace DevExpress.XtraEditors
         {
             base.OnEditValueChanged(e);
             if (ValueChanged != null) ValueChanged(this, e);
+        }
+
+        /// <summary>A NumericUpDown whose value is the number the user types in it, from each keystroke
+        /// on. The text stays as typed until the box is left; then a number beyond the limits shows as
+        /// the limit, and a text that is no number gives way to the value. A text the box shows itself
+        /// is not taken again.</summary>
+        private class TypedNumericUpDown : NumericUpDown
+        {
+            private bool _typing;
+            private bool _showing;
+
+            protected override void OnTextChanged(EventArgs e)
+            {
+                if (!_showing)
+                {
+                    decimal number;
+                    var isNumber = decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out number);
+                    var limited = Math.Min(Math.Max(number, Minimum), Maximum);
+                    _typing = isNumber;
+                    try
+                    {
+                        if (isNumber) Value = limited;
+                    }
+                    finally
+                    {
+                        _typing = false;
+                    }
+                    UserEdit = !isNumber || limited != number;
+                }
+                base.OnTextChanged(e);
+            }
+
+            protected override void UpdateEditText()
+            {
+                if (_typing) return;
+                var showing = _showing;
+                _showing = true;
+                try
+                {
+                    base.UpdateEditText();
+                }
+                finally
+                {
+                    _showing = showing;
+                }
+            }
         }
     }
 }

@@ -86,11 +86,19 @@ namespace ObbeDex.Tests.Modes
 			return states;
 		}
 
+		/// <summary>
+		/// Puts the number into the text box of the spin editor as a user types it.
+		/// </summary>
+		private static void TypeNumber(Control spin, int number)
+		{
+			spin.Controls[0].Controls.OfType<TextBox>().Single().Text = number.ToString();
+		}
+
 		private static void Record(PlanetaryMode panel, int frames, int loops, bool zoom10x = false)
 		{
 			((TextEditPlus) panel.Controls.Find("txtTarget", true)[0]).Text = "Jupiter";
-			((SpinEditPlus) panel.Controls.Find("spinFrames", true)[0]).Value = frames;
-			((SpinEditPlus) panel.Controls.Find("spinLoops", true)[0]).Value = loops;
+			TypeNumber(panel.Controls.Find("spinFrames", true)[0], frames);
+			TypeNumber(panel.Controls.Find("spinLoops", true)[0], loops);
 			((CheckBoxPlus) panel.Controls.Find("chkZoom10x", true)[0]).IsChecked = zoom10x;
 			panel.StartRecording();
 		}
