@@ -114,14 +114,17 @@ namespace DevExpress.XtraEditors
                     decimal number;
                     var isNumber = decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out number);
                     var limited = Math.Min(Math.Max(number, Minimum), Maximum);
-                    _typing = isNumber;
-                    try
+                    if (isNumber)
                     {
-                        if (isNumber) Value = limited;
-                    }
-                    finally
-                    {
-                        _typing = false;
+                        _typing = true;
+                        try
+                        {
+                            Value = limited;
+                        }
+                        finally
+                        {
+                            _typing = false;
+                        }
                     }
                     UserEdit = !isNumber || limited != number;
                 }
