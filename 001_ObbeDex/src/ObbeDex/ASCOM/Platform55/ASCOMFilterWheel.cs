@@ -33,10 +33,16 @@ namespace ObbeDex.ASCOM.Platform55
         {
             Disconnect();
 
+            if (FilterWheel != null && !string.IsNullOrEmpty(drivername))
+            {
+                FilterWheel.Dispose();
+                FilterWheel = null;
+            }
+
             if (FilterWheel == null)
                 CreateFilterWheel(drivername);
 
-            // An existing instance is reused even if drivername names another driver.
+            // A fresh instance is created whenever a driver name is given.
             if (FilterWheel == null || FilterWheel.Connected) 
                 return;
 
