@@ -26,7 +26,7 @@ namespace ObbeDex.ASCOM.Platform55
         #region Choose and Connect
         public string Choose(string drivername)
         {
-            // Disconnect only unlinks; the Focuser instance stays and Connect reuses it.
+            // Disconnect only unlinks; the Focuser instance stays until Connect replaces it.
             Disconnect();
             // Choose is static on Focuser, so this works even while no instance exists.
             return Focuser.Choose(drivername);
@@ -36,7 +36,13 @@ namespace ObbeDex.ASCOM.Platform55
         {
             Disconnect();
 
-            // An existing instance is kept even if drivername names another driver.
+            // An existing instance is replaced whenever a driver name is given.
+            if (Focuser != null && !string.IsNullOrEmpty(drivername))
+            {
+                Focuser.Dispose();
+                Focuser = null;
+            }
+
             if (Focuser == null)
                 CreateFocuser(drivername);
 
@@ -82,6 +88,8 @@ namespace ObbeDex.ASCOM.Platform55
                 return;
 
             Disconnect();
+            Focuser.Dispose();
+            Focuser = null;
         }
 
         public void Disconnect()
