@@ -31,13 +31,18 @@ namespace ObbeDex.ASCOM.Platform55
         public void Connect(string drivername)
         {
             Disconnect();
+            if (Telescope != null && !string.IsNullOrEmpty(drivername))
+            {
+                Telescope.Dispose();
+                Telescope = null;
+            }
             if (Telescope == null)
                 CreateTelescope(drivername);
             if (Telescope == null)
                 return;
 
-            // Connect always ends disconnected first, so a second call with another driver name
-            // reuses the existing Telescope object rather than creating one for the new name.
+            // Connect always ends disconnected first, and a non-empty driver name replaces the
+            // existing Telescope object with one created for that name.
             Telescope.Connected = true;
             // Short pause after connecting before the first reads of position properties.
             Thread.Sleep(33);
@@ -78,6 +83,8 @@ namespace ObbeDex.ASCOM.Platform55
                 return;
 
             Disconnect();
+            Telescope.Dispose();
+            Telescope = null;
         }
 
         public void Disconnect()
@@ -206,9 +213,9 @@ namespace ObbeDex.ASCOM.Platform55
                 double alt = Telescope.Altitude;
                 double az = Telescope.Azimuth;
 
-                // Step size per target in the driver's own units: speed 1 or less gives 1, speed 2
-                // gives 2, 3 and above give 5; for example three North steps at speed 2 move the
-                // target declination by 6.
+                // Step size per target in degrees (right ascension, in hours, takes a fifteenth):
+                // speed 1 or less gives 1, speed 2 gives 2, 3 and above give 5; for example three
+                // North steps at speed 2 move the target declination by 6.
                 double ctk = 1;
                 if (speed == 2)
                     ctk = 2;
@@ -221,23 +228,27 @@ namespace ObbeDex.ASCOM.Platform55
                     {
                         // Only the axis matching the direction moves; the other adds 0, so its
                         // target stays where it started.
-                        dec = dec + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0));
-                        ra = ra + (direction.Equals(TelescopeSlewEnum.East) ? ctk : (direction.Equals(TelescopeSlewEnum.West) ? -ctk : 0));
+                        dec = Math.Max(-90d, Math.Min(90d, dec + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0))));
+                        ra = ((ra + (direction.Equals(TelescopeSlewEnum.East) ? ctk : (direction.Equals(TelescopeSlewEnum.West) ? -ctk : 0)) / 15d) % 24d + 24d) % 24d;
                         Telescope.SlewToCoordinates(ra, dec);
                     }
                 else if (CanSlewAltAz)
+                {
+                    // Alt/az slews are refused while tracking.
+                    Telescope.Tracking = false;
                     while (!IsSlewAborted)
                     {
                         alt = alt + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0));
                         az = az + (direction.Equals(TelescopeSlewEnum.East) ? ctk : (direction.Equals(TelescopeSlewEnum.West) ? -ctk : 0));
                         Telescope.SlewToAltAz(az, alt);
                     }
+                }
                     // Slew Methods with Async
                 else if (CanSlewDecRaAsync)
                     while (!IsSlewAborted)
                     {
-                        dec = dec + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0));
-                        ra = ra + (direction.Equals(TelescopeSlewEnum.East) ? ctk : (direction.Equals(TelescopeSlewEnum.West) ? -ctk : 0));
+                        dec = Math.Max(-90d, Math.Min(90d, dec + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0))));
+                        ra = ((ra + (direction.Equals(TelescopeSlewEnum.East) ? ctk : (direction.Equals(TelescopeSlewEnum.West) ? -ctk : 0)) / 15d) % 24d + 24d) % 24d;
                         // Waits for the previous asynchronous slew to finish, checking the abort
                         // flag every millisecond so Stop takes effect without waiting for the
                         // slew.
@@ -249,6 +260,9 @@ namespace ObbeDex.ASCOM.Platform55
                         Telescope.SlewToCoordinatesAsync(ra, dec);
                     }
                 else if (CanSlewAltAzAsync)
+                {
+                    // Alt/az slews are refused while tracking.
+                    Telescope.Tracking = false;
                     while (!IsSlewAborted)
                     {
                         alt = alt + (direction.Equals(TelescopeSlewEnum.North) ? ctk : (direction.Equals(TelescopeSlewEnum.South) ? -ctk : 0));
@@ -257,11 +271,12 @@ namespace ObbeDex.ASCOM.Platform55
                             Thread.Sleep(1);
                         if (IsSlewAborted)
                             break;
-                        // This branch is chosen by CanSlewAltAzAsync yet calls SlewToAltAz, which
-                        // the driver runs synchronously, so the Slewing wait above usually finds
-                        // nothing pending.
-                        Telescope.SlewToAltAz(az, alt);
+                        // This branch is chosen by CanSlewAltAzAsync and starts the slew
+                        // asynchronously, so the Slewing wait above holds the next target until
+                        // it finishes.
+                        Telescope.SlewToAltAzAsync(az, alt);
                     }
+                }
             }
             catch (Exception ex)
             {
@@ -269,9 +284,16 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
-                // Runs after an abort or an exception too; if the driver is already disconnected
-                // this setter can throw out of Slew.
-                Telescope.Tracking = tracking;
+                // Runs after an abort or an exception too; a setter failure, for example after a
+                // disconnect, is logged rather than thrown out of Slew.
+                try
+                {
+                    Telescope.Tracking = tracking;
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError(ex);
+                }
             }
         }
         public bool IsSlewing
@@ -370,7 +392,7 @@ namespace ObbeDex.ASCOM.Platform55
                     return false;
                 if (!Telescope.Connected)
                     return false;
-                if (!Telescope.CanSlew)
+                if (!Telescope.CanSlewAltAz)
                     return false;
                 if (!IsSupportAltitude)
                     return false;
@@ -387,7 +409,7 @@ namespace ObbeDex.ASCOM.Platform55
                     return false;
                 if (!Telescope.Connected)
                     return false;
-                if (!Telescope.CanSlewAsync)
+                if (!Telescope.CanSlewAltAzAsync)
                     return false;
                 if (!IsSupportAltitude)
                     return false;
