@@ -30,6 +30,8 @@ namespace ObbeDex.ASCOM.Platform55
         #region Timer initialize and dispose
         private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
         private DateTime _nextTemperatureReading = DateTime.MinValue; //read once every minute
+        private readonly object _timerLock = new object();
+        private bool _disposed;
 
         public FocuserASCOM()
         {
@@ -39,8 +41,13 @@ namespace ObbeDex.ASCOM.Platform55
 
         public void Dispose()
         {
-            _alivePropertiesUpdateTimer.Stop();
+            lock (_timerLock)
+            {
+                _disposed = true;
+                _alivePropertiesUpdateTimer.Stop();
+            }
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
+            _alivePropertiesUpdateTimer.Dispose();
             Disconnect();
         }
         #endregion
@@ -125,8 +132,8 @@ namespace ObbeDex.ASCOM.Platform55
                 {
                     int temperatureInt;
                     // An unparsable result, such as "Not Implemented.", leaves 0, which is then
-                    // published as the position.
-                    int.TryParse(GetPropertyNoThrow(() => Focuser.Position), out temperatureInt);
+                    // not published as the position.
+                    var positionRead = int.TryParse(GetPropertyNoThrow(() => Focuser.Position), out temperatureInt);
 
                     // read temperature
                     if (DateTime.Now > _nextTemperatureReading && !IsMoving)
@@ -139,7 +146,10 @@ namespace ObbeDex.ASCOM.Platform55
 
                     //set the properties
                     if (IsAbsolute)
-                        Position = temperatureInt;
+                    {
+                        if (positionRead)
+                            Position = temperatureInt;
+                    }
                     else
                         RelativePosition = RelativePosition;
                 }
@@ -150,7 +160,11 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
-                _alivePropertiesUpdateTimer.Start();
+                lock (_timerLock)
+                {
+                    if (!_disposed)
+                        _alivePropertiesUpdateTimer.Start();
+                }
             }
         }
 
