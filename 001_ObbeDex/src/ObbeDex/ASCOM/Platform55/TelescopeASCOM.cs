@@ -39,6 +39,8 @@ namespace ObbeDex.ASCOM.Platform55
         /// even when the driver is slow.
         /// </summary>
         private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
+        private readonly object _timerLock = new object();
+        private bool _disposed;
 
         public TelescopeASCOM()
         {
@@ -48,9 +50,14 @@ namespace ObbeDex.ASCOM.Platform55
 
         public void Dispose()
         {
-            _alivePropertiesUpdateTimer.Stop();
+            lock (_timerLock)
+            {
+                _disposed = true;
+                _alivePropertiesUpdateTimer.Stop();
+            }
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
             Disconnect();
+            _alivePropertiesUpdateTimer.Dispose();
         }
 
         public void Connect(string drivername)
@@ -88,6 +95,7 @@ namespace ObbeDex.ASCOM.Platform55
         {
             try
             {
+                _isabort = true;
                 if(IsConnected)
                 {
                     // Any axis movement is stopped before the connection is dropped.
@@ -155,7 +163,11 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
-                _alivePropertiesUpdateTimer.Start();
+                lock (_timerLock)
+                {
+                    if (!_disposed)
+                        _alivePropertiesUpdateTimer.Start();
+                }
             }
         }
 
@@ -408,7 +420,16 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
-                Telescope.Tracking = tracking;
+                // A setter failure, for example after a disconnect, is logged rather than thrown
+                // out of Slew.
+                try
+                {
+                    Telescope.Tracking = tracking;
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError(ex);
+                }
             }
         }
 
@@ -421,19 +442,17 @@ namespace ObbeDex.ASCOM.Platform55
                 return;
             try
             {
+                _isabort = false;
                 IsMovingAxis = true;
                 // speed is a percentage of the first listed axis rate's maximum, clamped to
                 // -100..100; for example 50 on a maximum of 4 gives 2, and -150 becomes -100.
                 speedpercentage = Math.Min(Math.Max(speedpercentage, -100.0), 100.0);
                 if (Telescope.CanMoveAxis(axe))
                 {
-                    // Cleared only after the axis check, so an abort that arrives before this line
-                    // is lost and the loop below keeps waiting.
-                    _isabort = false;
 
                     // The move continues in the driver until AbortSlew; the loop below only waits,
                     // checking every 100 ms.
-                    Telescope.MoveAxis(axe, Telescope.AxisRates(axe)[0].Maximum * speedpercentage / 100.0);
+                    Telescope.MoveAxis(axe, Telescope.AxisRates(axe)[1].Maximum * speedpercentage / 100.0);
                     do
                     {
                         Thread.Sleep(100);
