@@ -21,6 +21,8 @@ namespace ObbeDex.ASCOM.Platform60
 
         private string ConnectedDriverName { get; set; }
 
+        private string CreatedDriverName { get; set; }
+
         public string Choose(string drivername)
         {
             Disconnect();
@@ -29,9 +31,14 @@ namespace ObbeDex.ASCOM.Platform60
 
         public void Connect(string drivername)
         {
-            // Only the connection is dropped; an existing FilterWheel stays and is reused,
-            // ignoring a new drivername.
+            // Only the connection is dropped; an existing FilterWheel stays and is reused
+            // unless a different drivername is given.
             Disconnect();
+            if (FilterWheel != null && !string.IsNullOrEmpty(drivername) && CreatedDriverName != drivername)
+            {
+                FilterWheel.Dispose();
+                FilterWheel = null;
+            }
             if (FilterWheel == null)
             {
                 CreateFilterWheel(drivername);
@@ -56,6 +63,7 @@ namespace ObbeDex.ASCOM.Platform60
             try
             {
                 FilterWheel = new FilterWheel(drivername);
+                CreatedDriverName = drivername;
             }
             catch (Exception ex)
             {
@@ -233,9 +241,16 @@ namespace ObbeDex.ASCOM.Platform60
                 var focusOffset = FocusOffsets.ContainKey(filter.Key) ? FocusOffsets.FindByKey(filter.Key).Value : 0;
                 logAction.Invoke($"Filter             : {filter.Key} = '{filter.Value}', focus offset = {focusOffset}");
             }
-            foreach (var action in FilterWheel.SupportedActions)
+            try
             {
-                logAction.Invoke($@"SupportedActions   : {action}");
+                foreach (var action in FilterWheel.SupportedActions)
+                {
+                    logAction.Invoke($@"SupportedActions   : {action}");
+                }
+            }
+            catch (Exception)
+            {
+                logAction.Invoke("SupportedActions   : Not Implemented.");
             }
         }
 
