@@ -41,9 +41,14 @@ namespace ObbeDex.ASCOM.Platform60
 
         public void Connect(string drivername)
         {
-            // Only the link is dropped here; an existing Focuser stays and is reused, so the
-            // drivername is ignored when one is already set.
+            // Only the link is dropped here; an existing Focuser stays and is reused unless a
+            // drivername is given, which replaces it.
             Disconnect();
+            if (Focuser != null && !string.IsNullOrEmpty(drivername))
+            {
+                Focuser.Dispose();
+                Focuser = null;
+            }
             if (Focuser == null)
             {
                 CreateFocuser(drivername);
@@ -90,6 +95,8 @@ namespace ObbeDex.ASCOM.Platform60
                 return;
             }
             Disconnect();
+            Focuser.Dispose();
+            Focuser = null;
         }
 
         /// <summary>
@@ -346,11 +353,18 @@ namespace ObbeDex.ASCOM.Platform60
             logAction.Invoke($"StepSize\t\t\t: {GetPropertyNoThrow(() => Focuser.StepSize)}");
             logAction.Invoke($"TempCompAvailable\t: {GetPropertyNoThrow(() => Focuser.TempCompAvailable)}");
             logAction.Invoke($"Temperature\t\t: {GetPropertyNoThrow(() => Temperature)}");
-            // SupportedActions is read outside the no-throw wrapper, so a driver that throws here
-            // ends the logging with an exception.
-            foreach (var action in Focuser.SupportedActions)
+            // SupportedActions is read inside its own try block, so a driver that throws here
+            // gets a "Not Implemented." line instead of ending the logging.
+            try
             {
-                logAction.Invoke($@"SupportedActions   : {action}");
+                foreach (var action in Focuser.SupportedActions)
+                {
+                    logAction.Invoke($@"SupportedActions   : {action}");
+                }
+            }
+            catch (Exception)
+            {
+                logAction.Invoke("SupportedActions   : Not Implemented.");
             }
         }
 
