@@ -36,6 +36,10 @@ namespace ObbeDex.ASCOM.Platform60
 		{
 			Disconnect ();
 
+			if (null != Telescope && !string.IsNullOrEmpty (drivername)) {
+				Telescope.Dispose ();
+				Telescope = null;
+			}
 			if(null == Telescope)
 				CreateTelescope(drivername);
 			if (null == Telescope)
@@ -82,6 +86,8 @@ namespace ObbeDex.ASCOM.Platform60
 				return;
 
 			Disconnect ();
+			Telescope.Dispose ();
+			Telescope = null;
 		}
 
 		/// <summary>
@@ -228,13 +234,14 @@ namespace ObbeDex.ASCOM.Platform60
 					{
 						// North increases declination and South decreases it. West increases RA
 						// and East decreases it.
-						dec += direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0;
-						ra += direction.Equals(TelescopeSlewEnum.West) ? degrees : direction.Equals(TelescopeSlewEnum.East) ? 0 - degrees : 0;
+						dec = Math.Max (-90d, Math.Min (90d, dec + (direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0)));
+						ra = ((ra + (direction.Equals(TelescopeSlewEnum.West) ? degrees : direction.Equals(TelescopeSlewEnum.East) ? 0 - degrees : 0) / 15d) % 24d + 24d) % 24d;
 						Telescope.SlewToCoordinates(ra, dec);
 					}
 				}
 				else if (CanSlewAltAz)
 				{
+					Telescope.Tracking = false;
 					while (!IsSlewAborted)
 					{
 						alt += direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0;
@@ -246,8 +253,8 @@ namespace ObbeDex.ASCOM.Platform60
 				{
 					while (!IsSlewAborted)
 					{
-						dec += direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0;
-						ra += direction.Equals(TelescopeSlewEnum.West) ? degrees : direction.Equals(TelescopeSlewEnum.East) ? 0 - degrees : 0;
+						dec = Math.Max (-90d, Math.Min (90d, dec + (direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0)));
+						ra = ((ra + (direction.Equals(TelescopeSlewEnum.West) ? degrees : direction.Equals(TelescopeSlewEnum.East) ? 0 - degrees : 0) / 15d) % 24d + 24d) % 24d;
 						// Waits for the previous async slew to finish. The check is repeated so an
 						// abort during the wait skips issuing another slew.
 						while (Telescope.Slewing && !IsSlewAborted)
@@ -259,6 +266,7 @@ namespace ObbeDex.ASCOM.Platform60
 				}
 				else if (CanSlewAltAzAsync)
 				{
+					Telescope.Tracking = false;
 					while (!IsSlewAborted)
 					{
 						alt += direction.Equals(TelescopeSlewEnum.North) ? degrees : direction.Equals(TelescopeSlewEnum.South) ? 0 - degrees : 0;
@@ -267,7 +275,7 @@ namespace ObbeDex.ASCOM.Platform60
 							Thread.Sleep(1);
 						if (IsSlewAborted)
 							break;
-						Telescope.SlewToAltAz(az, alt);
+						Telescope.SlewToAltAzAsync(az, alt);
 					}
 				}
 			}
@@ -277,8 +285,16 @@ namespace ObbeDex.ASCOM.Platform60
 			}
 			finally
 			{
-			    // Tracking is restored even when a slew throws.
-			    Telescope.Tracking = oldTracking;
+			    // Tracking is restored even when a slew throws; a setter failure, for example
+			    // after a disconnect, is logged rather than thrown out of Slew.
+			    try
+			    {
+			        Telescope.Tracking = oldTracking;
+			    }
+			    catch (Exception ex)
+			    {
+			        Logger.LogError(ex);
+			    }
 			}
 		}
 
@@ -372,7 +388,7 @@ namespace ObbeDex.ASCOM.Platform60
 					return false;
 				if (!Telescope.Connected)
 					return false;
-				if (!Telescope.CanSlew)
+				if (!Telescope.CanSlewAltAz)
 					return false;
 				if (!IsSupportAltitude)
 					return false;
@@ -388,7 +404,7 @@ namespace ObbeDex.ASCOM.Platform60
 					return false;
 				if (!Telescope.Connected)
 					return false;
-				if (!Telescope.CanSlewAsync)
+				if (!Telescope.CanSlewAltAzAsync)
 					return false;
 				if (!IsSupportAltitude)
 					return false;
@@ -425,8 +441,15 @@ namespace ObbeDex.ASCOM.Platform60
 			logAction.Invoke(string.Format("CanSlewAltAz\t      : {0}", GetPropertyNoThrow(()=>Telescope.CanSlewAltAz)));
 			logAction.Invoke(string.Format("CanSlewAltAzAsync\t  : {0}", GetPropertyNoThrow(()=>Telescope.CanSlewAltAzAsync)));
 
-			foreach (var supportAction in Telescope.SupportedActions)
-				logAction.Invoke (string.Format ("SupportedActions   : {0}", supportAction.ToString ()));
+			try
+			{
+				foreach (var supportAction in Telescope.SupportedActions)
+					logAction.Invoke (string.Format ("SupportedActions   : {0}", supportAction.ToString ()));
+			}
+			catch (Exception)
+			{
+				logAction.Invoke ("SupportedActions   : Not Implemented.");
+			}
 		}
 
 		/// <summary>

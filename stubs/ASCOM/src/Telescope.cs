@@ -178,6 +178,11 @@ namespace ASCOM.DriverAccess
             throw new NotSupportedException(DriverId + " slews by right ascension and declination only (CanSlewAltAz is false).");
         }
 
+        public void SlewToAltAzAsync(double azimuth, double altitude)
+        {
+            throw new NotSupportedException(DriverId + " slews by right ascension and declination only (CanSlewAltAzAsync is false).");
+        }
+
         /// <summary>
         /// Brings the mount up to now, then reads or changes its state, all under the device lock.
         /// </summary>
