@@ -25,6 +25,8 @@ namespace ObbeDex.ASCOM.Platform60
         /// The 25 ms poll starts in the constructor and does nothing until a wheel is connected.
         /// </summary>
         private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
+        private readonly object _timerLock = new object();
+        private bool _disposed;
 
         public FilterWheelASCOM()
         {
@@ -34,7 +36,12 @@ namespace ObbeDex.ASCOM.Platform60
 
         public void Dispose()
         {
-            _alivePropertiesUpdateTimer.Stop();
+            lock (_timerLock)
+            {
+                _disposed = true;
+                _alivePropertiesUpdateTimer.Stop();
+                _alivePropertiesUpdateTimer.Dispose();
+            }
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
             Disconnect();
         }
@@ -52,11 +59,13 @@ namespace ObbeDex.ASCOM.Platform60
             {
                 return;
             }
+            FilterWheel filterWheel = null;
             try
             {
                 // Assigned only after Connected succeeds, so a failed connect leaves FilterWheel
                 // null.
-                var filterWheel = new FilterWheel(drivername) { Connected = true };
+                filterWheel = new FilterWheel(drivername);
+                filterWheel.Connected = true;
                 FilterWheel = filterWheel;
                 MessageBus<FilterWheelStateChangedArgs>.Instance.SendMessage(this,
                     new FilterWheelStateChangedArgs(FilterWheelStateEnum.Connected, drivername));
@@ -70,6 +79,10 @@ namespace ObbeDex.ASCOM.Platform60
             {
                 Logger.LogUI(ex);
                 Logger.LogError(ex);
+                if (filterWheel != null && !ReferenceEquals(filterWheel, FilterWheel))
+                {
+                    try { filterWheel.Dispose(); } catch (Exception disposeEx) { Logger.LogError(disposeEx); }
+                }
             }
         }
 
@@ -88,7 +101,12 @@ namespace ObbeDex.ASCOM.Platform60
             }
             finally
             {
+                var filterWheel = FilterWheel;
                 FilterWheel = null;
+                if (filterWheel != null)
+                {
+                    try { filterWheel.Dispose(); } catch (Exception ex) { Logger.LogError(ex); }
+                }
             }
         }
 
@@ -98,11 +116,14 @@ namespace ObbeDex.ASCOM.Platform60
             try
             {
                 _alivePropertiesUpdateTimer.Stop();
-                if (IsConnected)
+                var filterWheel = FilterWheel;
+                if (filterWheel != null && IsConnected)
                 {
-                    // A failed read gives 0, which is stored as driver slot 0.
-                    int.TryParse(GetPropertyNoThrow(() => FilterWheel.Position), out position);
-                    Position = position;
+                    // A failed read is skipped and the stored position is kept.
+                    if (int.TryParse(GetPropertyNoThrow(() => filterWheel.Position), out position))
+                    {
+                        Position = position;
+                    }
                 }
             }
             catch (Exception ex)
@@ -111,7 +132,13 @@ namespace ObbeDex.ASCOM.Platform60
             }
             finally
             {
-                _alivePropertiesUpdateTimer.Start();
+                lock (_timerLock)
+                {
+                    if (!_disposed)
+                    {
+                        _alivePropertiesUpdateTimer.Start();
+                    }
+                }
             }
         }
 
