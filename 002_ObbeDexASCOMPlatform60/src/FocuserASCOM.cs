@@ -28,6 +28,8 @@ namespace ObbeDex.ASCOM.Platform60
         /// </summary>
         private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
         private DateTime _nextTemperatureReading = DateTime.MinValue;
+        private readonly object _timerLock = new object();
+        private bool _disposed;
 
         public FocuserASCOM()
         {
@@ -37,7 +39,12 @@ namespace ObbeDex.ASCOM.Platform60
 
         public void Dispose()
         {
-            _alivePropertiesUpdateTimer.Stop();
+            lock (_timerLock)
+            {
+                _disposed = true;
+                _alivePropertiesUpdateTimer.Stop();
+                _alivePropertiesUpdateTimer.Dispose();
+            }
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
             Disconnect();
         }
@@ -113,9 +120,9 @@ namespace ObbeDex.ASCOM.Platform60
                 _alivePropertiesUpdateTimer.Stop();
                 if (IsConnected)
                 {
-                    // A failed read turns into "Not Implemented.", which fails to parse and gives
-                    // position 0.
-                    int.TryParse(GetPropertyNoThrow(() => Focuser.Position), out position);
+                    // A failed read turns into "Not Implemented.", which fails to parse and is
+                    // not published as a position.
+                    var positionRead = int.TryParse(GetPropertyNoThrow(() => Focuser.Position), out position);
                     // Temperature is read at most once a minute and never while moving.
                     if (DateTime.Now > _nextTemperatureReading && !IsMoving)
                     {
@@ -126,7 +133,10 @@ namespace ObbeDex.ASCOM.Platform60
                     }
                     if (IsAbsolute)
                     {
-                        Position = position;
+                        if (positionRead)
+                        {
+                            Position = position;
+                        }
                     }
                     else
                     {
@@ -142,7 +152,13 @@ namespace ObbeDex.ASCOM.Platform60
             }
             finally
             {
-                _alivePropertiesUpdateTimer.Start();
+                lock (_timerLock)
+                {
+                    if (!_disposed)
+                    {
+                        _alivePropertiesUpdateTimer.Start();
+                    }
+                }
             }
         }
 
