@@ -918,6 +918,7 @@ namespace ObbeDex.BackyardEOS
 			MessageBus<SettingChangedArgs>.Instance.MessageRecieved -= SettingChangedArgsOnMessageRecieved;
 			MessageBus<TotalQueueItemsChangedArgs>.Instance.MessageRecieved -= TotalQueueItemsChangedOnMessageRecieved;
 			MessageBus<ApiTakePictureArgs>.Instance.MessageRecieved -= ApiTakePictureOnMessageRecieved;
+			MessageBus<ApiPerformActionArgs>.Instance.MessageRecieved -= ApiPerformActionOnMessageRecieved;
 
 			if (disposing && (components != null))
 			{
@@ -1042,7 +1043,7 @@ namespace ObbeDex.BackyardEOS
 
 			btnPlanetary.Text = SystemText.Button_PlanetaryMode;
 			btnPlanetary.Tooltip = SystemText.Button_PlanetaryMode_TipText;
-			btnPlanetary.TooltipTitle = SystemText.Button_PlanetaryMode_TipText;
+			btnPlanetary.TooltipTitle = SystemText.Button_PlanetaryMode;
 
 			btnDriftAlign.Text = SystemText.Button_DriftAlignMode;
 			btnDriftAlign.Tooltip = SystemText.Button_DriftAlignMode_TipText;
@@ -1427,13 +1428,15 @@ namespace ObbeDex.BackyardEOS
 
 				// Centers the dialog over the form. For example, a form at X 100 and 1020 wide
 				// with a dialog 400 wide gives X = 100 + (1020 − 400) / 2 = 410.
-				var sdkSelector =
+				using (var sdkSelector =
 					new CanonDriversSelector(
 						new Point(Location.X + ((Width - CanonDriversSelector.WindowSize.Width) / 2),
-					              Location.Y + ((Height - CanonDriversSelector.WindowSize.Height) / 2)));
-				sdkSelector.ShowDialog();
+					              Location.Y + ((Height - CanonDriversSelector.WindowSize.Height) / 2))))
+				{
+					sdkSelector.ShowDialog();
 
-				return sdkSelector.Continue;
+					return sdkSelector.Continue;
+				}
 			}
 			catch (Exception ex)
 			{
@@ -1838,6 +1841,7 @@ namespace ObbeDex.BackyardEOS
 		/// clears it.
 		/// </summary>
 		bool _isAborting;
+		int _abortGeneration;
 		/// <summary>
 		/// Starts a thread that checks every 333 ms whether the hold has lasted longer than
 		/// SystemAbortDelay seconds, then sends one abort. With a delay of 2, checks fall near 0,
@@ -1847,13 +1851,14 @@ namespace ObbeDex.BackyardEOS
 		private void BtnAbortMouseDown(object sender, MouseEventArgs e)
 		{
 			_isAborting = true;
+			var generation = ++_abortGeneration;
 
 			new Thread(
 				() =>
 				{
 					Thread.CurrentThread.Name = "AbortDelay";
 					var dtnow = DateTime.Now;
-					while (_isAborting)
+					while (_isAborting && generation == _abortGeneration)
 					{
                         if (DateTime.Now.Subtract(dtnow).TotalSeconds > SystemAbortDelay.Value)
                         {
