@@ -84,7 +84,7 @@ namespace ObbeDex.BackyardEOS.Settings
         /// Builds a throwaway instance through the private constructor just to read the designer
         /// size.
         /// </summary>
-        public static Size WindowSize { get { return new CanonDriversSelector().Size; } }
+        public static Size WindowSize { get { using (var selector = new CanonDriversSelector()) { return selector.Size; } } }
         #endregion
 
         #region Events
@@ -100,9 +100,9 @@ namespace ObbeDex.BackyardEOS.Settings
 
         private void BtnDigic3PlusClick(object sender, EventArgs e)
         {
-            if (btnDIGIC2.IsChecked)
+            if (btnDIGIC3plus.IsChecked)
             {
-                btnDIGIC3plus.IsChecked = false;
+                btnDIGIC2.IsChecked = false;
             }
 
             SetSelection();
