@@ -455,7 +455,7 @@ namespace ObbeDex.BackyardEOS.Settings
             lstItem6.Properties.LookAndFeel.UseDefaultLookAndFeel = false;
             lstItem6.Properties.UseDefaultMode = true;
             lstItem6.Size = new System.Drawing.Size(404, 20);
-            lstItem6.TabIndex = 14;
+            lstItem6.TabIndex = 15;
             lstItem6.TextChanged += new System.EventHandler(this.LstItem1TextChanged);
             // 
             // lstItem5
