@@ -481,7 +481,10 @@ namespace ObbeDex.BackyardEOS.Settings
         {
         get
             {
-                return new Setting().Size;
+                using (var form = new Setting())
+                {
+                    return form.Size;
+                }
             }
         }
 
