@@ -24,6 +24,7 @@ namespace ObbeDex.CableProviders
 		public void Dispose()
 		{
 			Disconnect();
+			_comport.Dispose();
 		}
 
 		public void Connect() { }
