@@ -72,11 +72,11 @@ namespace ObbeDex.Camera.Canon
 						Logger.LogInfo(string.Format("Filtered propertyid({0}) value: {1}", propertyId, desc.PropDesc[c].ToString(CultureInfo.InvariantCulture)));
 					}
 				}
-				// When no valid entry matched, every slot of PropDesc is scanned again, skipping
+				// When no valid entry matched, the valid slots of PropDesc are scanned again, skipping
 				// keys already added.
 				if (values.Count == 0 && desc.PropDesc.Any())
 				{
-					for (int c = 0; c < desc.PropDesc.Count(); c++)
+					for (int c = 0; c < desc.NumElements && c < desc.PropDesc.Count(); c++)
 					{
 						if (CollectionHelper.ContainKey(map, desc.PropDesc[c]) && !CollectionHelper.ContainKey(values, desc.PropDesc[c]))
 						{
