@@ -552,18 +552,36 @@ namespace ObbeDex.Camera.Canon210
 
         public List<KeyValuePair<string, string>> GetCameraDevices()
         {
-            return
-                GetCameraDeviceList().Select(
+            var deviceList = GetCameraDeviceList().ToList();
+            var result =
+                deviceList.Select(
                     device => new KeyValuePair<string, string>(device.Value.szDeviceDescription, device.Value.szPortName)).ToList();
+            foreach (var device in deviceList)
+                ReleaseDevice(device.Key);
+            return result;
+        }
+
+        private void ReleaseDevice(IntPtr deviceRef)
+        {
+            RunAndLog(() => EDSDK.EdsRelease(deviceRef), "EDSDK.EdsRelease(deviceRef)");
         }
 
         private KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo> GetCameraDeviceFromCameraPort(string usbport)
         {
+            var found = false;
+            var result = default(KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>);
             foreach (var device in GetCameraDeviceList())
             {
-                if (device.Value.szPortName.Equals(usbport, StringComparison.InvariantCultureIgnoreCase))
-                    return device;
+                if (!found && device.Value.szPortName.Equals(usbport, StringComparison.InvariantCultureIgnoreCase))
+                {
+                    result = device;
+                    found = true;
+                }
+                else
+                    ReleaseDevice(device.Key);
             }
+            if (found)
+                return result;
             throw new CameraNotFoundException(new Exception(usbport));
         }
 
@@ -572,22 +590,31 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         private KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo> GetCameraDeviceFromCameraPort(KeyValuePair<string, string> cameraport)
         {
+            var found = false;
+            var result = default(KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>);
             foreach (var device in GetCameraDeviceList())
             {
-                var match = true;
+                var match = !found;
                 match &= device.Value.szDeviceDescription.Equals(cameraport.Key, StringComparison.InvariantCultureIgnoreCase);
                 match &= device.Value.szPortName.Equals(cameraport.Value, StringComparison.InvariantCultureIgnoreCase);
 
                 if (match)
-                    return device;
+                {
+                    result = device;
+                    found = true;
+                }
+                else
+                    ReleaseDevice(device.Key);
             }
+            if (found)
+                return result;
             throw new CameraNotFoundException(new Exception(cameraport.Key));
         }
 
 
         /// <summary>
         /// Each index is fetched and its info read under the camera lock. The camera list reference
-        /// itself is not released here.
+        /// is released before returning; callers release the device references they do not keep.
         /// </summary>
         private IEnumerable<KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>> GetCameraDeviceList()
         {
@@ -603,20 +630,28 @@ namespace ObbeDex.Camera.Canon210
 
                 RunAndThrow(() => EDSDK.EdsGetCameraList(out cameraListRef), "EDSDK.EdsGetCameraList(out cameraListRef)");
 
-                // get counts
-
-                RunAndThrow(() => EDSDK.EdsGetChildCount(cameraListRef, out cameraCount), "EDSDK.EdsGetChildCount(cameraListRef, out cameraCount)");
-
-                // add camera to list
-
-                if (cameraCount > 0)
+                try
                 {
-                    for (var i = 0; i < cameraCount; i++)
+                    // get counts
+
+                    RunAndThrow(() => EDSDK.EdsGetChildCount(cameraListRef, out cameraCount), "EDSDK.EdsGetChildCount(cameraListRef, out cameraCount)");
+
+                    // add camera to list
+
+                    if (cameraCount > 0)
                     {
-                        RunAndThrow(() => EDSDK.EdsGetChildAtIndex(cameraListRef, i, out cameraRef), "EDSDK.EdsGetChildAtIndex(cameraListRef, " + i.ToString(CultureInfo.InvariantCulture) + ", out mCameraRef)");
-                        RunAndThrow(() => EDSDK.EdsGetDeviceInfo(cameraRef, out deviceInfo), "EDSDK.EdsGetDeviceInfo(mCameraRef, out mDeviceInfo)");
-                        deviceList.Add(new KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>(cameraRef, deviceInfo));
+                        for (var i = 0; i < cameraCount; i++)
+                        {
+                            RunAndThrow(() => EDSDK.EdsGetChildAtIndex(cameraListRef, i, out cameraRef), "EDSDK.EdsGetChildAtIndex(cameraListRef, " + i.ToString(CultureInfo.InvariantCulture) + ", out mCameraRef)");
+                            RunAndThrow(() => EDSDK.EdsGetDeviceInfo(cameraRef, out deviceInfo), "EDSDK.EdsGetDeviceInfo(mCameraRef, out mDeviceInfo)");
+                            deviceList.Add(new KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>(cameraRef, deviceInfo));
+                        }
                     }
+                }
+                finally
+                {
+                    if (cameraListRef != IntPtr.Zero)
+                        RunAndLog(() => EDSDK.EdsRelease(cameraListRef), "EDSDK.EdsRelease(cameraListRef)");
                 }
 
                 foreach (var device in deviceList)
