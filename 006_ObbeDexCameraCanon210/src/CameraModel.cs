@@ -244,7 +244,7 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         public void Dispose()
         {
-            _onPropertyEventQueue.Clear();
+            lock (_onPropertyEventQueue) _onPropertyEventQueue.Clear();
             IsLiveview = false;
 
             MessageBus<AbortChangedArgs>.Instance.MessageRecieved -= AbortChangedOnMessageRecieved;
@@ -266,7 +266,7 @@ namespace ObbeDex.Camera.Canon210
         internal void HookCameraEventHandlers(bool connect)
         {
 
-            _onPropertyEventQueue.Clear();
+            lock (_onPropertyEventQueue) _onPropertyEventQueue.Clear();
             if (connect)
             {
                 this._propertyEventDelegate = OnPropertyEventHandler;
@@ -291,11 +291,11 @@ namespace ObbeDex.Camera.Canon210
                     () => EDSDK.EdsSetPropertyEventHandler(CameraRef, (uint)EDSDK.PropertyEvent_All, null, IntPtr.Zero),
                     "EDSDK.EdsSetPropertyEventHandler(_cameraRef, EDSDK.PropertyEvent_All, null, IntPtr.Zero)");
                 Controller.RunAndLog(
-                    () => EDSDK.EdsSetCameraStateEventHandler(CameraRef, (uint)EDSDK.PropertyEvent_All, null, IntPtr.Zero),
-                    "EDSDK.EdsSetCameraStateEventHandler(_cameraRef, EDSDK.PropertyEvent_All, null, IntPtr.Zero)");
+                    () => EDSDK.EdsSetCameraStateEventHandler(CameraRef, (uint)EDSDK.StateEvent_All, null, IntPtr.Zero),
+                    "EDSDK.EdsSetCameraStateEventHandler(_cameraRef, EDSDK.StateEvent_All, null, IntPtr.Zero)");
                 Controller.RunAndLog(
-                    () => EDSDK.EdsSetObjectEventHandler(CameraRef, (uint)EDSDK.PropertyEvent_All, null, IntPtr.Zero),
-                    "EDSDK.EdsSetObjectEventHandler(_cameraRef, EDSDK.PropertyEvent_All, null, IntPtr.Zero)");
+                    () => EDSDK.EdsSetObjectEventHandler(CameraRef, (uint)EDSDK.ObjectEvent_All, null, IntPtr.Zero),
+                    "EDSDK.EdsSetObjectEventHandler(_cameraRef, EDSDK.ObjectEvent_All, null, IntPtr.Zero)");
                 _propertyEventDelegate = null;
                 _stateEventDelegate = null;
                 _objectEventDelegate = null;
@@ -726,7 +726,7 @@ namespace ObbeDex.Camera.Canon210
             {
                 if (x.Name.Equals(property))
                 {
-                    PropertyFireChangedEvent(x);
+                    PropertyFireChangedEvent(x, verbose);
                 }
             });
         }
@@ -900,6 +900,7 @@ namespace ObbeDex.Camera.Canon210
         {
             // A request arriving while a capture runs is dropped without any callback.
             if (IsTakingPictureInProgress != false) return;
+            IsTakingPictureInProgress = true;
 
             new Thread(() =>
             {
@@ -1093,7 +1094,7 @@ namespace ObbeDex.Camera.Canon210
                 Thread.Sleep(111);
 
                 if (!IsSaveToHost) return;
-                if (CableShutter.Cable != null && Abort && isspincounterseconds < 0.0) break;
+                if (CableShutter.Cable != null && Abort && isspincounterseconds <= 0.0) break;
 
                 if (DateTime.Now > isDueAbortDateTime)
                 {
@@ -1390,7 +1391,7 @@ namespace ObbeDex.Camera.Canon210
             if (!start)
             {
                 ProcessOnPropertyEventThreadRunning = false;
-                _onPropertyEventQueue.Clear();
+                lock (_onPropertyEventQueue) _onPropertyEventQueue.Clear();
                 return;
             }
 
@@ -1413,8 +1414,12 @@ namespace ObbeDex.Camera.Canon210
                         {
                             Thread.Sleep(1);
 
-                            if (_onPropertyEventQueue.Count == 0) continue;
-                            var item = _onPropertyEventQueue.Dequeue();
+                            OnPropertyEventQueueItem item;
+                            lock (_onPropertyEventQueue)
+                            {
+                                if (_onPropertyEventQueue.Count == 0) continue;
+                                item = _onPropertyEventQueue.Dequeue();
+                            }
                             switch (item.PropertyID)
                             {
                                 case EDSDK.PropID_BatteryLevel:
@@ -1555,7 +1560,7 @@ namespace ObbeDex.Camera.Canon210
                     finally
                     {
                         ProcessOnPropertyEventThreadRunning = false;
-                        _onPropertyEventQueue.Clear();
+                        lock (_onPropertyEventQueue) _onPropertyEventQueue.Clear();
                     }
                 })
                 {
@@ -1575,7 +1580,7 @@ namespace ObbeDex.Camera.Canon210
             switch (inEvent)
             {
                 case EDSDK.PropertyEvent_PropertyChanged:
-                    _onPropertyEventQueue.Enqueue(new OnPropertyEventQueueItem { PropertyID = inPropertyID, Param = inParam });
+                    lock (_onPropertyEventQueue) _onPropertyEventQueue.Enqueue(new OnPropertyEventQueueItem { PropertyID = inPropertyID, Param = inParam });
                     break;
             }
 
@@ -1810,8 +1815,8 @@ namespace ObbeDex.Camera.Canon210
         /// <summary>
         /// Downloads one captured file on its own thread, one at a time under the download lock. It
         /// waits up to 10 s for a weather reading, pauses 1500 ms with virtual mirror lock or 666
-        /// ms otherwise, then gets the item info, creates the file, downloads, releases the stream
-        /// and marks the transfer complete, each step only when the previous one returned OK.
+        /// ms otherwise, then gets the item info, creates the file, downloads and marks the transfer
+        /// complete, each step only when the previous one returned OK, and releases any created stream.
         /// </summary>
         private void OnDirItemRequestTransfer(IntPtr inDirItemRef)
          {
@@ -1867,9 +1872,10 @@ namespace ObbeDex.Camera.Canon210
                                 Err = Controller.RunAndLog(() => EDSDK.EdsDownload(inDirItemRef, dirItemInfo.Size, stream), "EDSDK.EdsDownload(imgRef, dirItemInfo.Size, stream)");
                             }
 
-                            if (Err == EDSDK.EDS_ERR_OK)
+                            if (stream != IntPtr.Zero)
                             {
-                                Err = Controller.RunAndLog(() => EDSDK.EdsRelease(stream), "EDSDK.EdsRelease(stream)");
+                                var releaseErr = Controller.RunAndLog(() => EDSDK.EdsRelease(stream), "EDSDK.EdsRelease(stream)");
+                                if (Err == EDSDK.EDS_ERR_OK) Err = releaseErr;
                             }
 
                             if (Err == EDSDK.EDS_ERR_OK)
@@ -2649,10 +2655,6 @@ namespace ObbeDex.Camera.Canon210
                 {
                     Logger.LogUI(e.Message);
                     Logger.LogError(e.Message);
-                }
-                finally
-                {
-                    Controller.Run(() => Err = EDSDK.EdsRelease(pointer), true);
                 }
             }
             return ret;
