@@ -2431,6 +2431,7 @@ namespace ObbeDex.Camera.Canon210.EDSDKLib
             // Uses a fixed 256-byte buffer (EDS_MAX_NAME) instead of asking EdsGetPropertySize,
             // and tells the native side that size.
             IntPtr ptr = Marshal.AllocHGlobal(EDS_MAX_NAME);        
+            Marshal.WriteByte(ptr, 0);
             UInt32 err = EdsGetPropertyData(inRef, inPropertyID, inParam, EDS_MAX_NAME, ptr);
             // Reads ANSI bytes up to the first zero byte, so the string ends at the first
             // terminator the camera wrote.
@@ -2883,6 +2884,10 @@ namespace ObbeDex.Camera.Canon210.EDSDKLib
 
             // Reached only after four passes without meeting the volume, and returns an empty
             // path.
+            if (ptr != handle)
+            {
+                EDSDK.EdsRelease(ptr);
+            }
             return string.Empty;
         }
 
