@@ -109,6 +109,7 @@ namespace ObbeDex.Camera.Canon210.Extentions
 							{
 								Logger.LogDebug("Device ERROR 44313 trying to start BULB sequence");
 								Logger.LogError(e);
+								err = uint.MaxValue;
 							}
 							catch (Exception)
 							{
