@@ -195,8 +195,8 @@ namespace ObbeDex.Camera.Canon210
                 this._values.RemoveByValue("Unknown");
                 if (this._values.Count > 0) this._cache = this._values;
             }
-            // Outside Av/Tv and Bulb modes this returns whatever _values last held, which is null
-            // until a download has happened.
+            // Outside Av/Tv and Bulb modes this returns whatever _values last held, or an empty
+            // list until a download has happened.
             return this._values;
         }
     }
