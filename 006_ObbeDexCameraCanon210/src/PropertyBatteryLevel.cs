@@ -104,7 +104,7 @@ namespace ObbeDex.Camera.Canon210
               return SystemImages.BatteryS2B2;
             if (_value >= 30)
               return SystemImages.BatteryS2B1;
-            return SystemImages.BatteryS2B1;
+            return SystemImages.BatteryS2B0;
         }
       }
     }
