@@ -114,7 +114,7 @@ namespace ObbeDex.Camera.Canon210
             DownloadPropertyDescValuesFromCamera(PropID, valuemapping, out _values);
             _values.RemoveByValue("Unknown");
             // An empty result still gets one entry, so the list offered to callers is never empty.
-            if (_values.Count == 0) _values.Add(new KeyValuePair<uint, string>((uint) PropertyAeModeENUM.Program, SystemText.Value_DriveModeSingle));
+            if (_values.Count == 0) _values.Add(new KeyValuePair<uint, string>((uint) PropertyDriveModeENUM.Single, SystemText.Value_DriveModeSingle));
             if (_values.Count > 0)
                 _cache = _values;
             return _values;
