@@ -47,9 +47,13 @@ namespace ObbeDex.Camera.Canon210
                     return;
                 }
 
-                // Convert.ToUInt32 throws on text that is not a number or is negative. Numbers
+                // Text that is not a number or is negative is ignored. Numbers
                 // that parse are clamped to 2800–10000, so 12000 is sent as 10000.
-                uint num = Convert.ToUInt32(value);
+                uint num;
+                if (!uint.TryParse(value, NumberStyles.Integer, CultureInfo.CurrentCulture, out num))
+                {
+                    return;
+                }
                 if (num < 2800)
                 {
                     num = 2800;
