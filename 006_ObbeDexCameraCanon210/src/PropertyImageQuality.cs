@@ -160,7 +160,7 @@ namespace ObbeDex.Camera.Canon210 {
                         new KeyValuePair<uint, string>
                                 (
                                 (uint)q.Key,
-                                q.Key + ((_value & 0xffff) != 0xff0f ? "+" : "")
+                                q.Key + (((uint)q.Key & 0xffff) != 0xff0f ? "+" : "")
                                 )));
                 }
                 return valuemapping;
