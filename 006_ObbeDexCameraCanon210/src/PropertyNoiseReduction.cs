@@ -11,8 +11,8 @@ using ObbeDex.Common.MessageBusArgs;
 namespace ObbeDex.Camera.Canon210
 {
     /// <summary>
-    /// Noise reduction, read by raw property ID. Its value list is readonly and never assigned in
-    /// this class, so it stays null.
+    /// Noise reduction, read by raw property ID. Its value list is readonly and is created empty in
+    /// this class.
     /// </summary>
     public class PropertyNoiseReduction : PropertyBaseUint
     {
@@ -20,7 +20,7 @@ namespace ObbeDex.Camera.Canon210
         private const CameraPropertyEnum Prop = CameraPropertyEnum.NoiseReduction;
 
         private uint _value;
-        private readonly List<KeyValuePair<uint, string>> _values;
+        private readonly List<KeyValuePair<uint, string>> _values = new List<KeyValuePair<uint, string>>();
 
         public PropertyNoiseReduction(CameraModel cameramodel)
             : base(cameramodel, Prop, false)
