@@ -66,7 +66,8 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new GammaCorrection(gamma).Apply(CloneFormat24bppRgb(bitmap));
+                    using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                        result = new GammaCorrection(gamma).Apply(clone);
                     result.Tag = bitmap.Tag;
                 }
                 catch (Exception exception)
@@ -104,7 +105,8 @@ namespace ObbeDex.Common.Aforge
                 {
                     try
                     {
-                        result = new ContrastCorrection(contrast).Apply(CloneFormat24bppRgb(bitmap));
+                        using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                            result = new ContrastCorrection(contrast).Apply(clone);
                         result.Tag = bitmap.Tag;
                     }
                     catch (Exception exception)
@@ -143,7 +145,8 @@ namespace ObbeDex.Common.Aforge
                 {
                     try
                     {
-                        result = new BrightnessCorrection(brightness).Apply(CloneFormat24bppRgb(bitmap));
+                        using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                            result = new BrightnessCorrection(brightness).Apply(clone);
                         result.Tag = bitmap.Tag;
                     }
                     catch (Exception exception)
@@ -170,7 +173,8 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Invert().Apply(CloneFormat24bppRgb(bitmap));
+                    using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                        result = new Invert().Apply(clone);
                     result.Tag = bitmap.Tag;
                 }
                 catch (Exception exception)
@@ -225,8 +229,9 @@ namespace ObbeDex.Common.Aforge
                     result = new RotateBilinear(angle).Apply(bitmap);
                     result.Tag = bitmap.Tag;
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    Logger.LogError(exception);
                 }
             }
             return result;
@@ -248,7 +253,8 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Sepia().Apply(CloneFormat24bppRgb(bitmap));
+                    using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                        result = new Sepia().Apply(clone);
                     result.Tag = bitmap.Tag;
                 }
                 catch (Exception exception)
@@ -349,7 +355,8 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Edges().Apply(CloneFormat24bppRgb(bitmap));
+                    using (Bitmap clone = CloneFormat24bppRgb(bitmap))
+                        result = new Edges().Apply(clone);
                     result.Tag = bitmap.Tag;
                 }
                 catch (Exception exception)
@@ -374,7 +381,13 @@ namespace ObbeDex.Common.Aforge
                 {
                     // Converted to greyscale first for the Sobel filter, then back to RGB so the
                     // result matches the colour outputs.
-                    result = GrayScaleToRGB(new SobelEdgeDetector().Apply(GrayScaleRMY(bitmap)));
+                    Bitmap gray = GrayScaleRMY(bitmap);
+                    Bitmap sobel = new SobelEdgeDetector().Apply(gray);
+                    if (gray != bitmap)
+                        gray.Dispose();
+                    result = GrayScaleToRGB(sobel);
+                    if (result != sobel)
+                        sobel.Dispose();
                     result.Tag = bitmap.Tag;
                 }
                 catch (Exception exception)
@@ -439,7 +452,10 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Merge(result).Apply(lstBitmapToStack[i]);
+                    Bitmap merged = new Merge(result).Apply(lstBitmapToStack[i]);
+                    if (result != lstBitmapToStack[0])
+                        result.Dispose();
+                    result = merged;
                     // Every intermediate result gets the first frame's Tag.
                     result.Tag = lstBitmapToStack[0].Tag;
                 }
@@ -465,7 +481,10 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Add(result).Apply(lstBitmapToStack[i]);
+                    Bitmap added = new Add(result).Apply(lstBitmapToStack[i]);
+                    if (result != lstBitmapToStack[0])
+                        result.Dispose();
+                    result = added;
                     result.Tag = lstBitmapToStack[0].Tag;
                 }
                 catch (Exception exception)
@@ -492,7 +511,10 @@ namespace ObbeDex.Common.Aforge
             {
                 try
                 {
-                    result = new Merge(result).Apply(lstBitmapToStack[i]);
+                    Bitmap merged = new Merge(result).Apply(lstBitmapToStack[i]);
+                    if (result != lstBitmapToStack[0])
+                        result.Dispose();
+                    result = merged;
                     result.Tag = lstBitmapToStack[0].Tag;
                 }
                 catch (Exception exception)
