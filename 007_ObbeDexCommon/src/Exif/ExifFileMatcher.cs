@@ -56,7 +56,7 @@ namespace ObbeDex.Common.Exif
 
 			// Reads the reference file's values for the requested tags so they become the values
 			// to match against.
-			var exifTool = new ExifToolWrapper();
+			var exifTool = new ExifToolWrapper(ExifToolPath);
 			exifTool.From(file);
 
 			foreach (var condition in matchConditions)
