@@ -75,9 +75,9 @@ namespace ObbeDex.Common.Extensions
             if (size.CropWidth(cropwidth) < 12)
                 return Rectangle.Empty;
 
-            // The right edge is offset one pixel further left, e.g. width 6000 and crop 300 start
-            // at x 5699.
-            return new Rectangle(size.Width - Math.Min(size.CropWidth(cropwidth), size.Width) - 1, 0,
+            // The crop sits flush with the right edge, e.g. width 6000 and crop 300 start
+            // at x 5700.
+            return new Rectangle(size.Width - Math.Min(size.CropWidth(cropwidth), size.Width), 0,
                                  Math.Min(size.CropWidth(cropwidth), size.Width),
                                  Math.Min(size.CropHeight(cropwidth), size.Height));
         }
@@ -87,9 +87,9 @@ namespace ObbeDex.Common.Extensions
             if(size.CropWidth(cropwidth) < 12)
                 return Rectangle.Empty;
 
-            // Bottom crops start one pixel higher than flush, e.g. height 4000 and crop height 200
-            // start at y 3799.
-            return new Rectangle(0, size.Height - Math.Min(size.CropHeight(cropwidth), size.Height) - 1,
+            // Bottom crops sit flush with the bottom edge, e.g. height 4000 and crop height 200
+            // start at y 3800.
+            return new Rectangle(0, size.Height - Math.Min(size.CropHeight(cropwidth), size.Height),
                                  Math.Min(size.CropWidth(cropwidth), size.Width),
                                  Math.Min(size.CropHeight(cropwidth), size.Height));
         }
@@ -99,8 +99,8 @@ namespace ObbeDex.Common.Extensions
             if (size.CropWidth(cropwidth) < 12)
                 return Rectangle.Empty;
 
-            return new Rectangle(size.Width - Math.Min(size.CropWidth(cropwidth), size.Width) - 1,
-                                 size.Height - Math.Min(size.CropHeight(cropwidth), size.Height) - 1,
+            return new Rectangle(size.Width - Math.Min(size.CropWidth(cropwidth), size.Width),
+                                 size.Height - Math.Min(size.CropHeight(cropwidth), size.Height),
                                  Math.Min(size.CropWidth(cropwidth), size.Width),
                                  Math.Min(size.CropHeight(cropwidth), size.Height));
         }
@@ -112,9 +112,9 @@ namespace ObbeDex.Common.Extensions
                 return Rectangle.Empty;
 
             // Centred on the rounded frame centre, e.g. 6000x4000 with crop 300 starts at
-            // 2850,1900; the offset uses the unclamped crop size.
-            return new Rectangle(Convert.ToInt32(size.CenterX() - (size.CropWidth(cropwidth) / 2d)),
-                                 Convert.ToInt32(size.CenterY() - (size.CropHeight(cropwidth) / 2d)),
+            // 2850,1900; the offset uses the clamped crop size.
+            return new Rectangle(Convert.ToInt32(size.CenterX() - (Math.Min(size.CropWidth(cropwidth), size.Width) / 2d)),
+                                 Convert.ToInt32(size.CenterY() - (Math.Min(size.CropHeight(cropwidth), size.Height) / 2d)),
                                  Math.Min(size.CropWidth(cropwidth), size.Width), 
                                  Math.Min(size.CropHeight(cropwidth), size.Height));
         }
