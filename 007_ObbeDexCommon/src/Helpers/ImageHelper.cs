@@ -199,6 +199,8 @@ namespace ObbeDex.Common.Helpers
 
             pen.DashStyle = DashStyle.Solid;
             graphics.DrawLine(pen, (float) pointX, (float) pointY, (float) pointX2, (float) pointY2);
+            graphics.Dispose();
+            pen.Dispose();
         }
 
         public static byte[] BitmapToBytes(Bitmap bmp)
@@ -353,11 +355,12 @@ namespace ObbeDex.Common.Helpers
                     var bitmap = new Bitmap(1, 1);
                     var width = 0;
                     var height = 0;
+                    using (var measureBitmap = bitmap)
                     using (var graphics = Graphics.FromImage(bitmap))
                     {
                         width = (int) graphics.MeasureString(text, font).Width;
                         height = (int) graphics.MeasureString(text, font).Height;
-                        bitmap = new Bitmap(bitmap, new Size(width, height));
+                        bitmap = new Bitmap(measureBitmap, new Size(Math.Max(width, size.Width), height));
                         using (var drawing = Graphics.FromImage(bitmap))
                         {
                             // When a target size is given, the text is centred in that width.
@@ -411,11 +414,11 @@ namespace ObbeDex.Common.Helpers
                 unsafe
                 {
                     var pPixelInitial = (byte*) bitmapData1.Scan0.ToPointer();
-                    // This walks every byte of Stride*Height in 3-byte steps, row padding
-                    // included. The end is only hit exactly when the stride is a multiple of 3, as
-                    // with Width*3. The pointer is cast to int, which assumes the addresses fit in
-                    // 32 bits.
+                    // This walks Stride*Height in 3-byte steps and skips the row padding at the
+                    // end of each row, so the end is hit exactly. The pointer is cast to int,
+                    // which assumes the addresses fit in 32 bits.
                     var ePixel = (int) pPixelInitial + bitmapData1.Stride*bitmapData1.Height;
+                    var rowPixels = 0;
                     while ((int) pPixelInitial != ePixel)
                     {
                         // Order matters: log, then contrast, then brightness, then invert. After
@@ -461,6 +464,11 @@ namespace ObbeDex.Common.Helpers
                         }
 
                         pPixelInitial += 3;
+                        if (++rowPixels == bitmapData1.Width)
+                        {
+                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
+                            rowPixels = 0;
+                        }
                     }
                 }
             }
@@ -592,6 +600,7 @@ namespace ObbeDex.Common.Helpers
                 //using the grayscale color matrix
                 graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height),
                     0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, attributes);
+                attributes.Dispose();
             }
             // Keeps the source's Tag so that the clean copy follows the grey version.
             results.Tag = tag;
@@ -615,6 +624,7 @@ namespace ObbeDex.Common.Helpers
                     //retrieve pixel info
                     var pPixelInitial = (byte*) bitmapData1.Scan0.ToPointer();
                     var ePixel = (int) pPixelInitial + bitmapData1.Stride*bitmapData1.Height;
+                    var rowPixels = 0;
                     while ((int) pPixelInitial != ePixel)
                     {
                         //apply luminance
@@ -623,6 +633,11 @@ namespace ObbeDex.Common.Helpers
                         pPixelInitial[1] = pPixelInitial[0];
                         pPixelInitial[2] = pPixelInitial[0];
                         pPixelInitial += 3;
+                        if (++rowPixels == bitmapData1.Width)
+                        {
+                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
+                            rowPixels = 0;
+                        }
                     }
                 }
             }
@@ -669,12 +684,18 @@ namespace ObbeDex.Common.Helpers
                     //retrieve pixel info
                     var pPixelInitial = (byte*) bitmapData1.Scan0.ToPointer();
                     var ePixel = (int) pPixelInitial + bitmapData1.Stride*bitmapData1.Height;
+                    var rowPixels = 0;
                     while ((int) pPixelInitial != ePixel)
                     {
                         pPixelInitial[0] = (byte) CalculateBrightness(pPixelInitial[0], brightness);
                         pPixelInitial[1] = (byte) CalculateBrightness(pPixelInitial[1], brightness);
                         pPixelInitial[2] = (byte) CalculateBrightness(pPixelInitial[2], brightness);
                         pPixelInitial += 3;
+                        if (++rowPixels == bitmapData1.Width)
+                        {
+                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
+                            rowPixels = 0;
+                        }
                     }
                 }
             }
@@ -721,12 +742,18 @@ namespace ObbeDex.Common.Helpers
                     //retrieve pixel info
                     var pPixelInitial = (byte*) bitmapData1.Scan0.ToPointer();
                     var ePixel = (int) pPixelInitial + bitmapData1.Stride*bitmapData1.Height;
+                    var rowPixels = 0;
                     while ((int) pPixelInitial != ePixel)
                     {
                         pPixelInitial[0] = (byte) CalculateContrast(pPixelInitial[0], contrast);
                         pPixelInitial[1] = (byte) CalculateContrast(pPixelInitial[1], contrast);
                         pPixelInitial[2] = (byte) CalculateContrast(pPixelInitial[2], contrast);
                         pPixelInitial += 3;
+                        if (++rowPixels == bitmapData1.Width)
+                        {
+                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
+                            rowPixels = 0;
+                        }
                     }
                 }
             }
@@ -758,6 +785,7 @@ namespace ObbeDex.Common.Helpers
                     //retrieve pixel info
                     var pPixelInitial = (byte*) bitmapData1.Scan0.ToPointer();
                     var ePixel = (int) pPixelInitial + bitmapData1.Stride*bitmapData1.Height;
+                    var rowPixels = 0;
                     while ((int) pPixelInitial != ePixel)
                     {
                         var gray = (byte)
@@ -766,6 +794,11 @@ namespace ObbeDex.Common.Helpers
                         pPixelInitial[1] = pPixelInitial[0];
                         pPixelInitial[2] = pPixelInitial[0];
                         pPixelInitial += 3;
+                        if (++rowPixels == bitmapData1.Width)
+                        {
+                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
+                            rowPixels = 0;
+                        }
                     }
                 }
             }
@@ -971,10 +1004,10 @@ namespace ObbeDex.Common.Helpers
                         IntPtr ptr1 = bitmapData1.Scan0;
                         var p = (byte*) ptr1.ToPointer();
                         var e = (int) p + bitmapData1.Stride*bitmapData1.Height;
-                        // This pass covers Stride*Height bytes of each frame and indexes by byte
-                        // position divided by 3, counting row padding as well. Indices only line
-                        // up between frames, and stay within the arrays sized maxWidth*maxHeight,
-                        // when every frame has the same stride and size.
+                        // This pass covers each frame row by row, skipping row padding, and
+                        // indexes by row times maxWidth plus column, so frames line up at the
+                        // top-left and stay within the arrays sized maxWidth*maxHeight.
+                        var column = 0;
                         while ((int) p != e)
                         {
                             //this is our grey value
@@ -1014,6 +1047,12 @@ namespace ObbeDex.Common.Helpers
                             //Next pixel
                             p += 3;
                             index++;
+                            if (++column == bitmapData1.Width)
+                            {
+                                p += bitmapData1.Stride - bitmapData1.Width*3;
+                                index += (uint) (maxWidth - bitmapData1.Width);
+                                column = 0;
+                            }
                         }
                     }
                     finally
@@ -1033,6 +1072,7 @@ namespace ObbeDex.Common.Helpers
                         //Get our output data
                         var p = (byte*) bitmapData3.Scan0.ToPointer();
                         var e = (int) p + bitmapData3.Stride*bitmapData3.Height;
+                        var column = 0;
                         while ((int) p != e)
                         {
                             try
@@ -1057,6 +1097,11 @@ namespace ObbeDex.Common.Helpers
 
                             p += 3;
                             index++;
+                            if (++column == bitmapData3.Width)
+                            {
+                                p += bitmapData3.Stride - bitmapData3.Width*3;
+                                column = 0;
+                            }
                         }
                     }
                 }
@@ -1113,6 +1158,7 @@ namespace ObbeDex.Common.Helpers
 
                     p0 = (byte*) bitmapData3.Scan0.ToPointer();
                     var pe = (int) p0 + bitmapData3.Stride*bitmapData3.Height;
+                    var column = 0;
 
                     // The loop runs over the result's bytes only, and p1 and p2 advance in step
                     // with it. The rule that keeps this correct is that both inputs must have the
@@ -1142,6 +1188,13 @@ namespace ObbeDex.Common.Helpers
                         p1 += 3;
                         p2 += 3;
                         p0 += 3;
+                        if (++column == bitmapData3.Width)
+                        {
+                            p1 += bitmapData1.Stride - bitmapData1.Width*3;
+                            p2 += bitmapData2.Stride - bitmapData2.Width*3;
+                            p0 += bitmapData3.Stride - bitmapData3.Width*3;
+                            column = 0;
+                        }
                     }
                 }
             }
@@ -1193,6 +1246,7 @@ namespace ObbeDex.Common.Helpers
 
                     p0 = (byte*) bitmapData3.Scan0.ToPointer();
                     var pe = (int) p0 + bitmapData3.Stride*bitmapData3.Height;
+                    var column = 0;
 
                     // Each channel subtracts the dark frame and floors at zero, so a dark value
                     // above the light value gives black instead of wrapping. For example, 30 minus
@@ -1207,6 +1261,13 @@ namespace ObbeDex.Common.Helpers
                         p1 += 3;
                         p2 += 3;
                         p0 += 3;
+                        if (++column == bitmapData3.Width)
+                        {
+                            p1 += bitmapData1.Stride - bitmapData1.Width*3;
+                            p2 += bitmapData2.Stride - bitmapData2.Width*3;
+                            p0 += bitmapData3.Stride - bitmapData3.Width*3;
+                            column = 0;
+                        }
                     }
                 }
             }
@@ -1287,13 +1348,14 @@ namespace ObbeDex.Common.Helpers
                         IntPtr ptr1 = bitmapData1.Scan0;
                         var p = (byte*) ptr1.ToPointer();
                         var e = (int) p + bitmapData1.Stride*bitmapData1.Height;
+                        var column = 0;
                         while ((int) p != e)
                         {
                             //this is our grey value
                             var lumi = (uint) (0.299*p[2] + 0.587*p[1] + 0.114*p[0]);
-                            // Luminance is indexed by byte position divided by 3, including row
-                            // padding, while it was sized Width*Height. The output loop reads it
-                            // the same way, so both loops rely on the stride being Width*3.
+                            // Luminance is indexed by pixel, row padding skipped, so it matches
+                            // its Width*Height size and the output loop, which reads it the same
+                            // way.
                             luminance[index] = lumi;
 
                             if (Convert.ToDouble(lumi) <= maxsample)
@@ -1304,6 +1366,11 @@ namespace ObbeDex.Common.Helpers
 
                             index++;
                             p += 3;
+                            if (++column == bitmapData1.Width)
+                            {
+                                p += bitmapData1.Stride - bitmapData1.Width*3;
+                                column = 0;
+                            }
                         }
                         avg /= Convert.ToDouble(count);
 
@@ -1311,6 +1378,7 @@ namespace ObbeDex.Common.Helpers
                         ptr1 = bitmapData1.Scan0;
                         var p1 = (byte*) ptr1.ToPointer();
                         var e1 = (int) p1 + bitmapData1.Stride*bitmapData1.Height;
+                        column = 0;
                         while ((int) p1 != e1)
                         {
                             //this is our grey value
@@ -1326,10 +1394,15 @@ namespace ObbeDex.Common.Helpers
                             }
 
                             p1 += 3;
+                            if (++column == bitmapData1.Width)
+                            {
+                                p1 += bitmapData1.Stride - bitmapData1.Width*3;
+                                column = 0;
+                            }
                         }
 
-                        // This divides by index minus 1, the number of bytes per pass divided by
-                        // 3, not by count, the pixels below the threshold.
+                        // This divides by index minus 1, index being the number of pixels per pass,
+                        // not by count, the pixels below the threshold.
                         sigma = Math.Sqrt(sigma/Convert.ToDouble(index - 1));
 
                         Logger.LogUI(string.Format("I={0}  Treshold={4:000.00}  Avg:{1:000.00}  AvgCounter={2}  Sigma:{3:000.00} ",
@@ -1363,6 +1436,7 @@ namespace ObbeDex.Common.Helpers
                     var p = (byte*) bitmapData3.Scan0.ToPointer();
                     var e = (int) p + bitmapData3.Stride*bitmapData3.Height;
                     var i = 0;
+                    var column = 0;
                     while ((int) p != e)
                     {
                         // A pixel is kept only if its luminance is at least ten times the final
@@ -1384,6 +1458,11 @@ namespace ObbeDex.Common.Helpers
 
                         i++;
                         p += 3;
+                        if (++column == bitmapData3.Width)
+                        {
+                            p += bitmapData3.Stride - bitmapData3.Width*3;
+                            column = 0;
+                        }
                     }
                 }
             }
@@ -1405,10 +1484,12 @@ namespace ObbeDex.Common.Helpers
 
         public static Image CropImage(Image image, Rectangle area)
         {
-            var img = (Bitmap) image.Clone();
-            // Clone throws if the area falls outside the image.
-            var cloned = img.Clone(area, img.PixelFormat);
-            return cloned;
+            using (var img = (Bitmap) image.Clone())
+            {
+                // Clone throws if the area falls outside the image.
+                var cloned = img.Clone(area, img.PixelFormat);
+                return cloned;
+            }
         }
 
         public static Bitmap CropBitmap(Bitmap image, Rectangle area)
@@ -1569,6 +1650,8 @@ namespace ObbeDex.Common.Helpers
                 Point topx = new Point(x, 0), bottomx = new Point(x, bitmap.Size.Height);
                 graphics.DrawLine(pen, topx, bottomx);
             }
+            graphics.Dispose();
+            pen.Dispose();
         }
 
         public static Point DrawZoom5XCrosshair(Bitmap bitmap, Point mouse, Color color, bool locked, Size size = new Size())
