@@ -117,8 +117,8 @@ namespace ObbeDex.Common.ImageLoader
         }
 
         /// <summary>
-        /// Calls LoadJpgImageFile up to tries times and waits one second after each thrown
-        /// exception. Full-size loads first wait 555 ms. After the last failed try it returns null.
+        /// Calls LoadJpgImageFile up to tries times and waits one second after each failed
+        /// try. Full-size loads first wait 555 ms. After the last failed try it returns null.
         /// </summary>
         static System.Drawing.Bitmap TryLoadJpgImageFile(FileInfo fileinfo, bool thumbnail, int tries)
         {
@@ -129,7 +129,10 @@ namespace ObbeDex.Common.ImageLoader
                 try
                 {
                     Basics.Diagnostics.Logger.LogDebug($"Loading jpg image try {i} in progress...");
-                    return LoadJpgImageFile(fileinfo, thumbnail);
+                    var bitmap = LoadJpgImageFile(fileinfo, thumbnail);
+                    if (bitmap != null)
+                        return bitmap;
+                    System.Threading.Thread.Sleep(1000);
                 }
                 catch (Exception ex)
                 {
@@ -155,7 +158,8 @@ namespace ObbeDex.Common.ImageLoader
             try
             {
                 stream = File.Open(fileinfo.FullName, FileMode.Open, FileAccess.Read, System.IO.FileShare.Delete);
-                bitmap = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream));
+                using (var image = System.Drawing.Image.FromStream(stream))
+                    bitmap = new System.Drawing.Bitmap(image);
 
                 if (thumbnail)
                 {
