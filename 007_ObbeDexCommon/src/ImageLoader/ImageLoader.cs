@@ -51,7 +51,9 @@ namespace ObbeDex.Common.ImageLoader
 				
 				if (reducedSize.Height > 2596) reducedSize = new Size(Convert.ToInt32(3894.0), 2596);
 
-				bitmap = new Bitmap(bitmap, reducedSize);
+				var reduced = new Bitmap(bitmap, reducedSize);
+				bitmap.Dispose();
+				bitmap = reduced;
 			}
 			return bitmap;
 		}
