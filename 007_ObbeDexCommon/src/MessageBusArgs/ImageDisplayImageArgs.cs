@@ -44,12 +44,15 @@ namespace ObbeDex.Common.MessageBusArgs
         /// </summary>
         public void InitializeStatistics()
         {
-            if (Bitmap == null) return;
+            using (Bitmap bitmap = Bitmap)
+            {
+                if (bitmap == null) return;
 
-            if (Statistics != null) return;
+                if (Statistics != null) return;
 
-            // The setter serializes the statistics again.
-            Statistics = new Statistics(Bitmap);
+                // The setter serializes the statistics again.
+                Statistics = new Statistics(bitmap);
+            }
         }
     }
 }
