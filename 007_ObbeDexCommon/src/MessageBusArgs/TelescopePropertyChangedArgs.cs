@@ -47,6 +47,8 @@ namespace ObbeDex.Common.MessageBusArgs
             var minPre = Math.Abs((value - deg) * 60);
             var min = Math.Truncate(minPre);
             var secPre = Math.Abs(Math.Round((minPre - min) * 60));
+            if (secPre >= 60) { secPre = 0; min++; }
+            if (min >= 60) { min = 0; deg += Math.Sign(value); }
 
             return string.Format("{0:00}:{1:00}:{2:00}", deg, min, secPre);
         }
@@ -61,6 +63,8 @@ namespace ObbeDex.Common.MessageBusArgs
             var minPre = Math.Abs((value - deg) * 60);
             var min = Math.Truncate(minPre);
             var secPre = Math.Abs(Math.Round((minPre - min) * 60));
+            if (secPre >= 60) { secPre = 0; min++; }
+            if (min >= 60) { min = 0; deg += Math.Sign(value); }
 
             return string.Format("{0:00}°{1:00}'{2:00}\"", deg, min, secPre);
         }
