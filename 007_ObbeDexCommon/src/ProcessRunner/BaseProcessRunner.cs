@@ -215,6 +215,7 @@ namespace ObbeDex.Common.ProcessRunner
         {
             // Cleared first so errors from an earlier attempt cannot mark this attempt as failed.
             this.Errors = null;
+            this.Output = null;
 
  
             // Implicit options are appended straight after the caller's options, so each side
@@ -275,6 +276,13 @@ namespace ObbeDex.Common.ProcessRunner
                     // We are done, Flush is done and mom too. kill the stream reader...
                     Logger.LogInfo(string.Format("{0} - Process killed.", this.ExecutableName));
                     _activeProcess.Kill();
+                    // Let both readers finish before this attempt ends, so they cannot write into the next one.
+                    errorThread.Join();
+                    stdThread.Join();
+                    if (string.IsNullOrEmpty(this.Errors))
+                    {
+                        this.Errors = string.Format("{0} did not exit within {1} ms.", this.ExecutableName, this.Wait);
+                    }
                 }
             }
             catch (Exception ex)
