@@ -127,6 +127,13 @@ namespace ObbeDex.Controls.ABase
       });
     }
 
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        MessageBus<SkinChangedArgs>.Instance.MessageRecieved -= SkinChangedArgsOnMessageRecieved;
+      base.Dispose(disposing);
+    }
+
     protected override void OnEnabledChanged(EventArgs e)
     {
       // Base runs first so Enabled already holds the new state when the button colour is chosen
