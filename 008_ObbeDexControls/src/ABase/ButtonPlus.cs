@@ -138,7 +138,9 @@ namespace ObbeDex.Controls.ABase
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.tooltipPlus1 = new TooltipPlus();
+            this.components.Add(this.tooltipPlus1);
             this.SuspendLayout();
             // 
             // tooltipPlus1
@@ -733,15 +735,16 @@ namespace ObbeDex.Controls.ABase
             // Border width and radius come from this control, while the border colour comes from
             // the skin.
             var borderInfo = new BorderInfo(Skin.BorderColor, BorderSize, BorderRadius);
-            // Both descriptors carry the same skin colours: one feeds the solid fill and the other
-            // the gradient mask.
+            // One descriptor feeds the solid fill and the other the gradient mask, which uses
+            // BackColorMask when set and the skin mask colour otherwise.
             var bgInfo = new BackgroundInfo(Skin.BackColor, Skin.BackColorMask);
-            var bgMaskInfo = new BackgroundInfo(Skin.BackColor, Skin.BackColorMask);
+            var bgMaskInfo = new BackgroundInfo(Skin.BackColor, BackColorMask != Color.Empty ? BackColorMask : Skin.BackColorMask);
 
             DrawBackground(graphics, rectangle, bgInfo, borderInfo);
             DrawBackgroundMask(graphics, rectangle, bgMaskInfo, borderInfo);
-            // The image tint and the caption colour both use the skin's ImageMaskColor.
-            DrawImage(graphics, Image, Skin.ImageMaskColor);
+            // The image tint uses ImageColorMask when set, else the skin's ImageMaskColor, which
+            // also colours the caption.
+            DrawImage(graphics, Image, ImageColorMask != Color.Empty ? ImageColorMask : Skin.ImageMaskColor);
             DrawText(graphics, Skin.ImageMaskColor);
             DrawBorder(graphics, rectangle, borderInfo);
 
@@ -766,7 +769,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Inflate(1, 1);
             rectangle.Width -= 1;
             rectangle.Height -= 1;
-            ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
+            rectangle = ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
 
             // Intensity for the fill: 255 on hover or press, 150 at rest. Disabled overrides it
             // with 20 for Flat or 100 for Default, and the value is passed to Intensity.GetColor
@@ -884,7 +887,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Width -= 1;
             rectangle.Height -= 1;
 
-            ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
+            rectangle = ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
 
             // Start and end intensities of the gradient: hover 240 to 70, pressed 225 to 70, rest
             // 100 to 35, and disabled 25 to 10 whatever the state.
@@ -977,7 +980,10 @@ namespace ObbeDex.Controls.ABase
                 // Keeps the text clear of the border: for BorderSize 1 on 72 x 82 the box is (0,
                 // 2, 72, 78).
                 var r = new Rectangle(0, (int)BorderSize * 2, Width, Height - (int)BorderSize * 2 - 2);
-                graphic.DrawString(Text, Font, new SolidBrush(Color.FromArgb(intensity, forecolor)), r, stringFormat);
+                using (var brush = new SolidBrush(Color.FromArgb(intensity, forecolor)))
+                {
+                    graphic.DrawString(Text, Font, brush, r, stringFormat);
+                }
             }
         }
 
