@@ -53,7 +53,9 @@ namespace ObbeDex.Controls.ABase
         /// </summary>
         private void InitializeComponent()
         {
+            components = new Container();
             tooltipPlus1 = new TooltipPlus();
+            components.Add(tooltipPlus1);
             this.SuspendLayout();
             // 
             // tooltipPlus1
@@ -513,7 +515,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Inflate(1, 1);
             rectangle.Width -= 1;
             rectangle.Height -= 1;
-            ControlHelper.RemoveBorderSize(rectangle, (int) borderInfo.Size);
+            rectangle = ControlHelper.RemoveBorderSize(rectangle, (int) borderInfo.Size);
 
             int alpha;
             // The fill is faint when Normal (125), stronger on Hover (220) and opaque when Pressed
