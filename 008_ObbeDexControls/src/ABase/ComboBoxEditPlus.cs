@@ -125,6 +125,14 @@ namespace ObbeDex.Controls.ABase
             });
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                MessageBus<SkinChangedArgs>.Instance.MessageRecieved -= SkinChangedArgsOnMessageRecieved;
+
+            base.Dispose(disposing);
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
