@@ -261,6 +261,7 @@ namespace ObbeDex.Controls.ABase.Forms
             set
             {
                 this._pictureboxparent = value;
+                Image previousImage = this.pictureBoxPlus1.Image;
                 if (this._pictureboxparent != null && this._pictureboxparent.Image != null)
                 {
                     this.pictureBoxPlus1.Image = new Bitmap((this._pictureboxparent.Image.Tag as Bitmap) ?? this._pictureboxparent.Image);
@@ -269,6 +270,7 @@ namespace ObbeDex.Controls.ABase.Forms
                 {
                     this.pictureBoxPlus1.Image = null;
                 }
+                previousImage?.Dispose();
             }
         }
 
@@ -297,7 +299,9 @@ namespace ObbeDex.Controls.ABase.Forms
 
             ControlHelper.DoInUiThread(this, delegate
                 {
+                    Image previousImage = this.pictureBoxPlus1.Image;
                     this.pictureBoxPlus1.Image = messageBusEventArgs.Message.Image == null ? null : (Bitmap)(messageBusEventArgs.Message.Image.Tag as Bitmap ?? messageBusEventArgs.Message.Image).Clone();
+                    previousImage?.Dispose();
                 });
         }
 
