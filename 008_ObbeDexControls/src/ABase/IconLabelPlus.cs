@@ -124,6 +124,10 @@ namespace ObbeDex.Controls.ABase
             {
                 components.Dispose();
             }
+            if (disposing && (tooltipPlus1 != null))
+            {
+                tooltipPlus1.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -816,7 +820,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Inflate(1, 1);
             rectangle.Width     -= 1;
             rectangle.Height    -= 1;
-            ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
+            rectangle = ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
 
             // Hover 220, pressed 255, normal 125. With no image, 100 replaces these, and a
             // disabled tile uses 50 whatever its state.
@@ -1011,7 +1015,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Inflate(1, 1);
             rectangle.Width     -= 1;
             rectangle.Height    -= 1;
-            ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
+            rectangle = ControlHelper.RemoveBorderSize(rectangle, (int)borderInfo.Size);
 
             // intens1 is the start colour and intens2 the end colour of the gradient: hover
             // 175/30, pressed 255/50, normal 125/10, disabled 50/0.
