@@ -37,6 +37,8 @@ namespace ObbeDex.Controls.ABase
                 components.Dispose();
             }
 
+            if( disposing ) tooltipPlus1?.Dispose();
+
             base.Dispose( disposing );
         }
 
@@ -353,7 +355,7 @@ namespace ObbeDex.Controls.ABase
         }
 
         [Category( "Behavior" )]
-        [DefaultValue( typeof( bool ), "fasle" )]
+        [DefaultValue( typeof( bool ), "false" )]
         [Browsable( true )]
         public bool ReadOnly
         {
@@ -741,7 +743,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Width  -= 1;
             rectangle.Height -= 1;
 
-            ControlHelper.RemoveBorderSize( rectangle, (int) borderInfo.Size );
+            rectangle = ControlHelper.RemoveBorderSize( rectangle, (int) borderInfo.Size );
 
             // Color cuando el boton es seleccionado == intensidad
             int value;
@@ -894,7 +896,7 @@ namespace ObbeDex.Controls.ABase
             rectangle.Width  -= 1;
             rectangle.Height -= 1;
 
-            ControlHelper.RemoveBorderSize( rectangle, (int) borderInfo.Size );
+            rectangle = ControlHelper.RemoveBorderSize( rectangle, (int) borderInfo.Size );
 
             // Colors an angles
             int value1, value2;
