@@ -64,9 +64,9 @@ namespace ObbeDex.Controls.ABase
             get
             {
                 // Scales the clamped handle left edge, which runs from 0 to Width - Delta2 - 1,
-                // that is WorkableWidth - 1, onto 0..Maximum; with Width 112, an X of 99 gives 99
-                // / 99 * 255 = 255, and an X of 0 gives 0.
-                return (int)(this._rect1.X / (double)(WorkableWidth - 1) * Maximum);
+                // that is WorkableWidth - 1, onto Minimum..Maximum; with Width 112 and Minimum 0,
+                // an X of 99 gives 99 / 99 * 255 = 255, and an X of 0 gives 0.
+                return (int)(Minimum + this._rect1.X / (double)(WorkableWidth - 1) * (Maximum - Minimum));
             }
         }
 
@@ -77,7 +77,7 @@ namespace ObbeDex.Controls.ABase
         {
             get
             {
-                return (int)(this._rect2.X / (double)(WorkableWidth - 1) * Maximum);
+                return (int)(Minimum + this._rect2.X / (double)(WorkableWidth - 1) * (Maximum - Minimum));
             }
         }
 
@@ -260,6 +260,16 @@ namespace ObbeDex.Controls.ABase
 
             // Any mouse release on an enabled control ends both drags and raises the change event,
             // even if no handle moved.
+            if (this._p1Drag)
+            {
+                this._p1val = this._rect1.X / (double)WorkableWidth;
+            }
+
+            if (this._p2Drag)
+            {
+                this._p2val = (this._rect2.X + 1) / (double)WorkableWidth;
+            }
+
             this._p1Drag = false;
             this._p2Drag = false;
             this.Refresh();
