@@ -105,6 +105,13 @@ namespace ObbeDex.Controls.ABase
                 this.Refresh();
             });
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                MessageBus<SkinChangedArgs>.Instance.MessageRecieved -= SkinChangedArgsOnMessageRecieved;
+            base.Dispose(disposing);
+        }
         #endregion
 
         protected override void OnLoaded()
