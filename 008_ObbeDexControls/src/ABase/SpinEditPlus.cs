@@ -96,6 +96,11 @@ namespace ObbeDex.Controls.ABase {
             InitializeColors();
         }
 
+        protected override void Dispose(bool disposing) {
+            if (disposing) MessageBus<SkinChangedArgs>.Instance.MessageRecieved -= SkinChangedArgsOnMessageRecieved;
+            base.Dispose(disposing);
+        }
+
         private void SkinChangedArgsOnMessageRecieved(object sender, MessageBusEventArgs<SkinChangedArgs> messageBusEventArgs) {
             ControlHelper.DoInUiThread(this, () => {
                 InitializeColors();
