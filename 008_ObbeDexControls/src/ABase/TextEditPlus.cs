@@ -65,6 +65,13 @@ namespace ObbeDex.Controls.ABase
             base.OnPaint(e);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                MessageBus<SkinChangedArgs>.Instance.MessageRecieved -= SkinChangedArgsOnMessageRecieved;
+            base.Dispose(disposing);
+        }
+
         [Category("Appearance"), Browsable(true)]
         [DefaultValue(typeof(TextEditStyles), "Standard")]
         public TextEditStyles TextEditStyles
