@@ -146,7 +146,7 @@ namespace ObbeDex.Controls
                // Centres on the parent form when there is one, otherwise on the screen.
                if ( _location.IsEmpty )
                {
-                  if ( this.ParentForm == null )
+                  if ( this.Owner == null )
                   {
                      CenterToScreen( );
                   }
@@ -174,7 +174,10 @@ namespace ObbeDex.Controls
       {
          get
          {
-            return new CameraSelector( ).Size;
+            using ( var dialog = new CameraSelector( ) )
+            {
+               return dialog.Size;
+            }
          }
       }
 
