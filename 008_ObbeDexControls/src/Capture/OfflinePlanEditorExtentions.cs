@@ -78,12 +78,13 @@ namespace ObbeDex.Controls.Capture {
             if (!name.EndsWith(".txt", StringComparison.InvariantCultureIgnoreCase)) {
                 name += ".txt";
             }
-            // Only the file name part is kept, so any directory in the given name is dropped and
-            // the file is written into the configured plan folder.
-            var shortfilename = new FileInfo(name).Name;
-            var fullpath = string.Format("{0}\\{1}", Configurations.CaptureImagePlanFolder.Value, shortfilename);
+            var shortfilename = name;
 
             try {
+                // Only the file name part is kept, so any directory in the given name is dropped
+                // and the file is written into the configured plan folder.
+                shortfilename = new FileInfo(name).Name;
+                var fullpath = string.Format("{0}\\{1}", Configurations.CaptureImagePlanFolder.Value, shortfilename);
                 // The existing file is removed first, so the new plan replaces it completely.
                 if (File.Exists(fullpath)) {
                     File.Delete(fullpath);
@@ -198,7 +199,7 @@ namespace ObbeDex.Controls.Capture {
                                     try {
                                         // Unparsable text is logged and sets the value to 0, and a
                                         // negative value is clamped to 0, so -5 loads as 0.
-                                        captureplan.spinAntiVibration.Value = Convert.ToDecimal(name[1]);
+                                        captureplan.spinAntiVibration.Value = Convert.ToDecimal(name[1], CultureInfo.InvariantCulture);
                                         if (captureplan.spinAntiVibration.Value < 0) {
                                             captureplan.spinAntiVibration.Value = 0;
                                         }
@@ -220,7 +221,7 @@ namespace ObbeDex.Controls.Capture {
                                     try {
                                         // The delay uses the same rules as the mirror value: 0 for
                                         // negative or unparsable text.
-                                        captureplan.spinDelay.Value = Convert.ToDecimal(name[1]);
+                                        captureplan.spinDelay.Value = Convert.ToDecimal(name[1], CultureInfo.InvariantCulture);
                                         if (captureplan.spinDelay.Value < 0) {
                                             captureplan.spinDelay.Value = 0;
                                         }
