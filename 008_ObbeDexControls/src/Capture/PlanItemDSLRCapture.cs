@@ -314,13 +314,13 @@ namespace ObbeDex.Controls.Capture
 
     /// <summary>
     /// Builds the suggested name from the frame type, with a trailing S removed except for
-    /// LIGHT_SAVE, and then the target. For example, FLAT with target M31 gives "FLAT-M31", and an
+    /// BIAS, and then the target. For example, FLAT with target M31 gives "FLAT-M31", and an
     /// empty target gives just "FLAT".
     /// </summary>
     private void ShowSave()
     {
       string str1 = this.lstFrameType.Text;
-      if (str1.EndsWith("S", System.StringComparison.InvariantCultureIgnoreCase) && !str1.Equals(FrameTypeEnum.LIGHT_SAVE.ToString(), System.StringComparison.InvariantCultureIgnoreCase))
+      if (str1.EndsWith("S", System.StringComparison.InvariantCultureIgnoreCase) && !str1.Equals(FrameTypeEnum.Bias.ToString(), System.StringComparison.InvariantCultureIgnoreCase))
         str1 = str1.Substring(0, str1.Length - 1);
       string str2 = str1;
       str2 = this.txtTargetName.Text.Length > 0 ? string.Format("{0}-{1}", (object) str2, (object) this.txtTargetName.Text) : str2;
