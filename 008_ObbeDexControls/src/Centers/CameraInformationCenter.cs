@@ -236,7 +236,10 @@ namespace ObbeDex.Controls.Centers
         /// </summary>
         private void CameraPropertyChangedOnMessageRecieved(Object sender, MessageBusEventArgs<CameraPropertyChangedArgs> messageBusEventArgs)
         {
-            this._propertyChangedQueue.Enqueue(messageBusEventArgs.Message);
+            lock (this._propertyChangedQueue)
+            {
+                this._propertyChangedQueue.Enqueue(messageBusEventArgs.Message);
+            }
         }
 
         #endregion
@@ -289,10 +292,15 @@ namespace ObbeDex.Controls.Centers
 
                 while (this._propertyChangedQueue.Count > 0)
                 {
-                    CameraPropertyChangedArgs prop = this._propertyChangedQueue.Dequeue();
+                    CameraPropertyChangedArgs prop;
+                    Boolean ispropascurrent;
+                    lock (this._propertyChangedQueue)
+                    {
+                        prop = this._propertyChangedQueue.Dequeue();
 
-                    //Peek to see if there are another version of same property type
-                    Boolean ispropascurrent = this._propertyChangedQueue.Any(q => q.Property.Equals(prop.Property));
+                        //Peek to see if there are another version of same property type
+                        ispropascurrent = this._propertyChangedQueue.Any(q => q.Property.Equals(prop.Property));
+                    }
                     // With the queue [Iso 100, Av 5.6, Iso 200], Iso 100 is skipped because Iso
                     // 200 is still waiting, Av 5.6 is shown, and then Iso 200 is shown. The skip
                     // runs before the connection check.
@@ -386,11 +394,11 @@ namespace ObbeDex.Controls.Centers
         private void timerSoundAlarm_Tick(Object sender, EventArgs e)
         {
             // The sound plays before the stop check, so every tick sounds once. With an alarm
-            // value of 20 and a level of exactly 20, the alarm starts, plays once after 10
-            // seconds, and then stops because 20 >= 20.
+            // value of 20 and a level of exactly 20, the alarm starts and keeps playing every 10
+            // seconds, because 20 is not above 20.
             SoundHelper.PlayLowBattery();
 
-            if ((this.IsConnected == false) || (CameraBatteryAlarm.Value < 0) || (this.BatteryLevel >= CameraBatteryAlarm.Value))
+            if ((this.IsConnected == false) || (CameraBatteryAlarm.Value < 0) || (this.BatteryLevel > CameraBatteryAlarm.Value))
             {
                 this.timerSoundAlarm.Stop();
             }
