@@ -200,6 +200,11 @@ namespace ObbeDex.Controls.Centers
         private bool _mouseDown;
 
         /// <summary>
+        /// Incremented by each MoveFocus call so only the most recent movement thread keeps looping.
+        /// </summary>
+        private volatile int _moveGeneration;
+
+        /// <summary>
         /// steps is a signed count taken from _steps, for example -500 for Near4 or 10 for Far2.
         /// </summary>
         private void MoveFocus(int steps)
@@ -207,6 +212,7 @@ namespace ObbeDex.Controls.Centers
             // Set before the thread starts so the loop's while check sees true until the mouse-up
             // handler clears it.
             _mouseDown = true;
+            var generation = ++_moveGeneration;
             var thread = new System.Threading.Thread(new System.Threading.ThreadStart(() =>
             {
                 try
@@ -226,7 +232,7 @@ namespace ObbeDex.Controls.Centers
                                                                                             CultureInfo.
                                                                                             InvariantCulture)));
                         System.Threading.Thread.Sleep(50);
-                    } while (_mouseDown);
+                    } while (_mouseDown && generation == _moveGeneration);
                 }
                 catch (Exception exception)
                 {
