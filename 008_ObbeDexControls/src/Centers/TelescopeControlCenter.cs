@@ -46,6 +46,7 @@ namespace ObbeDex.Controls.Centers {
         /// control.
         /// </summary>
         protected override void Dispose(bool disposing) {
+            _mouseDown = false;
             MessageBus<TelescopeStateChangedArgs>.Instance.MessageRecieved -= TelescopeStateChangedOnMessageRecieved;
             MessageBus<TelescopePropertyChangedArgs>.Instance.MessageRecieved -= TelescopePropertyChangedOnMessageRecieved;
 
@@ -76,6 +77,7 @@ namespace ObbeDex.Controls.Centers {
         /// </summary>
         private void ResetToBlank() {
             IsConnected = false;
+            _mouseDown = false;
             iconMoveNorth.Enabled = false;
             iconMoveSouth.Enabled = false;
             iconMoveEast.Enabled = false;
@@ -793,10 +795,10 @@ namespace ObbeDex.Controls.Centers {
 
         #endregion
         /// <summary>
-        /// Written on the UI thread by Slew and IconMouseUp, and polled by the slew worker thread
-        /// to learn when the button is released.
+        /// Written on the UI thread by Slew, IconMouseUp, ResetToBlank and Dispose, and polled by
+        /// the slew worker thread to learn when the button is released.
         /// </summary>
-        private bool _mouseDown;
+        private volatile bool _mouseDown;
 
 
         /// <summary>
