@@ -239,12 +239,13 @@ namespace ObbeDex.Controls
 				control.BackColor = Color.Transparent;
 		}
 
-		internal static void RemoveBorderSize(Rectangle rectangle, int bordersize)
+		internal static Rectangle RemoveBorderSize(Rectangle rectangle, int bordersize)
 		{
-			if (bordersize <= 0) return;
+			if (bordersize <= 0) return rectangle;
 			rectangle.Offset(bordersize / 2, bordersize / 2);
 			rectangle.Width = rectangle.Width - bordersize;
 			rectangle.Height = rectangle.Height - bordersize;
+			return rectangle;
 		}
 
 		internal static float ParseColor(byte clr)
@@ -339,14 +340,16 @@ namespace ObbeDex.Controls
 
 		public static int TranslateToScreenResolution(this Control control, int pixels, DirectionEnum direction)
 		{
-			Graphics graphics = control.CreateGraphics();
-			// Treats 96 DPI as scale 1. At 144 DPI the factor is 1.5, so 20 pixels become 30; the
-			// cast truncates fractions toward zero.
-			float factor = (direction.Equals(DirectionEnum.Horizontal))
-				? graphics.DpiX / 96.0f
-				: graphics.DpiY / 96.0f;
+			using (Graphics graphics = control.CreateGraphics())
+			{
+				// Treats 96 DPI as scale 1. At 144 DPI the factor is 1.5, so 20 pixels become 30; the
+				// cast truncates fractions toward zero.
+				float factor = (direction.Equals(DirectionEnum.Horizontal))
+					? graphics.DpiX / 96.0f
+					: graphics.DpiY / 96.0f;
 
-			return (int)(pixels * factor);
+				return (int)(pixels * factor);
+			}
 		}
 
 		#endregion
