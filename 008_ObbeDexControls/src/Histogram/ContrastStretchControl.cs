@@ -141,7 +141,7 @@ namespace ObbeDex.Controls.Histogram
         /// </summary>
         private void ContrastStretchControlPaint(object sender, PaintEventArgs e)
         {
-            Bitmap bmp = new Bitmap(Width, Height);
+            using (Bitmap bmp = new Bitmap(Width, Height))
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 DrawBoundaryAndTicks(g);
@@ -202,7 +202,8 @@ namespace ObbeDex.Controls.Histogram
 
         private void DrawPlot(Graphics g)
         {
-            using (Pen p = new Pen(new SolidBrush(Intensity.GetColor(Enabled ? 175 : 75, Skin.ForeColor)), 2))
+            using (Brush plotBrush = new SolidBrush(Intensity.GetColor(Enabled ? 175 : 75, Skin.ForeColor)))
+            using (Pen p = new Pen(plotBrush, 2))
             {
                 g.DrawLine(p, _p1, _p2);
                 g.DrawLine(p, _p2, _p3);
@@ -255,6 +256,7 @@ namespace ObbeDex.Controls.Histogram
                 _p3.X = p.X;
                 _p3.Y = p.Y;
             }
+            ContrastStretchControlMouseMove(sender, e);
         }
 
         private void ContrastStretchControlMouseMove(object sender, MouseEventArgs e)
