@@ -158,6 +158,10 @@ namespace ObbeDex.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MessageBus<TelescopeStateChangedArgs>.Instance.MessageRecieved -= TelescopeStateChangedOnMessageRecieved;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
