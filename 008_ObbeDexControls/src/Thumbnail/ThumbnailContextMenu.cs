@@ -436,7 +436,7 @@ namespace ObbeDex.Controls.Thumbnail
 
         /// <summary>
         /// Renames the image and every file in its folder whose name starts with the image's name
-        /// without its extension.
+        /// without its extension, unless the next character is a digit.
         /// </summary>
         private void MarkFile(ThumbnailMarkChangedArgs.MarkEnum marker)
         {
@@ -458,9 +458,16 @@ namespace ObbeDex.Controls.Thumbnail
             var mask = file.Name.Replace(file.Extension, @"*");
 
             var files = Directory.GetFiles(file.DirectoryName, mask);
+            var baseName = Path.GetFileNameWithoutExtension(file.Name);
 
             foreach (var f in files)
             {
+                // "IMG_10.jpg" also matches "IMG_1*" but belongs to another image.
+                var name = Path.GetFileName(f);
+                if (name.Length > baseName.Length && char.IsDigit(name[baseName.Length]))
+                {
+                    continue;
+                }
                 // Exact, case-sensitive comparison of full paths picks out the image itself among
                 // its siblings.
                 var isCurrentFile = f.Equals(file.FullName);
