@@ -198,10 +198,16 @@ namespace ObbeDex.DitherProviders
                     {
                         // Runs after success, abort or an exception from Execute; an exception
                         // thrown while flushing or closing also reaches the outer catch.
-                        Thread.Sleep(111);
-                        cmd.GetStream().Flush();
-                        Thread.Sleep(111);
-                        cmd.Close();
+                        try
+                        {
+                            Thread.Sleep(111);
+                            cmd.GetStream().Flush();
+                            Thread.Sleep(111);
+                        }
+                        finally
+                        {
+                            cmd.Close();
+                        }
                     }
                 }
             }
