@@ -36,7 +36,10 @@ namespace ObbeDex.ImageLoaderProviders
                         // on the stream once the file is closed.
                         using (var stream = File.Open(fileinfo.FullName, FileMode.Open, FileAccess.Read, FileShare.Delete))
                         {
-                            result = new Bitmap(Image.FromStream(stream));
+                            using (var image = Image.FromStream(stream))
+                            {
+                                result = new Bitmap(image);
+                            }
                         }
                     }
                     catch (Exception ex)
