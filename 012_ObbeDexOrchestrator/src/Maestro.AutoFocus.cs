@@ -25,17 +25,24 @@ namespace ObbeDex.Orchestrator
 
     internal static class MaestroAutoFocusExtentions
     {
+        private static readonly object AutoFocusLock = new object();
+
         internal static void AutoFocusPerformAction(this Maestro maestro, object sender, MessageBusEventArgs<AutoFocusPerformActionArgs> messageBusEventArgs)
         {
             ThreadPool.QueueUserWorkItem(state =>
             {
                 Exception msgerr = null;
+                bool ownsFlag = false;
                 try
                 {
                     if (!maestro.IsCameraConnected()) throw new CameraNotFoundException();
                     if (!maestro.IsFocuserConnected()) throw new FocuserNotFoundException();
-                    if (maestro.IsAutoFocusInProgress) throw new AutoFocusAlreadyInProgressException();
-                    maestro.IsAutoFocusInProgress = true;
+                    lock (AutoFocusLock)
+                    {
+                        if (maestro.IsAutoFocusInProgress) throw new AutoFocusAlreadyInProgressException();
+                        maestro.IsAutoFocusInProgress = true;
+                        ownsFlag = true;
+                    }
 
                     // Only Liveview is handled. Any other action ends in a NotImplementedException
                     // passed to the callback.
@@ -54,7 +61,7 @@ namespace ObbeDex.Orchestrator
                 }
                 finally
                 {
-                    maestro.IsAutoFocusInProgress = false;
+                    if (ownsFlag) maestro.IsAutoFocusInProgress = false;
                     messageBusEventArgs.Message.Callback(msgerr);
                 }
 
@@ -116,17 +123,20 @@ namespace ObbeDex.Orchestrator
                 double svr_hfd = 0;
                 foreach (var byteimage in liveviewList)
                 {
-                    var crop = new System.Drawing.Bitmap(new MemoryStream(byteimage))
-                        .Crop(new System.Drawing.Size(64, 64), AutoFocusPerformActionArgs.Point, 1);
-
-                    // New metric providers are resolved for each frame, and both measure the same
-                    // crop.
-                    var prfwhm = ObjectFactory.GetNamedInstance<IFocusMetricProvider>("ObbeDex.IFocusMetric.FWHM");
-                    var prhfd = ObjectFactory.GetNamedInstance<IFocusMetricProvider>("ObbeDex.IFocusMetric.HFD");
-                    prfwhm.SetImage(crop);
-                    prhfd.SetImage(crop);
-                    svr_fwhm += prfwhm.FocusMetric;
-                    svr_hfd += prhfd.FocusMetric;
+                    using (var stream = new MemoryStream(byteimage))
+                    using (var full = new System.Drawing.Bitmap(stream))
+                    using (var crop = full
+                        .Crop(new System.Drawing.Size(64, 64), AutoFocusPerformActionArgs.Point, 1))
+                    {
+                        // New metric providers are resolved for each frame, and both measure the same
+                        // crop.
+                        var prfwhm = ObjectFactory.GetNamedInstance<IFocusMetricProvider>("ObbeDex.IFocusMetric.FWHM");
+                        var prhfd = ObjectFactory.GetNamedInstance<IFocusMetricProvider>("ObbeDex.IFocusMetric.HFD");
+                        prfwhm.SetImage(crop);
+                        prhfd.SetImage(crop);
+                        svr_fwhm += prfwhm.FocusMetric;
+                        svr_hfd += prhfd.FocusMetric;
+                    }
                 }
                 // Averages are taken over the frames actually collected. For example, ten frames
                 // with an FWHM sum of 25 give 2.5.
