@@ -15,6 +15,8 @@ namespace ObbeDex.Orchestrator
 	/// </summary>
 	internal static class MaestroPlanetaryExtensions
 	{
+		private static readonly object PlanetaryRecordingLock = new object();
+
 		/// <summary>
 		/// Runs the whole recording on a pool thread so the message bus sender is not blocked; the
 		/// callback reports every outcome.
@@ -24,14 +26,19 @@ namespace ObbeDex.Orchestrator
 			ThreadPool.QueueUserWorkItem(
 				state =>
 				{
+					bool started = false;
 					try
 					{
 						if(maestro.IsCameraConnected() == false) throw new CameraNotFoundException();
 						if(maestro.CameraProvider.IsSupport(CameraIsSupportEnum.CameraLiveviewWhereInDialMode) == false) throw new CameraNotInDialModeWhereLiveviewIsPossibleException();
 						// Guards against a second concurrent session on the same Maestro.
-						if(maestro.IsPlanetaryRecording) throw new PlanetaryRecordingAlreadyInSessionException();
+						lock(PlanetaryRecordingLock)
+						{
+							if(maestro.IsPlanetaryRecording) throw new PlanetaryRecordingAlreadyInSessionException();
 
-						maestro.IsPlanetaryRecording = true;
+							maestro.IsPlanetaryRecording = true;
+							started = true;
+						}
 						PlanetaryRecordingProcessor.Instance.Execute(maestro, messageBusEventArgs.Message);
 					}
 					catch(Exception e)
@@ -42,9 +49,9 @@ namespace ObbeDex.Orchestrator
 					}
 					finally
 					{
-						// Cleared in finally, so a thrown precondition also resets the flag,
-						// including when a session was already running.
-						maestro.IsPlanetaryRecording = false;
+						// Cleared in finally only by the session that set it, so a rejected
+						// request leaves a running session's flag intact.
+						if(started) maestro.IsPlanetaryRecording = false;
 						messageBusEventArgs.Message.Callback(null);
 					}
 				});
