@@ -59,12 +59,19 @@ namespace ObbeDex.Orchestrator
                 // Choose uses its own provider instance, which is not stored on the maestro. A
                 // non-blank result, trimmed, is announced as Chosen.
                 var provider = ObjectFactory.TryGetInstance<IFilterWheelProvider>();
-                var chosed = provider.Choose(drivername.Trim());
-                if (!String.IsNullOrWhiteSpace(chosed))
+                try
                 {
-                    MessageBus<FilterWheelStateChangedArgs>
-                        .Instance
-                        .SendMessage(maestro, new FilterWheelStateChangedArgs(FilterWheelStateEnum.Chosen, chosed.Trim()));
+                    var chosed = provider.Choose(drivername.Trim());
+                    if (!String.IsNullOrWhiteSpace(chosed))
+                    {
+                        MessageBus<FilterWheelStateChangedArgs>
+                            .Instance
+                            .SendMessage(maestro, new FilterWheelStateChangedArgs(FilterWheelStateEnum.Chosen, chosed.Trim()));
+                    }
+                }
+                finally
+                {
+                    if (provider != null) provider.Dispose();
                 }
 
             }
