@@ -90,11 +90,18 @@ namespace ObbeDex.Orchestrator
             {
                 // A separate provider is resolved just for the chooser and is not kept.
                 var provider = ObjectFactory.TryGetInstance<ITelescopeProvider>();
-                string driverid = provider.Choose(drivername.Trim());
-                // An empty id means the chooser was cancelled, so no Chosen state is sent.
-                if (!string.IsNullOrWhiteSpace(driverid))
+                try
                 {
-                    MessageBus<TelescopeStateChangedArgs>.Instance.SendMessage(maestro, new TelescopeStateChangedArgs(TelescopeStateEnum.Chosen, driverid.Trim()));
+                    string driverid = provider.Choose(drivername.Trim());
+                    // An empty id means the chooser was cancelled, so no Chosen state is sent.
+                    if (!string.IsNullOrWhiteSpace(driverid))
+                    {
+                        MessageBus<TelescopeStateChangedArgs>.Instance.SendMessage(maestro, new TelescopeStateChangedArgs(TelescopeStateEnum.Chosen, driverid.Trim()));
+                    }
+                }
+                finally
+                {
+                    if (provider != null) provider.Dispose();
                 }
 
             }
