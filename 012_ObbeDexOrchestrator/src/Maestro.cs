@@ -282,6 +282,8 @@ namespace ObbeDex.Orchestrator
             // The timer handler is detached before the providers are disconnected, so a late tick
             // does not poll a camera that is being torn down.
             AlivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
+            AlivePropertiesUpdateTimer.Stop();
+            AlivePropertiesUpdateTimer.Dispose();
 
             #region Remove Event handlers/Unsubcribe from messages
 
@@ -325,6 +327,8 @@ namespace ObbeDex.Orchestrator
             MessageBus<TelescopePropertySetArgs>.Instance.MessageRecieved -= TelescopePropertySetOnMessageRecieved;
 
             MessageBus<DitherPerformActionArgs>.Instance.MessageRecieved -= DitherPerformActionOnMessageRecieved;
+
+            MessageBus<DitherChangedArgs>.Instance.MessageRecieved -= DitherChangedOnMessageRecieved;
 
 
             MessageBus<FilterWheelPerformActionArgs>.Instance.MessageRecieved -= FilterWheelPerformActionOnMessageRecieved;
