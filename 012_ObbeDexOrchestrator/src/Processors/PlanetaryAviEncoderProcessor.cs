@@ -30,13 +30,21 @@ namespace ObbeDex.Orchestrator.Processors
         /// </summary>
         internal static void EnQueue(PlanetaryAviEncoderProcessorArgs process)
         {
-            AviQueue.Enqueue(process);
+            int queued;
+            lock (AviQueue)
+            {
+                AviQueue.Enqueue(process);
+                queued = AviQueue.Count;
+            }
             // The new queue count is sent to the UI before the worker takes the item.
-            MessageBus<PlanetaryAviEncoderQueueCountChangedArgs>.Instance.SendMessage(null, new PlanetaryAviEncoderQueueCountChangedArgs(AviQueue.Count));
-            if (_isQueueRunning)
-                return;
+            MessageBus<PlanetaryAviEncoderQueueCountChangedArgs>.Instance.SendMessage(null, new PlanetaryAviEncoderQueueCountChangedArgs(queued));
+            lock (AviQueue)
+            {
+                if (_isQueueRunning)
+                    return;
 
-            _isQueueRunning = true;
+                _isQueueRunning = true;
+            }
             (new Thread(delegate()
             {
                 Thread.CurrentThread.Name = "PlanetaryAviEncoderProcessor";
@@ -51,7 +59,10 @@ namespace ObbeDex.Orchestrator.Processors
                         {
                             // Peek keeps the item counted as queued while it is processed; the
                             // finally Dequeue removes it even if processing fails.
-                            ProcessAvi(AviQueue.Peek());
+                            PlanetaryAviEncoderProcessorArgs next;
+                            lock (AviQueue)
+                                next = AviQueue.Peek();
+                            ProcessAvi(next);
                         }
                         catch (Exception ex)
                         {
@@ -59,8 +70,13 @@ namespace ObbeDex.Orchestrator.Processors
                         }
                         finally
                         {
-                            AviQueue.Dequeue();
-                            MessageBus<PlanetaryAviEncoderQueueCountChangedArgs>.Instance.SendMessage(null, new PlanetaryAviEncoderQueueCountChangedArgs(AviQueue.Count));
+                            int remaining;
+                            lock (AviQueue)
+                            {
+                                AviQueue.Dequeue();
+                                remaining = AviQueue.Count;
+                            }
+                            MessageBus<PlanetaryAviEncoderQueueCountChangedArgs>.Instance.SendMessage(null, new PlanetaryAviEncoderQueueCountChangedArgs(remaining));
                         }
 
                     }
@@ -87,7 +103,8 @@ namespace ObbeDex.Orchestrator.Processors
             ThreadPool.QueueUserWorkItem(state =>
             {
                 var fi = new DirectoryInfo(item.SourceFolder);
-                Thread.CurrentThread.Name = "AviEncoder " + fi.Name;
+                if (Thread.CurrentThread.Name == null)
+                    Thread.CurrentThread.Name = "AviEncoder " + fi.Name;
                 Thread.CurrentThread.Priority = ThreadPriority.Lowest;
 
                 try
