@@ -26,6 +26,8 @@ namespace ObbeDex.Orchestrator.Processors
 	{
 		private readonly Queue<QueueItem> _captureQueueItems = new Queue<QueueItem>();
 
+		private volatile int _writingLoop;
+
 		private bool Running { get; set; }
 		private Maestro Maestro { get; set; }
 
@@ -87,6 +89,7 @@ namespace ObbeDex.Orchestrator.Processors
 							lock(_captureQueueItems)
 							{
 								item = _captureQueueItems.Dequeue();
+								_writingLoop = item.Loop;
 							}
 
 							if(item.IsZoom10X)
@@ -116,6 +119,8 @@ namespace ObbeDex.Orchestrator.Processors
 						Logger.LogError(e);
 					}
 
+					_writingLoop = 0;
+
 					// The 1 ms sleep stops an empty queue from spinning a core.
 					Thread.Sleep(1);
 				}
@@ -144,7 +149,7 @@ namespace ObbeDex.Orchestrator.Processors
 
 				while(counter < planetaryRecordingArgs.Frames)
 				{
-					if(maestro.IsCameraConnected() == false) throw new CameraNotFoundException();
+					if(maestro.IsCameraConnected() == false) { Running = false; throw new CameraNotFoundException(); }
 					if(maestro.Abort) break;
 
 					try
@@ -200,7 +205,7 @@ namespace ObbeDex.Orchestrator.Processors
 				{
 					lock(_captureQueueItems)
 					{
-						if (this._captureQueueItems.All(item => item.Loop != loop)) break;
+						if (_writingLoop != loop && this._captureQueueItems.All(item => item.Loop != loop)) break;
 					}
 
 					MessageBus<ProgressChangedArgs>.Instance.SendMessage(this, new ProgressChangedArgs
@@ -208,7 +213,7 @@ namespace ObbeDex.Orchestrator.Processors
 						TimeSpan = _captureQueueItems.Count.ToString("0")
 					});
 
-					var bytes = Maestro.CameraProvider.GetLiveviewStream();
+					var bytes = Maestro.CameraProvider?.GetLiveviewStream();
 					if(bytes != null) PlanetaryPerformRecordingArgs.InvokeDisplayImageCallback(bytes);
 					Thread.Sleep(333);
 				}
