@@ -74,12 +74,18 @@ public class WeatherCenterControl : UserControl
 		{
 			if (messageBusEventArgs.Message.IsDownloading)
 			{
-				// Each step is a locked get followed by a separate locked set.
-				Downloading++;
+				// Each step reads and writes the counter under a single lock.
+				lock (_isdownloadingLocker)
+				{
+					_downloading++;
+				}
 			}
 			else
 			{
-				Downloading--;
+				lock (_isdownloadingLocker)
+				{
+					_downloading--;
+				}
 			}
 		}
 
@@ -111,6 +117,11 @@ public class WeatherCenterControl : UserControl
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				MessageBus<CameraIsImageDownloadingChangedArgs>.Instance.MessageRecieved -= IsImageDownloadingChangedOnMessageRecieved;
+				MessageBus<WeatherProviderPerformReadArgs>.Instance.MessageRecieved -= WeatherProviderPerformReadOnMessageRecieved;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
