@@ -95,6 +95,7 @@ namespace ObbeDex.WeatherProviders
                         // are not scanned.
                         if (name != "")
                         {
+                            versionKey.Dispose();
                             continue;
                         }
                         // Subkey entries start with two spaces unless Install is missing, so only
@@ -126,7 +127,9 @@ namespace ObbeDex.WeatherProviders
                                 }
                             }
 
+                            subKey.Dispose();
                         }
+                        versionKey.Dispose();
                     }
                 }
             }
