@@ -18,6 +18,7 @@ namespace ObbeDex.WeatherProviders {
         private const int Pid = 0x7402;
         private ushort _outputLength;
         private ushort _inputLength;
+        private bool _dataRead;
 
         /// <summary>
         /// Nine-byte report whose leading 0x00 is the report ID. ReadData accepts a reply only when
@@ -147,12 +148,12 @@ namespace ObbeDex.WeatherProviders {
                 // write and read on this device.
                 _outputLength = RDingUSB.GetOutputLength(Device);
                 _inputLength = RDingUSB.GetInputLength(Device);
-                // Read returns true once ReadData returns, even if ReadData bailed out on a failed
-                // transfer or a bad echo byte; in that case the properties keep their previous
-                // values.
+                // Read returns true only if ReadData got past the transfer and echo byte checks;
+                // otherwise the properties keep their previous values.
+                _dataRead = false;
                 ReadData();
 
-                return (true);
+                return (_dataRead);
             } catch (Exception) {
             } finally {
                 if (Device != IntPtr.Zero) {
@@ -220,6 +221,7 @@ namespace ObbeDex.WeatherProviders {
             Unit = WeatherHelper.TemperatureUnit.Celsius;
             Temperature = temperature + WeatherCalibrationTEMP.Value;
             Humidity += WeatherCalibrationHUM.Value;
+            _dataRead = true;
         }
 
         /// <summary>
