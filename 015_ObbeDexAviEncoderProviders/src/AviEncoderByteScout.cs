@@ -118,11 +118,14 @@ namespace ObbeDex.AviEncoderProviders
     /// </summary>
     public void Execute(string imageFolder, int fps)
     {
-      // Register's result is ignored, so an unregistered component still reaches the COM creation
-      // below.
+      // Fails here when the component is missing and cannot be registered, before the COM
+      // creation below, so the caller does not treat the frames as encoded.
       if (!IsRegistered())
       {
-        Register(true);
+        if (!Register(true))
+        {
+          throw new InvalidOperationException("The Bytescout ImageToVideo component is not registered.");
+        }
       }
 
       if (!Directory.Exists(imageFolder))
@@ -143,7 +146,11 @@ namespace ObbeDex.AviEncoderProviders
 
       // Output size is taken from the first frame, so this throws on an empty folder, and all
       // frames are expected to share that size.
-      var size = new Bitmap(Path.Combine(imagesDirectoryInfo.FullName, imagesFiles[0])).Size;
+      Size size;
+      using (var firstFrame = new Bitmap(Path.Combine(imagesDirectoryInfo.FullName, imagesFiles[0])))
+      {
+        size = firstFrame.Size;
+      }
 
       ImageToVideoClass imageToVideo = new ImageToVideoClass
                                          {
