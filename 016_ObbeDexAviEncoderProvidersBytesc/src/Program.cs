@@ -1,6 +1,6 @@
 /*
  * Builds one AviEncoderByteScout and calls Register(true) on it; any exception from either step is
- * caught and discarded, so no error is reported.
+ * caught, written to standard error and reported through a non-zero exit code.
  */
 using System;
 
@@ -17,7 +17,9 @@ namespace ObbeDex.AviEncoderProviders.Bytescout.Register {
       try {
         AviEncoderByteScout encoder = new AviEncoderByteScout();
         encoder.Register(true);
-      } catch(Exception) {
+      } catch(Exception ex) {
+        Console.Error.WriteLine(ex.Message);
+        Environment.ExitCode = 1;
       }
     }
 
