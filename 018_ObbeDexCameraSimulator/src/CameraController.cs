@@ -308,10 +308,11 @@ namespace ObbeDex.Camera.Simulator
         bool IsLiveviewPushImages { get; set; }
 
         /// <summary>
-        /// Rejects new take-picture requests while an exposure thread is running; set inside the
-        /// thread and cleared in its finally block.
+        /// Rejects new take-picture requests while an exposure thread is running; set before the
+        /// thread starts and cleared in its finally block.
         /// </summary>
         bool IsTakingPictureInProgress { get; set; }
+        private readonly object _takePictureLock = new object();
 
         string DownloadedImageFileNameRAW { get; set; }
         string DownloadedImageFileNameJPG { get; set; }
@@ -324,7 +325,11 @@ namespace ObbeDex.Camera.Simulator
         /// </summary>
         private void CameraTakePictureOnMessageRecieved(object sender, MessageBusEventArgs<CameraTakePictureArgs> messageBusEventArgs)
         {
-            if (IsTakingPictureInProgress) return;
+            lock (_takePictureLock)
+            {
+                if (IsTakingPictureInProgress) return;
+                IsTakingPictureInProgress = true;
+            }
 
             new Thread(() =>
             {
