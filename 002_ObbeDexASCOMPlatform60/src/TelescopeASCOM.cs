@@ -58,6 +58,7 @@ namespace ObbeDex.ASCOM.Platform60
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
 
             Disconnect();
+            _alivePropertiesUpdateTimer.Dispose();
         }
 
         /// <summary>
@@ -115,6 +116,7 @@ namespace ObbeDex.ASCOM.Platform60
         {
             try
             {
+                _isabort = true;
                 if (IsConnected) {
                     Telescope.AbortSlew();
                     Telescope.Connected = false;
@@ -461,7 +463,14 @@ namespace ObbeDex.ASCOM.Platform60
                 Logger.LogError (ex);
             }
             finally {
-                Telescope.Tracking = oldTracking;
+                // A failure, for example after a disconnect, is logged rather than thrown out of
+                // Slew.
+                try {
+                    Telescope.Tracking = oldTracking;
+                }
+                catch (Exception ex) {
+                    Logger.LogError (ex);
+                }
             }
         }
 
@@ -477,6 +486,9 @@ namespace ObbeDex.ASCOM.Platform60
                 return;
             try
             {
+                // The flag is reset as the move begins, so an earlier abort does not end this move
+                // at once, while one that arrives during the set-up below still does.
+                _isabort = false;
                 IsMovingAxis = true;
 
                 // Clamps the input to the range -100 to 100 percent.
@@ -501,9 +513,6 @@ namespace ObbeDex.ASCOM.Platform60
                     
                     Logger.LogInfo(string.Format("  MinMax({0},{1}) => Rate({2}, {3}%)", min, max, axesSpeed, speedpercentage));
                     
-                    // The flag is reset just before the motion starts, so an earlier abort does
-                    // not end this move at once.
-                    _isabort = false;
                     Telescope.MoveAxis(axe, axesSpeed);
 
                     do
