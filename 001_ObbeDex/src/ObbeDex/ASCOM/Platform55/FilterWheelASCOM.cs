@@ -19,6 +19,8 @@ namespace ObbeDex.ASCOM.Platform55
     public class FilterWheelASCOM : IFilterWheelProvider
     {
         private readonly Timer _alivePropertiesUpdateTimer = new Timer(25);
+        private readonly object _timerLock = new object();
+        private bool _disposed;
         private int _position;
 
         private FilterWheel FilterWheel { get; set; }
@@ -33,8 +35,13 @@ namespace ObbeDex.ASCOM.Platform55
 
         public void Dispose()
         {
-            _alivePropertiesUpdateTimer.Stop();
+            lock (_timerLock)
+            {
+                _disposed = true;
+                _alivePropertiesUpdateTimer.Stop();
+            }
             _alivePropertiesUpdateTimer.Elapsed -= AlivePropertiesUpdateTimerOnElapsed;
+            _alivePropertiesUpdateTimer.Dispose();
             Disconnect();
         }
         #endregion
@@ -54,14 +61,13 @@ namespace ObbeDex.ASCOM.Platform55
             if (string.IsNullOrEmpty(drivername))
                 return;
 
+            FilterWheel filterWheel = null;
             try
             {
-                // Property initializer: Connected is set right after construction, before the
-                // instance is assigned.
-                FilterWheel = new FilterWheel(drivername)
-                {
-                    Connected = true
-                };
+                // Connected is set right after construction, before the instance is assigned.
+                filterWheel = new FilterWheel(drivername);
+                filterWheel.Connected = true;
+                FilterWheel = filterWheel;
 
                 MessageBus<FilterWheelStateChangedArgs>.Instance.SendMessage(
                     this,
@@ -76,6 +82,10 @@ namespace ObbeDex.ASCOM.Platform55
             {
                 Logger.LogUI(ex);
                 Logger.LogError(ex);
+                if (filterWheel != null && !ReferenceEquals(filterWheel, FilterWheel))
+                {
+                    try { filterWheel.Dispose(); } catch (Exception disposeEx) { Logger.LogError(disposeEx); }
+                }
             }
         }
 
@@ -94,7 +104,12 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
+                var filterWheel = FilterWheel;
                 FilterWheel = null;
+                if (filterWheel != null)
+                {
+                    try { filterWheel.Dispose(); } catch (Exception ex) { Logger.LogError(ex); }
+                }
             }
         }
         #endregion
@@ -106,13 +121,13 @@ namespace ObbeDex.ASCOM.Platform55
             {
                 _alivePropertiesUpdateTimer.Stop();
 
-                if (IsConnected)
+                var filterWheel = FilterWheel;
+                if (filterWheel != null && IsConnected)
                 {
                     int temperatureInt;
-                    // An unparsable result leaves 0, i.e. slot 1 once shifted.
-                    int.TryParse(GetPropertyNoThrow(() => FilterWheel.Position), out temperatureInt);
-
-                    Position = temperatureInt;
+                    // An unparsable result is skipped and the stored position is kept.
+                    if (int.TryParse(GetPropertyNoThrow(() => filterWheel.Position), out temperatureInt))
+                        Position = temperatureInt;
                 }
             }
             catch (Exception ex)
@@ -121,7 +136,11 @@ namespace ObbeDex.ASCOM.Platform55
             }
             finally
             {
-                _alivePropertiesUpdateTimer.Start();
+                lock (_timerLock)
+                {
+                    if (!_disposed)
+                        _alivePropertiesUpdateTimer.Start();
+                }
             }
         }
 
