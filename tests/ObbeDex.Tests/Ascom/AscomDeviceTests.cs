@@ -48,6 +48,32 @@ namespace ObbeDex.Tests.Ascom
 		}
 
 		[Fact]
+		public void TelescopeDisconnectEndsAHeldSlew()
+		{
+			Register.Execute();
+			var states = Record<TelescopeStateChangedArgs>();
+			using (new Maestro())
+			{
+				Send(new TelescopePerformActionArgs(TelescopeActionEnum.Choose, ""));
+				var driver = states.Items.Last(m => m.State == TelescopeStateEnum.Chosen).DriverName;
+				Send(new TelescopePerformActionArgs(TelescopeActionEnum.Connect, driver));
+				Exception error = null;
+				var held = new Thread(() =>
+				{
+					try { Send(new TelescopePerformSlewArgs(TelescopeSlewEnum.North, 50)); }
+					catch (Exception ex) { error = ex; }
+				}) { IsBackground = true };
+				held.Start();
+				Thread.Sleep(500);
+
+				Send(new TelescopePerformActionArgs(TelescopeActionEnum.Disconnect));
+
+				Assert.True(held.Join(2000));
+				Assert.Null(error);
+			}
+		}
+
+		[Fact]
 		public void TelescopeThatCannotBeCreatedEndsDisconnected()
 		{
 			Register.Execute();
