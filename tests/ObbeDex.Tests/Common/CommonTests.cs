@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using ObbeDex.Basics.Configurations;
@@ -89,6 +91,32 @@ namespace ObbeDex.Tests.Common
 			Assert.Equal("1600", files[1].GetDataForTag("ISO").Single().Value);
 			Assert.Equal("/images/c.jpg", single.FileName);
 			Assert.Equal("30", single.GetDataForTag("Exposure Time").Single().Value);
+		}
+
+		[Fact]
+		public void StarHdTurnsEveryPixelGreyWhenRowsArePadded()
+		{
+			// 24 bpp rows two pixels wide take 6 bytes, padded to a stride of 8.
+			using (var bitmap = new Bitmap(2, 3, PixelFormat.Format24bppRgb))
+			{
+				for (var y = 0; y < 3; y++)
+					for (var x = 0; x < 2; x++)
+						bitmap.SetPixel(x, y, Color.FromArgb(200, 10, 50));
+
+				Assert.True(ImageHelper.StarHD(bitmap, true, 0, 0, false));
+
+				for (var y = 0; y < 3; y++)
+					for (var x = 0; x < 2; x++)
+						Assert.Equal(Color.FromArgb(197, 197, 197).ToArgb(), bitmap.GetPixel(x, y).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void TelescopeAnglesCarryRoundedSecondsIntoMinutesAndDegrees()
+		{
+			Assert.Equal("10:30:00", TelescopePropertyChangedArgs.ConvertToMinutes(10.5));
+			Assert.Equal("11:00:00", TelescopePropertyChangedArgs.ConvertToMinutes(10.99999));
+			Assert.Equal("-46°00'00\"", TelescopePropertyChangedArgs.ConvertToDegrees(-45.999999));
 		}
 
 		[Fact]
