@@ -119,7 +119,7 @@ namespace ObbeDex.Controls.Histogram
         /// <summary>
         /// 窗口大小
         /// </summary>
-        public static Size WindowSize => new HistogramViewerWindow().Size;
+        public static Size WindowSize { get { using (var window = new HistogramViewerWindow()) { return window.Size; } } }
 
         public void SetPictureBox(PictureBoxPlus picturebox) => this.histogramControl1.PictureBoxPlus = picturebox;
     }
