@@ -122,6 +122,12 @@ namespace ObbeDex.Tests.Controls
 
 					Assert.Equal(entered, plan());
 					Assert.Equal("M31", Find<Control>(editor, "txtTargetName").Text);
+
+					// A BIAS plan is proposed under its whole frame type.
+					Find<Control>(editor, "lstFrameType").Text = "BIAS";
+					timer.Start();
+					Invoke(Find<Control>(editor, "lblSaveAs"), "OnClick", EventArgs.Empty);
+					Assert.True(File.Exists(Path.Combine(folder, "BIAS-M31.txt")));
 				}
 			});
 		}
@@ -133,6 +139,7 @@ namespace ObbeDex.Tests.Controls
 			var image = Path.Combine(folder, "IMG_0001.JPG");
 			File.WriteAllText(image, "jpg");
 			File.WriteAllText(Path.Combine(folder, "IMG_0001.CR2"), "raw");
+			File.WriteAllText(Path.Combine(folder, "IMG_00010.JPG"), "another image");
 			UiThread.Run(() =>
 			{
 				using (var form = new Form())
@@ -147,7 +154,7 @@ namespace ObbeDex.Tests.Controls
 					Invoke(Find<Control>(menu, "btnBad"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 					PumpUntil(() => !File.Exists(image));
 
-					Assert.Equal(new[] { "BAD_IMG_0001.CR2", "BAD_IMG_0001.JPG" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+					Assert.Equal(new[] { "BAD_IMG_0001.CR2", "BAD_IMG_0001.JPG", "IMG_00010.JPG" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
 					Assert.Equal(Path.Combine(folder, "BAD_IMG_0001.JPG"), thumbnail.Fullpath);
 				}
 			});
