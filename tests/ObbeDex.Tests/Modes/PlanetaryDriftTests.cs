@@ -11,6 +11,8 @@ using ObbeDex.BackyardEOS.Modes;
 using ObbeDex.Basics.DependencyInjection;
 using ObbeDex.Basics.MessageBus;
 using ObbeDex.Common.Configurations;
+using ObbeDex.Common.Exceptions;
+using ObbeDex.Common.Localization;
 using ObbeDex.Common.MessageBusArgs;
 using ObbeDex.Common.Security;
 using ObbeDex.Controls.ABase;
@@ -173,6 +175,42 @@ namespace ObbeDex.Tests.Modes
 			}
 			finally
 			{
+				PlanetarySkipAviEncoding.Value = false;
+			}
+		}
+
+		/// <summary>
+		/// A refused request must leave the running session marked, so the next one is refused too.
+		/// </summary>
+		[Fact]
+		public void EveryRequestSentDuringARecordingIsRefused()
+		{
+			NewLibrary();
+			PlanetarySkipAviEncoding.Value = true;
+			var refused = new List<Exception>();
+			var sampling = new ManualResetEventSlim();
+			EventHandler<MessageBusEventArgs<ProgressChangedArgs>> progress = (s, e) => { if (e.Message.Text == SystemText.Progress_SamplingFPS) sampling.Set(); };
+			MessageBus<ProgressChangedArgs>.Instance.MessageRecieved += progress;
+			try
+			{
+				RunInPanel(new PlanetaryMode(), ApplicationStateEnum.PlanetaryMode, panel =>
+				{
+					Record(panel, 5, 1);
+					Assert.True(sampling.Wait(TimeSpan.FromSeconds(10)));
+					for (var request = 0; request < 2; request++)
+					{
+						var answered = new ManualResetEventSlim();
+						MessageBus<PlanetaryPerformRecordingArgs>.Instance.SendMessage(this, new PlanetaryPerformRecordingArgs("Mars", "1/100", "5.6", "100", 640, 480, 5,
+							callback: e => { if (e == null) answered.Set(); else refused.Add(e); }));
+						Assert.True(answered.Wait(TimeSpan.FromSeconds(3)));
+					}
+				});
+
+				Assert.Equal(2, refused.OfType<PlanetaryRecordingAlreadyInSessionException>().Count());
+			}
+			finally
+			{
+				MessageBus<ProgressChangedArgs>.Instance.MessageRecieved -= progress;
 				PlanetarySkipAviEncoding.Value = false;
 			}
 		}
