@@ -34,12 +34,20 @@ namespace ObbeDex.Orchestrator.Processors
         /// </summary>
         internal static void EnQueue(CameraImageDownloadProcessorArgs process)
         {
-            ImageQueue.Enqueue(process);
-            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(ImageQueue.Count));
-            if (_isQueueRunning)
-                return;
+            int queued;
+            lock (ImageQueue)
+            {
+                ImageQueue.Enqueue(process);
+                queued = ImageQueue.Count;
+            }
+            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(queued));
+            lock (ImageQueue)
+            {
+                if (_isQueueRunning)
+                    return;
 
-            _isQueueRunning = true;
+                _isQueueRunning = true;
+            }
             (new Thread(delegate()
             {
                 Thread.CurrentThread.Name = "CameraImageDownloadProcessor";
@@ -52,7 +60,10 @@ namespace ObbeDex.Orchestrator.Processors
                         try
                         {
                             // Peek keeps the item counted as queued while it is processed.
-                            ProcessImage(ImageQueue.Peek());
+                            CameraImageDownloadProcessorArgs next;
+                            lock (ImageQueue)
+                                next = ImageQueue.Peek();
+                            ProcessImage(next);
                         }
                         catch (Exception ex)
                         {
@@ -60,8 +71,13 @@ namespace ObbeDex.Orchestrator.Processors
                         }
                         finally
                         {
-                            ImageQueue.Dequeue();
-                            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(ImageQueue.Count));
+                            int remaining;
+                            lock (ImageQueue)
+                            {
+                                ImageQueue.Dequeue();
+                                remaining = ImageQueue.Count;
+                            }
+                            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(remaining));
                         }
                         continue;
                     }
