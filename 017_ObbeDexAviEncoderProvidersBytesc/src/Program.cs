@@ -7,14 +7,17 @@ namespace ObbeDex.AviEncoderProviders.Bytescout.UnRegister
     {
         static void Main(string[] args) {
 
-            // Any exception is swallowed, so cleanup never stops even when unregistering fails.
+            // Any exception is written to standard error and reported through a non-zero exit code.
             try
             {
                 AviEncoderByteScout ff = new AviEncoderByteScout();
                 ff.UnRegister(true);
             }
-            catch (Exception) 
-            {            }
+            catch (Exception ex) 
+            {
+                Console.Error.WriteLine(ex.Message);
+                Environment.ExitCode = 1;
+            }
         }
     }
 }
