@@ -215,12 +215,11 @@ namespace ObbeDex.Camera.Canon210
                     if (CollectionHelper.ContainKey(map, desc.PropDesc[c]))
                         values.Add(CollectionHelper.FindByKey(map, desc.PropDesc[c]));
                 }
-                // Fallback pass over the full PropDesc array rather than only the first
-                // NumElements entries, used only when the first pass matched nothing. Duplicate
-                // keys are skipped here, unlike the first pass.
+                // Fallback pass over the valid PropDesc entries, used only when the first pass
+                // matched nothing. Duplicate keys are skipped here, unlike the first pass.
                 if (values.Count == 0 && desc.PropDesc.Any())
                 {
-                    for (int c = 0; c < desc.PropDesc.Count(); ++c)
+                    for (int c = 0; c < desc.NumElements && c < desc.PropDesc.Count(); ++c)
                     {
                         if (CollectionHelper.ContainKey(map, desc.PropDesc[c]) && (!CollectionHelper.ContainKey(values, desc.PropDesc[c])))
                         {
