@@ -24,6 +24,7 @@ namespace ObbeDex.Tests.Canon
 	{
 		public string ConnectedName;
 		public string Iso;
+		public System.Collections.Generic.List<string> QualityLabels;
 		public string Raw;
 		public string Jpg;
 		public string CableRaw;
@@ -47,6 +48,7 @@ namespace ObbeDex.Tests.Canon
 			};
 			EventHandler<MessageBusEventArgs<CameraPropertyChangedArgs>> property = (s, e) =>
 			{
+				if (e.Message.Property == CameraPropertyEnum.ImageQuality && e.Message.Values.Any()) QualityLabels = e.Message.Values;
 				if (e.Message.Property != CameraPropertyEnum.Iso || e.Message.NewStringValue != "1600") return;
 				Iso = e.Message.NewStringValue;
 				isoSet.Set();
@@ -123,6 +125,14 @@ namespace ObbeDex.Tests.Canon
 			Assert.Null(_session.Error);
 			Assert.Equal(".CR2", Path.GetExtension(_session.CableRaw));
 			Assert.True(File.Exists(_session.Downloaded(_session.CableRaw)));
+		}
+
+		[Fact]
+		public void ImageQualityLabelsMarkOnlyTheRawPlusJpegModes()
+		{
+			Assert.Contains("IMAGE_RLF+", _session.QualityLabels);
+			Assert.Contains("IMAGE_LF", _session.QualityLabels);
+			Assert.Contains("IMAGE_RAW", _session.QualityLabels);
 		}
 
 		[Fact]
