@@ -2,7 +2,7 @@
  * The first piece of the settings dialog's designer code. InitializeComponent creates every control
  * declared in Setting.Designer.cs, lays out the button bar and the image capture, live view, general
  * and third-party panels, hands the weather and PHD panels to InitializeComponentPart2 and
- * InitializeComponentPart3, and wires the handlers of Setting.2.cs and Setting.3.cs. The panels sit
+ * InitializeComponentPart3, and wires the handlers of Setting.LoadAndSave.cs and Setting.EventHandlers.cs. The panels sit
  * in four columns: image capture across the first three and live view in the fourth on top, then
  * PHD, weather, general and third-party integration below, with the buttons along the bottom.
  */
