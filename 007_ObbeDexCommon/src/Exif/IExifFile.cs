@@ -7,6 +7,7 @@ using System.Collections.Generic;
 namespace ObbeDex.Common.Exif
 {
     /// <summary>
+    /// EXIF data read for one file. AddExifData returns the file so calls can be chained.
     /// AddExifData returns the concrete ExifFile rather than this interface, so chained calls work
     /// only against that class; ToString is redeclared so implementers document their own format.
     /// </summary>
