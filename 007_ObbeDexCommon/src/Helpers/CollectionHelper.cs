@@ -423,7 +423,7 @@ namespace ObbeDex.Common.Helpers
 
 		#endregion
 
-		#region XXX
+		#region FindFirstOccurenceByKeys
 
 		/// <summary>
 		/// Keys are tried in the order given, not in list order: keys {3, 1} against a list holding
