@@ -27,8 +27,8 @@ namespace ObbeDex.Camera.Canon210
     {
       _values = new List<KeyValuePair<uint, string>>
       {
-        new KeyValuePair<uint, string>((uint)EDSDK.EvfZoom_Fit, SystemText.Value_LvZoomFit),
-        new KeyValuePair<uint, string>((uint)EDSDK.EvfZoom_x5, SystemText.Value_LvZoom5x)
+        new KeyValuePair<uint, string>(EDSDK.EvfZoom_Fit, SystemText.Value_LvZoomFit),
+        new KeyValuePair<uint, string>(EDSDK.EvfZoom_x5, SystemText.Value_LvZoom5x)
       };
       _cache = new List<KeyValuePair<uint, string>>();
     }
