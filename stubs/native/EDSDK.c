@@ -1,6 +1,6 @@
 /*
- * Stands in for the Canon EDSDK native library ("Canon210\EDSDK.dll"), which 006
- * ObbeDex.Camera.Canon210 (EDSDKLib/EDSDK.cs) and 011 CanonRawProvider call through DllImport.
+ * Stands in for the Canon EDSDK native library ("Canon210\EDSDK.dll"), which
+ * ObbeDex.Camera.Canon210 (EDSDKLib/EDSDK.cs) and ObbeDex.ImageLoaderProviders' CanonRawProvider call through DllImport.
  * Canon ships it for Windows and macOS only. ObbeDex.Stubs.Native.csproj compiles this file into
  * libEDSDK.so; ObbeDex.Camera.Canon210.dll.config maps the DllImport name to it under Mono.
  *

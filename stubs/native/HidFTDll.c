@@ -1,5 +1,5 @@
 /*
- * Stands in for HidFTDll.dll, the vendor library of the TEMPerHUM v1 USB sensor, which 013
+ * Stands in for HidFTDll.dll, the vendor library of the TEMPerHUM v1 USB sensor, which ObbeDex.WeatherProviders'
  * WeatherTEMPerHUMv1.cs calls through the P/Invoke class TEMPerHUMv1.HidFTDll. The vendor ships it
  * for Windows only. ObbeDex.Stubs.Native.csproj compiles this file into libHidFTDll.so, the name
  * Mono probes for DllImport("HidFTDll.dll") or DllImport("HidFTDll").

@@ -1,5 +1,5 @@
 /*
- * Stands in for the two disk-space functions of the Windows system library kernel32.dll that 006
+ * Stands in for the two disk-space functions of the Windows system library kernel32.dll that ObbeDex.Camera.Canon210's
  * PropertySaveTo calls through DllImport("kernel32.dll") before it tells the camera how much room
  * the computer has for its images: GetDiskFreeSpace and GetDiskFreeSpaceExA. Mono has neither.
  * ObbeDex.Stubs.Native.csproj compiles this file into libKernel32DiskSpace.so, and

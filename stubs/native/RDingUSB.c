@@ -1,6 +1,6 @@
 /*
  * Stands in for RDingUSB.dll, the USB HID library of the TEMPerHUM v2 sensor (VID 0x0C45,
- * PID 0x7402), which 013 WeatherTEMPerHUMv2.cs calls through the P/Invoke class RDingUSB. The
+ * PID 0x7402), which ObbeDex.WeatherProviders' WeatherTEMPerHUMv2.cs calls through the P/Invoke class RDingUSB. The
  * vendor ships it for Windows only. ObbeDex.Stubs.Native.csproj compiles this file into
  * libRDingUSB.so, the name Mono probes for DllImport("RDingUSB.dll") or DllImport("RDingUSB").
  *

@@ -1,6 +1,6 @@
 /*
  * Stands in for the Shoestring Astronomy shutter-cable libraries ShoestringDSUSB_DLL.dll and
- * ShoestringDSUSB2_DLL.dll, which 004 DSUSB.cs and DSUSB2.cs call through DllImport. The vendor
+ * ShoestringDSUSB2_DLL.dll, which ObbeDex.CableProviders' DSUSB.cs and DSUSB2.cs call through DllImport. The vendor
  * ships them for Windows only. ObbeDex.Stubs.Native.csproj compiles this file twice, with
  * CABLE=DSUSB and CABLE=DSUSB2, into libShoestringDSUSB_DLL.so and libShoestringDSUSB2_DLL.so,
  * the names Mono probes for the DllImport names (it drops ".dll" and adds "lib" and ".so").

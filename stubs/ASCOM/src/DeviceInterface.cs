@@ -1,5 +1,5 @@
 // Stand-in for the ASCOM platform 6.0 device interface types (namespace ASCOM.DeviceInterface)
-// that 002 TelescopeASCOM names: the mount axes and the axis rate ranges. Written from those callers.
+// that ObbeDex.ASCOM.Platform60's TelescopeASCOM names: the mount axes and the axis rate ranges. Written from those callers.
 using System.Collections;
 
 namespace ASCOM.DeviceInterface

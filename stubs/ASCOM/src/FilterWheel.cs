@@ -1,6 +1,6 @@
 // Stand-in for ASCOM.DriverAccess.FilterWheel of the ASCOM platform 6.0: a wheel of named slots
 // with focus offsets that turns one way, one slot at a time, and reports position -1 while
-// turning. Written from the callers in 002 (FilterWheelASCOM, ASCOMFilterWheel).
+// turning. Written from the callers in ObbeDex.ASCOM.Platform60 (FilterWheelASCOM, ASCOMFilterWheel).
 using System;
 
 namespace ASCOM.DriverAccess

@@ -1,6 +1,6 @@
 // Stand-in for ASCOM.DriverAccess.Focuser of the ASCOM platform 6.0: an absolute focuser whose
 // position runs towards the target given to Move, stops on Halt, and reads a temperature.
-// Written from the callers in 002 (FocuserASCOM, ASCOMFocuser).
+// Written from the callers in ObbeDex.ASCOM.Platform60 (FocuserASCOM, ASCOMFocuser).
 using System;
 
 namespace ASCOM.DriverAccess

@@ -1,6 +1,6 @@
 // Stand-in for ASCOM.DriverAccess.Telescope of the ASCOM platform 6.0: an equatorial mount whose
 // coordinates move while MoveAxis or a slew runs and stop on AbortSlew, with tracking and park
-// flags and the altitude/azimuth of its pointing. Written from the callers in 002
+// flags and the altitude/azimuth of its pointing. Written from the callers in ObbeDex.ASCOM.Platform60
 // (TelescopeASCOM, ASCOMTelescope).
 using System;
 using System.Collections;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for BytescoutImageToVideoLib.ISlide of the Bytescout ImageToVideo COM component: one
- * image of the video and how long it is shown. Written from 015 AviEncoderByteScout.
+ * image of the video and how long it is shown. Written from ObbeDex.AviEncoderProviders' AviEncoderByteScout.
  */
 namespace BytescoutImageToVideoLib
 {

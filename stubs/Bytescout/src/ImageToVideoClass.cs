@@ -2,7 +2,7 @@
  * Stand-in for BytescoutImageToVideoLib.ImageToVideoClass, the coclass of the Bytescout ImageToVideo
  * COM component: collects slides and, on RunAndWait, writes them as an AVI video by handing them on
  * to Debian's ffmpeg (found on PATH), which decodes the frames as ffprobe finds them by their content.
- * Written from 015 AviEncoderByteScout.
+ * Written from ObbeDex.AviEncoderProviders' AviEncoderByteScout.
  */
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the PHD guiding server, the host 009 PushHereDummyProvider talks to (it cannot be had
+ * Stand-in for the PHD guiding server, the host ObbeDex.DitherProviders' PushHereDummyProvider talks to (it cannot be had
  * here). It speaks the part of the socket protocol that client uses, worked out from the client:
  * every command is one byte, every answer one byte.
  *   move (3, 4, 5, 12, 13)  the guide star is pushed off its lock position by a random offset whose

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the retired weather web service 013 WeatherYahoo reads (it cannot be had here). It
+ * Stand-in for the retired weather web service ObbeDex.WeatherProviders' WeatherYahoo reads (it cannot be had here). It
  * answers GET /forecastrss?w=<location id> on 127.0.0.1 with an RSS feed carrying the elements and
  * attributes WeatherYahoo reads through DataSet.ReadXml: location/@city, units/@temperature,
  * atmosphere/@humidity and item/condition/@temp. The conditions come from a data file, read again on

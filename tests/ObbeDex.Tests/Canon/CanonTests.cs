@@ -16,7 +16,7 @@ using Xunit;
 namespace ObbeDex.Tests.Canon
 {
 	/// <summary>
-	/// One session with the Canon controller (006) through Maestro, against the EDSDK stand-in:
+	/// One session with the Canon controller (ObbeDex.Camera.Canon210) through Maestro, against the EDSDK stand-in:
 	/// choose and connect the "Canon" controller, set the ISO, take a 1" picture, then a 1 s bulb
 	/// through the DSUSB shutter cable.
 	/// </summary>
