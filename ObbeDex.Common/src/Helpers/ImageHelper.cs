@@ -159,6 +159,18 @@ namespace ObbeDex.Common.Helpers
             return result;
         }
 
+        /// <summary>
+        /// Steps a 24 bpp pixel pointer to the next pixel, over the padding at the end of each row:
+        /// column counts the pixels of the current row and is back at 0 when a new row begins.
+        /// </summary>
+        private static unsafe byte* NextPixel(byte* pixel, ref int column, BitmapData data)
+        {
+            pixel += 3;
+            if (++column < data.Width) return pixel;
+            column = 0;
+            return pixel + data.Stride - data.Width*3;
+        }
+
         public static void DrawStarCrosshair(Bitmap bitmap, CartesianPoint centroid, int rayon = 10)
         {
             if (bitmap == null)
@@ -463,12 +475,7 @@ namespace ObbeDex.Common.Helpers
                                 : (byte) CalculateInvert(pPixelInitial[2]);
                         }
 
-                        pPixelInitial += 3;
-                        if (++rowPixels == bitmapData1.Width)
-                        {
-                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
-                            rowPixels = 0;
-                        }
+                        pPixelInitial = NextPixel(pPixelInitial, ref rowPixels, bitmapData1);
                     }
                 }
             }
@@ -632,12 +639,7 @@ namespace ObbeDex.Common.Helpers
                                                    0.114*pPixelInitial[0]);
                         pPixelInitial[1] = pPixelInitial[0];
                         pPixelInitial[2] = pPixelInitial[0];
-                        pPixelInitial += 3;
-                        if (++rowPixels == bitmapData1.Width)
-                        {
-                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
-                            rowPixels = 0;
-                        }
+                        pPixelInitial = NextPixel(pPixelInitial, ref rowPixels, bitmapData1);
                     }
                 }
             }
@@ -690,12 +692,7 @@ namespace ObbeDex.Common.Helpers
                         pPixelInitial[0] = (byte) CalculateBrightness(pPixelInitial[0], brightness);
                         pPixelInitial[1] = (byte) CalculateBrightness(pPixelInitial[1], brightness);
                         pPixelInitial[2] = (byte) CalculateBrightness(pPixelInitial[2], brightness);
-                        pPixelInitial += 3;
-                        if (++rowPixels == bitmapData1.Width)
-                        {
-                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
-                            rowPixels = 0;
-                        }
+                        pPixelInitial = NextPixel(pPixelInitial, ref rowPixels, bitmapData1);
                     }
                 }
             }
@@ -748,12 +745,7 @@ namespace ObbeDex.Common.Helpers
                         pPixelInitial[0] = (byte) CalculateContrast(pPixelInitial[0], contrast);
                         pPixelInitial[1] = (byte) CalculateContrast(pPixelInitial[1], contrast);
                         pPixelInitial[2] = (byte) CalculateContrast(pPixelInitial[2], contrast);
-                        pPixelInitial += 3;
-                        if (++rowPixels == bitmapData1.Width)
-                        {
-                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
-                            rowPixels = 0;
-                        }
+                        pPixelInitial = NextPixel(pPixelInitial, ref rowPixels, bitmapData1);
                     }
                 }
             }
@@ -793,12 +785,7 @@ namespace ObbeDex.Common.Helpers
                         pPixelInitial[0] = (byte) CalculateLogarithm(gray);
                         pPixelInitial[1] = pPixelInitial[0];
                         pPixelInitial[2] = pPixelInitial[0];
-                        pPixelInitial += 3;
-                        if (++rowPixels == bitmapData1.Width)
-                        {
-                            pPixelInitial += bitmapData1.Stride - bitmapData1.Width*3;
-                            rowPixels = 0;
-                        }
+                        pPixelInitial = NextPixel(pPixelInitial, ref rowPixels, bitmapData1);
                     }
                 }
             }
@@ -1045,14 +1032,9 @@ namespace ObbeDex.Common.Helpers
                             {
                             }
                             //Next pixel
-                            p += 3;
+                            p = NextPixel(p, ref column, bitmapData1);
                             index++;
-                            if (++column == bitmapData1.Width)
-                            {
-                                p += bitmapData1.Stride - bitmapData1.Width*3;
-                                index += (uint) (maxWidth - bitmapData1.Width);
-                                column = 0;
-                            }
+                            if (column == 0) index += (uint) (maxWidth - bitmapData1.Width);
                         }
                     }
                     finally
@@ -1095,13 +1077,8 @@ namespace ObbeDex.Common.Helpers
                                 throw;
                             }
 
-                            p += 3;
+                            p = NextPixel(p, ref column, bitmapData3);
                             index++;
-                            if (++column == bitmapData3.Width)
-                            {
-                                p += bitmapData3.Stride - bitmapData3.Width*3;
-                                column = 0;
-                            }
                         }
                     }
                 }
@@ -1365,12 +1342,7 @@ namespace ObbeDex.Common.Helpers
                             }
 
                             index++;
-                            p += 3;
-                            if (++column == bitmapData1.Width)
-                            {
-                                p += bitmapData1.Stride - bitmapData1.Width*3;
-                                column = 0;
-                            }
+                            p = NextPixel(p, ref column, bitmapData1);
                         }
                         avg /= Convert.ToDouble(count);
 
@@ -1393,12 +1365,7 @@ namespace ObbeDex.Common.Helpers
                                          (Convert.ToDouble(lumi) - avg);
                             }
 
-                            p1 += 3;
-                            if (++column == bitmapData1.Width)
-                            {
-                                p1 += bitmapData1.Stride - bitmapData1.Width*3;
-                                column = 0;
-                            }
+                            p1 = NextPixel(p1, ref column, bitmapData1);
                         }
 
                         // This divides by index minus 1, index being the number of pixels per pass,
@@ -1457,12 +1424,7 @@ namespace ObbeDex.Common.Helpers
                         }
 
                         i++;
-                        p += 3;
-                        if (++column == bitmapData3.Width)
-                        {
-                            p += bitmapData3.Stride - bitmapData3.Width*3;
-                            column = 0;
-                        }
+                        p = NextPixel(p, ref column, bitmapData3);
                     }
                 }
             }
