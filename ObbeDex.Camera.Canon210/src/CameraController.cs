@@ -568,21 +568,7 @@ namespace ObbeDex.Camera.Canon210
 
         private KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo> GetCameraDeviceFromCameraPort(string usbport)
         {
-            var found = false;
-            var result = default(KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>);
-            foreach (var device in GetCameraDeviceList())
-            {
-                if (!found && device.Value.szPortName.Equals(usbport, StringComparison.InvariantCultureIgnoreCase))
-                {
-                    result = device;
-                    found = true;
-                }
-                else
-                    ReleaseDevice(device.Key);
-            }
-            if (found)
-                return result;
-            throw new CameraNotFoundException(new Exception(usbport));
+            return FindCameraDevice(device => device.szPortName.Equals(usbport, StringComparison.InvariantCultureIgnoreCase), usbport);
         }
 
         /// <summary>
@@ -590,15 +576,20 @@ namespace ObbeDex.Camera.Canon210
         /// </summary>
         private KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo> GetCameraDeviceFromCameraPort(KeyValuePair<string, string> cameraport)
         {
+            return FindCameraDevice(device => device.szDeviceDescription.Equals(cameraport.Key, StringComparison.InvariantCultureIgnoreCase)
+                                              && device.szPortName.Equals(cameraport.Value, StringComparison.InvariantCultureIgnoreCase), cameraport.Key);
+        }
+
+        /// <summary>
+        /// Keeps the first device that matches and releases the references of all the others.
+        /// </summary>
+        private KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo> FindCameraDevice(Func<EDSDK.EdsDeviceInfo, bool> matches, string missing)
+        {
             var found = false;
             var result = default(KeyValuePair<IntPtr, EDSDK.EdsDeviceInfo>);
             foreach (var device in GetCameraDeviceList())
             {
-                var match = !found;
-                match &= device.Value.szDeviceDescription.Equals(cameraport.Key, StringComparison.InvariantCultureIgnoreCase);
-                match &= device.Value.szPortName.Equals(cameraport.Value, StringComparison.InvariantCultureIgnoreCase);
-
-                if (match)
+                if (!found && matches(device.Value))
                 {
                     result = device;
                     found = true;
@@ -608,7 +599,7 @@ namespace ObbeDex.Camera.Canon210
             }
             if (found)
                 return result;
-            throw new CameraNotFoundException(new Exception(cameraport.Key));
+            throw new CameraNotFoundException(new Exception(missing));
         }
 
 
