@@ -35,19 +35,17 @@ namespace ObbeDex.Orchestrator.Processors
         internal static void EnQueue(CameraImageDownloadProcessorArgs process)
         {
             int queued;
+            bool running;
             lock (ImageQueue)
             {
                 ImageQueue.Enqueue(process);
                 queued = ImageQueue.Count;
-            }
-            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(queued));
-            lock (ImageQueue)
-            {
-                if (_isQueueRunning)
-                    return;
-
+                running = _isQueueRunning;
                 _isQueueRunning = true;
             }
+            MessageBus<CameraImageDownloadQueueCountChangedArgs>.Instance.SendMessage(null, new CameraImageDownloadQueueCountChangedArgs(queued));
+            if (running)
+                return;
             (new Thread(delegate()
             {
                 Thread.CurrentThread.Name = "CameraImageDownloadProcessor";

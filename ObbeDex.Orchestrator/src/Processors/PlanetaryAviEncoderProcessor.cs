@@ -31,20 +31,18 @@ namespace ObbeDex.Orchestrator.Processors
         internal static void EnQueue(PlanetaryAviEncoderProcessorArgs process)
         {
             int queued;
+            bool running;
             lock (AviQueue)
             {
                 AviQueue.Enqueue(process);
                 queued = AviQueue.Count;
+                running = _isQueueRunning;
+                _isQueueRunning = true;
             }
             // The new queue count is sent to the UI before the worker takes the item.
             MessageBus<PlanetaryAviEncoderQueueCountChangedArgs>.Instance.SendMessage(null, new PlanetaryAviEncoderQueueCountChangedArgs(queued));
-            lock (AviQueue)
-            {
-                if (_isQueueRunning)
-                    return;
-
-                _isQueueRunning = true;
-            }
+            if (running)
+                return;
             (new Thread(delegate()
             {
                 Thread.CurrentThread.Name = "PlanetaryAviEncoderProcessor";
