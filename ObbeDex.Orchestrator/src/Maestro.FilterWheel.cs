@@ -58,8 +58,7 @@ namespace ObbeDex.Orchestrator
 
                 // Choose uses its own provider instance, which is not stored on the maestro. A
                 // non-blank result, trimmed, is announced as Chosen.
-                var provider = ObjectFactory.TryGetInstance<IFilterWheelProvider>();
-                try
+                using (var provider = ObjectFactory.TryGetInstance<IFilterWheelProvider>())
                 {
                     var chosed = provider.Choose(drivername.Trim());
                     if (!String.IsNullOrWhiteSpace(chosed))
@@ -68,10 +67,6 @@ namespace ObbeDex.Orchestrator
                             .Instance
                             .SendMessage(maestro, new FilterWheelStateChangedArgs(FilterWheelStateEnum.Chosen, chosed.Trim()));
                     }
-                }
-                finally
-                {
-                    if (provider != null) provider.Dispose();
                 }
 
             }

@@ -95,8 +95,7 @@ namespace ObbeDex.Orchestrator
             {
                 // A fresh provider is resolved only to show the chooser; it is not stored on the
                 // maestro.
-                var provider = ObjectFactory.TryGetInstance<IFocuserProvider>();
-                try
+                using (var provider = ObjectFactory.TryGetInstance<IFocuserProvider>())
                 {
                     string driverid = provider.Choose(drivername.Trim());
                     // An empty id means the user cancelled the chooser, so no Chosen state is sent.
@@ -104,11 +103,6 @@ namespace ObbeDex.Orchestrator
                     {
                         MessageBus<FocuserStateChangedArgs>.Instance.SendMessage(maestro, new FocuserStateChangedArgs(FocuserStateEnum.Chosen, driverid.Trim()));
                     }
-                }
-                finally
-                {
-                    if (provider != null)
-                        provider.Dispose();
                 }
 
             }

@@ -89,8 +89,7 @@ namespace ObbeDex.Orchestrator
             try
             {
                 // A separate provider is resolved just for the chooser and is not kept.
-                var provider = ObjectFactory.TryGetInstance<ITelescopeProvider>();
-                try
+                using (var provider = ObjectFactory.TryGetInstance<ITelescopeProvider>())
                 {
                     string driverid = provider.Choose(drivername.Trim());
                     // An empty id means the chooser was cancelled, so no Chosen state is sent.
@@ -98,10 +97,6 @@ namespace ObbeDex.Orchestrator
                     {
                         MessageBus<TelescopeStateChangedArgs>.Instance.SendMessage(maestro, new TelescopeStateChangedArgs(TelescopeStateEnum.Chosen, driverid.Trim()));
                     }
-                }
-                finally
-                {
-                    if (provider != null) provider.Dispose();
                 }
 
             }
