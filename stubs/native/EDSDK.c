@@ -20,7 +20,6 @@
  * the same Mono process, which loads every P/Invoke library with RTLD_GLOBAL, and call the exported
  * EdsStandInCableRelease (looked up with dlsym(RTLD_DEFAULT, ...)) as their shutter line changes.
  */
-#define _GNU_SOURCE
 #include <errno.h>
 #include <fcntl.h>
 #include <math.h>
@@ -378,13 +377,11 @@ static uint32_t current_tv(void)
 typedef struct Event { int kind; uint32_t event, a, b; void *ref; struct Event *next; } Event;
 
 static Event *eventHead, *eventTail;
-static int dispatcherRunning, dispatcherStarted, unloading;
-static pthread_t dispatcherThread;
+static int dispatcherRunning;
 static pthread_cond_t eventArrived = PTHREAD_COND_INITIALIZER;
 
 /* Runs the handlers outside the lock. It ends once the queue stays empty for a short while:
- * Mono waits at exit for a native thread that has called managed code, so none is kept idle.
- * It ends at once when the library is being unloaded. */
+ * Mono waits at exit for a native thread that has called managed code, so none is kept idle. */
 static void *dispatcher(void *unused)
 {
 	(void)unused;
@@ -392,13 +389,13 @@ static void *dispatcher(void *unused)
 	for (;;) {
 		Event *e = eventHead;
 		uint32_t wanted;
-		if (e == NULL || unloading) {
+		if (e == NULL) {
 			struct timespec until;
 			clock_gettime(CLOCK_REALTIME, &until);
 			until.tv_nsec += 200000000;
 			if (until.tv_nsec >= 1000000000) { until.tv_sec++; until.tv_nsec -= 1000000000; }
-			if (!unloading) pthread_cond_timedwait(&eventArrived, &lock, &until);
-			if (eventHead != NULL && !unloading) continue;
+			pthread_cond_timedwait(&eventArrived, &lock, &until);
+			if (eventHead != NULL) continue;
 			dispatcherRunning = 0;
 			pthread_mutex_unlock(&lock);
 			return NULL;
@@ -445,28 +442,13 @@ static void raise_event(int kind, uint32_t event, uint32_t a, uint32_t b, void *
 	eventTail = e;
 	pthread_cond_signal(&eventArrived);
 	if (!dispatcherRunning) {
-		/* The previous dispatcher has left the loop; it is joined so that one is kept at most. */
-		if (dispatcherStarted) pthread_join(dispatcherThread, NULL);
-		dispatcherStarted = pthread_create(&dispatcherThread, NULL, dispatcher, NULL) == 0;
-		dispatcherRunning = dispatcherStarted;
+		pthread_t thread;
+		pthread_attr_t attributes;
+		pthread_attr_init(&attributes);
+		pthread_attr_setdetachstate(&attributes, PTHREAD_CREATE_DETACHED);
+		if (pthread_create(&thread, &attributes, dispatcher, NULL) == 0) dispatcherRunning = 1;
+		pthread_attr_destroy(&attributes);
 	}
-}
-
-/* Mono unloads the library at exit. The dispatcher is stopped and waited for first (two seconds
- * at most, in case a handler never returns), so that no thread goes on in unmapped code. */
-__attribute__((destructor)) static void stop_dispatcher(void)
-{
-	struct timespec until;
-	int started;
-	pthread_mutex_lock(&lock);
-	unloading = 1;
-	started = dispatcherStarted;
-	dispatcherStarted = 0;
-	pthread_cond_signal(&eventArrived);
-	pthread_mutex_unlock(&lock);
-	clock_gettime(CLOCK_REALTIME, &until);
-	until.tv_sec += 2;
-	if (started) pthread_timedjoin_np(dispatcherThread, NULL, &until);
 }
 
 static void property_changed(uint32_t id, uint32_t param)
