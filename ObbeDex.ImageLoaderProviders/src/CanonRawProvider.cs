@@ -221,7 +221,11 @@ namespace ObbeDex.ImageLoaderProviders
 
                     EDSDK.EdsTargetImageType bitmapImageType = EDSDK.EdsTargetImageType.RGB;
 
-                    byte[] buffer = new byte[(long)bufferSize];
+                    // Each row is padded up to a multiple of 4 bytes, as GDI+ requires. For a
+                    // width of 1001, 3003 + 3 = 3006, and masking off the low bits gives 3004.
+                    int stride = outputSize.width * 3 + 3 & ~3;
+                    // The SDK writes packed rows; the buffer has room for the padded ones.
+                    byte[] buffer = new byte[(long)stride * outputSize.height];
 
                     RunAndLog(() =>
                         EDSDK.EdsCreateMemoryStreamFromPointer(buffer, bufferSize, out stream),
@@ -241,9 +245,6 @@ namespace ObbeDex.ImageLoaderProviders
                                           "imageInfo.EffectiveRect, "+
                                           "outputSize, "+
                                           "stream)");
-                    // Each row is padded up to a multiple of 4 bytes, as GDI+ requires. For a
-                    // width of 1001, 3003 + 3 = 3006, and masking off the low bits gives 3004.
-                    int stride = outputSize.width * 3 + 3 & ~3;
                     // When the width is divisible by 4, width * 3 is already 4-aligned and rows
                     // need no padding, so the buffer is swapped in one pass.
                     if (outputSize.width % 4 == 0)
@@ -290,6 +291,7 @@ namespace ObbeDex.ImageLoaderProviders
                         "EDSDK.EdsRelease(img_ref)");
                     RunAndLog(() => EDSDK.EdsRelease(imgStrm),
                         "EDSDK.EdsRelease(img_strm)");
+                    imgStrm = imgRef = stream = IntPtr.Zero;
 
                     // The rows are copied into a bitmap of its own (one wrapping the buffer memory
                     // draws as transparent black under Mono); converted is drawn from it before
@@ -317,15 +319,15 @@ namespace ObbeDex.ImageLoaderProviders
                 }
                 finally
                 {
-                    // The release calls run again here and are only logged, not thrown, so failure
-                    // codes from releasing handles a second time never surface.
-                    RunAndLog(() =>
+                    // Releases what a failure left open; the try block zeroes the handles it has
+                    // released, so none is released twice. Failures are only logged, not thrown.
+                    if (stream != IntPtr.Zero) RunAndLog(() =>
                         EDSDK.EdsRelease(stream),
                             "EDSDK.EdsRelease(stream)");
 
-                    RunAndLog(() => EDSDK.EdsRelease(imgRef),
+                    if (imgRef != IntPtr.Zero) RunAndLog(() => EDSDK.EdsRelease(imgRef),
                         "EDSDK.EdsRelease(img_ref)");
-                    RunAndLog(() => EDSDK.EdsRelease(imgStrm),
+                    if (imgStrm != IntPtr.Zero) RunAndLog(() => EDSDK.EdsRelease(imgStrm),
                         "EDSDK.EdsRelease(img_strm)");
 
                     imgStrm = IntPtr.Zero;
