@@ -43,13 +43,13 @@ namespace ObbeDex.Common.ImageLoader
 		private static Bitmap ReducedSize(Bitmap bitmap)
 		{
 			if (bitmap == null) return bitmap;
-			// Images taller than 2596 become exactly 3894x2596 whatever their aspect ratio. For
-			// example, 4000x3000 becomes 3894x2596.
+			// Images taller than 2596 are scaled to a height of 2596, keeping their aspect ratio.
+			// For example, 5184x3456 becomes 3894x2596 and 2000x3000 becomes 1730x2596.
 			if (bitmap.Height > 2596)
 			{
 				Size reducedSize = bitmap.Size;
 				
-				if (reducedSize.Height > 2596) reducedSize = new Size(Convert.ToInt32(3894.0), 2596);
+				if (reducedSize.Height > 2596) reducedSize = new Size(reducedSize.Width * 2596 / reducedSize.Height, 2596);
 
 				var reduced = new Bitmap(bitmap, reducedSize);
 				bitmap.Dispose();

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -136,11 +138,16 @@ namespace ObbeDex.Tests.Canon
 		}
 
 		[Fact]
-		public void ImageLoaderLoadsTheCanonRawFile()
+		public void ImageLoaderLoadsTheCanonRawFileAndKeepsTheAspectOfATallImage()
 		{
 			var bitmap = ImageLoader.Load(_session.Downloaded(_session.Raw));
 
 			Assert.Equal(255, bitmap.GetPixel(bitmap.Width / 2, bitmap.Height / 2).A);
+
+			var portrait = _session.Downloaded("portrait.jpg");
+			using (var image = new Bitmap(2000, 3000)) image.Save(portrait, ImageFormat.Jpeg);
+			using (var loaded = ImageLoader.Load(portrait)) Assert.Equal(new Size(1730, 2596), loaded.Size);
+			File.Delete(portrait);
 		}
 	}
 }
