@@ -109,12 +109,12 @@ namespace ObbeDex.Orchestrator
                 var liveviewList = new List<Byte[]>();
 
                 // Up to ten frames are collected. An abort stops collection early, and null frames
-                // are retried without being counted.
+                // are retried after a short wait without being counted.
                 while (liveviewList.Count < 10)
                 {
                     if (Maestro.Abort) break;
                     var liveview = Maestro.CameraProvider.GetLiveviewStream();
-                    if (liveview == null) continue; // lazy... 
+                    if (liveview == null) { Thread.Sleep(100); continue; } // lazy... 
                     liveviewList.Add(liveview);
                 }
 

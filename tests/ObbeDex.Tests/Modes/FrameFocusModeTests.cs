@@ -124,9 +124,40 @@ namespace ObbeDex.Tests.Modes
 			}
 		}
 
+		/// <summary>
+		/// Runs in a test process of its own (tests/run) and measures before any error sound plays:
+		/// Mono's sound player, with no audio device, keeps a processor busy after each sound.
+		/// </summary>
 		[Fact]
-		public void AutofocusWithoutAFocuserShowsTheFocuserError()
+		public void AutofocusWaitsIdlyWhileNoFrameComesAndNeedsAFocuser()
 		{
+			string driver = null;
+			EventHandler<MessageBusEventArgs<FocuserStateChangedArgs>> chosen = (s, e) => { if (e.Message.State == FocuserStateEnum.Chosen) driver = e.Message.DriverName; };
+			MessageBus<FocuserStateChangedArgs>.Instance.MessageRecieved += chosen;
+			MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Choose, ""));
+			MessageBus<FocuserStateChangedArgs>.Instance.MessageRecieved -= chosen;
+			MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Connect, driver));
+			try
+			{
+				WithPanel(panel =>
+				{
+					// With live view off no frame comes, and the run waits for one until aborted.
+					MessageBus<CameraPerformActionArgs>.Instance.SendMessage(this, new CameraPerformActionArgs(CameraActionEnum.LiveviewOff));
+					Press(panel.btnAutoFocus);
+					var cpu = Process.GetCurrentProcess().TotalProcessorTime;
+					PumpUntil(() => false, 2);
+					var used = Process.GetCurrentProcess().TotalProcessorTime - cpu;
+					MessageBus<AbortChangedArgs>.Instance.SendMessage(this, new AbortChangedArgs(true));
+					Assert.True(PumpUntil(() => panel.btnAutoFocus.Enabled, 10), "the abort does not end the run");
+					Assert.True(used.TotalMilliseconds < 1000, used + " of processor time in 2 s");
+				});
+			}
+			finally
+			{
+				MessageBus<AbortChangedArgs>.Instance.SendMessage(this, new AbortChangedArgs(false));
+				MessageBus<FocuserPerformActionArgs>.Instance.SendMessage(this, new FocuserPerformActionArgs(FocuserActionEnum.Disconnect));
+			}
+
 			WithPanel(panel =>
 			{
 				Press(panel.btnAutoFocus);
