@@ -118,12 +118,12 @@ namespace ObbeDex.Orchestrator
                 // Connected is sent before the property values so the UI knows the camera state
                 // before values arrive.
                 MessageBus<CameraStateChangedArgs>.Instance.SendMessage(maestro, new CameraStateChangedArgs(CameraStateEnum.Connected, maestro.CameraProvider.PropertyGet(CameraPropertyEnum.CameraName)));
+                // Alive updates start only after a good connect; UpdateAliveProperties also lets
+                // CameraFirePropertyValues run, so it is set before the first values are fired.
+                UpdateAliveProperties = true;
                 CameraFirePropertyValues(maestro);
 
-                // Alive updates start only after a good connect; UpdateAliveProperties also lets
-                // CameraFirePropertyValues run.
                 maestro.AlivePropertiesUpdateTimer.Enabled = true;
-                UpdateAliveProperties = true;
 
 
             }
